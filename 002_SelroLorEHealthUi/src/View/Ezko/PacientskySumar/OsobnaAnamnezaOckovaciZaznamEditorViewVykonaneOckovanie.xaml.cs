@@ -1,0 +1,28 @@
+namespace SelroLor.EHealth.Ui.View.Ezko.PacientskySumar
+{
+    using System.Windows;
+    using System.Windows.Controls;
+    using Wpf.ControlLibrary;
+    using ViewModel.Ezko.PacientskySumar;
+
+    /// <summary>
+    /// Interaction logic for OsobnaAnamnezaOckovaciZaznamEditorViewVykonaneOckovanie.xaml
+    /// </summary>
+    public partial class OsobnaAnamnezaOckovaciZaznamEditorViewVykonaneOckovanie : UserControl
+    {
+        #region Constructors
+
+
+        /// <summary>
+        /// Builds this vaccination record editor from its markup, so named elements stay null until
+        /// this call returns.
+        /// </summary>
+        public OsobnaAnamnezaOckovaciZaznamEditorViewVykonaneOckovanie()
+        {
+            // Any code added to the constructor must come after this call.
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace SelroLor.EHealth.Ui.ViewModels
+{
+    /// <summary>
+    /// A separate copy in another namespace with the same values, 0, 1 and 2. The two types are not
+    /// interchangeable without a cast.
+    /// </summary>
+    [Flags]
+    public enum SearchOptions
+    {
+        None
+        , IgnoreCase
+        , IgnoreDiacritics
+    }
+}

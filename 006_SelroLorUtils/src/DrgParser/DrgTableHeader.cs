@@ -1,0 +1,7 @@
+namespace SelroLor.Utils.DrgParser
+{
+	public class DrgTableHeader
+	{
+		public DrgTableHeaderCell[] Cells { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace SelroLor.Utils.DrgParser
+{
+	public class DrgTableHeaderCell
+	{
+		public string Title { get; set; }
+		public int XlsxColumnIndex { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace SelroLor.Utils.DrgParser
+{
+	public class DrgTableRow
+	{
+		public DrgTableCell[] Cells { get; set; }
+	}
+}

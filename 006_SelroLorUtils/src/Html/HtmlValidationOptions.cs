@@ -1,0 +1,10 @@
+namespace SelroLor.Utils.Html
+{
+	public enum HtmlValidationOptions
+	{
+		RemoveAll,
+		KeepContent,
+		Replace,
+		Custom
+	}
+}

@@ -1,0 +1,34 @@
+namespace LekarOnlineRest
+{
+    /// <summary>
+    /// Objekt reprezentujúci pracovný deň nastaveného kalendára na ktorom bude prebiehať ambulancia.
+    /// V tomto prípade ide o slúžku pre vytvorenie potrebného záznamu lebo Id nepožaduje.
+    /// </summary>
+    public class PracovnaDobaVytvorenie
+    {
+        /// <summary>
+        /// Id kalendara
+        /// </summary>
+        public int idKalendar { get; set; }
+        /// <summary>
+        /// Deň v týždni
+        /// </summary>
+        public int denVTyzdni { get; set; }
+        /// <summary>
+        /// Čas od
+        /// </summary>
+        public string zaciatok { get; set; }
+        /// <summary>
+        /// Čas do
+        /// </summary>
+        public string koniec { get; set; }
+        /// <summary>
+        /// Dĺžka slotov (min)
+        /// </summary>
+        public int dlzkaSlotu { get; set; }
+        /// <summary>
+        /// Maximálny počet vykonov počas slotu
+        /// </summary>
+        public int maxPocetRezervacii { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace SelroLor.Wpf.ViewModels
+{
+	/// <summary>
+	/// How a section was reached.
+	/// </summary>
+	public enum ArriveType
+	{
+		Unknown,
+		Navigated,
+		Opened
+	}
+}

@@ -1,0 +1,11 @@
+namespace SelroLor.Wpf.ViewModels
+{
+	/// <summary>
+	/// Navigation parameter for HtmlDocumentAcceptViewModel.LoadDataAsync. Other parameter types
+	/// are ignored there.
+	/// </summary>
+	public class HtmlDocumentAcceptInput
+	{
+		public string HtmlDocumentString { get; set; }
+	}
+}

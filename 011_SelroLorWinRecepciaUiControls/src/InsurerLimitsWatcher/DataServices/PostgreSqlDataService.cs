@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dapper;
+using System.Data.Odbc;
+using SelroLor.WinRecepcia.UiControls.InsurerLimitsWatcher.Model;
+using static Dapper.SqlMapper;
+
+namespace SelroLor.WinRecepcia.UiControls.InsurerLimitsWatcher.DataServices
+{
+    /// <summary>
+    /// Counts bookings per insurer from PostgreSQL through ODBC, using standard CASE WHEN, which
+    /// PostgreSQL requires instead of IF or IIF.
+    /// </summary>
+    public class PostgreSqlDataService : IDataService
+    {
+        public string ConnectionString { get; set; }
+
+        /// <summary>
+        /// Returns one row as column name to count, with Insurer{code} columns plus Empty. Returns
+        /// null if no row comes back. Exceptions propagate after the connection is closed.
+        /// </summary>
+        public IDictionary<string, object> GetBookingsPerInsurer(IList<Insurer> insurers, DateTime currentDate)
+        {
+            var sql = GetBookingsPerInsurerSql(insurers, currentDate);
+            var conn = new OdbcConnection(ConnectionString);
+            IDictionary<string, object> bookingsPerInsurer;
+
+            try
+            {
+                bookingsPerInsurer = (IDictionary<string, object>)conn.Query(sql).FirstOrDefault();
+
+                if (bookingsPerInsurer != null)
+                {
+                    foreach (var key in bookingsPerInsurer.Keys)
+                    {
+                        // SUM over zero matching rows is NULL, so it becomes 0. Other values are
+                        // parsed through their string form into int.
+                        if (bookingsPerInsurer[key] != null)
+                        {
+                            bookingsPerInsurer[key] = int.Parse(bookingsPerInsurer[key].ToString());
+                        }
+                        else
+                        {
+                            bookingsPerInsurer[key] = 0;
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+            finally
+            {
+                conn.Close();
+            }
+
+            return bookingsPerInsurer;
+        }
+
+        private static string GetBookingsPerInsurerSql(IList<Insurer> insurers, DateTime currentDate)
+        {
+            var sql = "SELECT";
+
+            foreach (var insurer in insurers)
+            {
+                // Keeps only letters and digits, e.g. "A-1" becomes "A1", since the code is placed
+                // in a quoted literal and in the column alias.
+                var code = new string((Convert.ToString(insurer.Code) ?? string.Empty).Where(char.IsLetterOrDigit).ToArray());
+                sql += string.Format(" SUM(CASE WHEN LEFT(txt_kod_p, 2) = '{0}' THEN 1 ELSE 0 END) AS Insurer{0},", code);
+            }
+
+            // The date bounds are quoted strings here, unlike the Access #...# form.
+            sql += " SUM(CASE WHEN txt_kod_p IS NULL OR txt_kod_p = '' THEN 1 ELSE 0 END) AS Empty FROM tbl_objednani WHERE dat_obj BETWEEN '{0}' AND '{1}'";
+
+            // Unpadded month and day, e.g. February 2024 gives 2024-2-1 to 2024-2-29.
+            var startDate = $"{currentDate.Year}-{currentDate.Month}-1";
+            var endDate = $"{currentDate.Year}-{currentDate.Month}-{DateTime.DaysInMonth(currentDate.Year, currentDate.Month)}";
+
+            return string.Format(sql, startDate, endDate);
+        }
+    }
+}

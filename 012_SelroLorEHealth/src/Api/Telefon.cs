@@ -1,0 +1,7 @@
+namespace SelroLor.EHealth.Api
+{
+    public class Telefon
+    {
+        public string TelefonneCislo { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace SelroLor.EHealth.Api
+{
+    public class Vychadzky
+    {
+        public IList<PovolenaVychadzka> PovoleneVychadzky { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelroLor.EHealth.Api
+{
+    public class VynimkaZPoistenia
+    {
+        public JruzEntity CisloPoistenia { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SelroLor.EHealth.Api
+{
+    public abstract class VystupneVarovanie
+    {
+        public string Popis { get; set; }
+    }
+}

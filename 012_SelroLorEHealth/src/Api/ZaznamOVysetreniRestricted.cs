@@ -1,0 +1,6 @@
+namespace SelroLor.EHealth.Api
+{
+    public class ZaznamOVysetreniRestricted : ZaznamOVysetreniBase
+    {
+    }
+}

@@ -1,0 +1,237 @@
+namespace SelroLor.EHealth.Xsd.Jruz {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://eHealth.gov.sk/JRUZ/v1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://eHealth.gov.sk/JRUZ/v1", IsNullable=false)]
+    public partial class KategorizacneUdajeZdrPom {
+        
+        private string ciselnyZnakKNField;
+        
+        private Cena detiDoplatokField;
+        
+        private decimal detiDoplatokPercentaField;
+        
+        private bool detiDoplatokPercentaFieldSpecified;
+        
+        private Cena detiUhradaZPField;
+        
+        private Cena doplatokField;
+        
+        private decimal doplatokPercentaField;
+        
+        private Cena maxCenaVyrobcuField;
+        
+        private Cena maxCenaZdrPomField;
+        
+        private decimal sadzbaDphField;
+        
+        private Cena uhradaZPField;
+        
+        private bool suhlasZdravotnejPoistovneField;
+        
+        private FinancneLimityZdrPom financneLimityZdrPomField;
+        
+        private IndikacneObmedzenieZdrPom[] indikacneObmedzenieZdrPomField;
+        
+        private IdPolozkaCiselnikaSposobUhradyZdrPom detiSposobUhradyField;
+        
+        private IdPolozkaCiselnikaSposobUhradyZdrPom sposobUhradyZdrPomField;
+        
+        private Platnost platnostField;
+        
+        private IdPolozkaCiselnikaZdravotnickaOdbornost[] preskripcneObmedzeniaZdrPomField;
+        
+        private MnozstvoveLimityZdrPom[] mnozstvoveLimityZdrPomField;
+        
+        private SkupinaZdrPom skupinaZdrPomField;
+
+        public string CiselnyZnakKN {
+            get {
+                return this.ciselnyZnakKNField;
+            }
+            set {
+                this.ciselnyZnakKNField = value;
+            }
+        }
+
+        public Cena DetiDoplatok {
+            get {
+                return this.detiDoplatokField;
+            }
+            set {
+                this.detiDoplatokField = value;
+            }
+        }
+
+        public decimal DetiDoplatokPercenta {
+            get {
+                return this.detiDoplatokPercentaField;
+            }
+            set {
+                this.detiDoplatokPercentaField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DetiDoplatokPercentaSpecified {
+            get {
+                return this.detiDoplatokPercentaFieldSpecified;
+            }
+            set {
+                this.detiDoplatokPercentaFieldSpecified = value;
+            }
+        }
+
+        public Cena DetiUhradaZP {
+            get {
+                return this.detiUhradaZPField;
+            }
+            set {
+                this.detiUhradaZPField = value;
+            }
+        }
+
+        public Cena Doplatok {
+            get {
+                return this.doplatokField;
+            }
+            set {
+                this.doplatokField = value;
+            }
+        }
+
+        public decimal DoplatokPercenta {
+            get {
+                return this.doplatokPercentaField;
+            }
+            set {
+                this.doplatokPercentaField = value;
+            }
+        }
+
+        public Cena MaxCenaVyrobcu {
+            get {
+                return this.maxCenaVyrobcuField;
+            }
+            set {
+                this.maxCenaVyrobcuField = value;
+            }
+        }
+
+        public Cena MaxCenaZdrPom {
+            get {
+                return this.maxCenaZdrPomField;
+            }
+            set {
+                this.maxCenaZdrPomField = value;
+            }
+        }
+
+        public decimal SadzbaDph {
+            get {
+                return this.sadzbaDphField;
+            }
+            set {
+                this.sadzbaDphField = value;
+            }
+        }
+
+        public Cena UhradaZP {
+            get {
+                return this.uhradaZPField;
+            }
+            set {
+                this.uhradaZPField = value;
+            }
+        }
+
+        public bool SuhlasZdravotnejPoistovne {
+            get {
+                return this.suhlasZdravotnejPoistovneField;
+            }
+            set {
+                this.suhlasZdravotnejPoistovneField = value;
+            }
+        }
+
+        public FinancneLimityZdrPom FinancneLimityZdrPom {
+            get {
+                return this.financneLimityZdrPomField;
+            }
+            set {
+                this.financneLimityZdrPomField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("IndikacneObmedzenieZdrPom")]
+        public IndikacneObmedzenieZdrPom[] IndikacneObmedzenieZdrPom {
+            get {
+                return this.indikacneObmedzenieZdrPomField;
+            }
+            set {
+                this.indikacneObmedzenieZdrPomField = value;
+            }
+        }
+
+        public IdPolozkaCiselnikaSposobUhradyZdrPom detiSposobUhrady {
+            get {
+                return this.detiSposobUhradyField;
+            }
+            set {
+                this.detiSposobUhradyField = value;
+            }
+        }
+
+        public IdPolozkaCiselnikaSposobUhradyZdrPom SposobUhradyZdrPom {
+            get {
+                return this.sposobUhradyZdrPomField;
+            }
+            set {
+                this.sposobUhradyZdrPomField = value;
+            }
+        }
+
+        public Platnost Platnost {
+            get {
+                return this.platnostField;
+            }
+            set {
+                this.platnostField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("PreskripcneObmedzeniaZdrPom")]
+        public IdPolozkaCiselnikaZdravotnickaOdbornost[] PreskripcneObmedzeniaZdrPom {
+            get {
+                return this.preskripcneObmedzeniaZdrPomField;
+            }
+            set {
+                this.preskripcneObmedzeniaZdrPomField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("MnozstvoveLimityZdrPom")]
+        public MnozstvoveLimityZdrPom[] MnozstvoveLimityZdrPom {
+            get {
+                return this.mnozstvoveLimityZdrPomField;
+            }
+            set {
+                this.mnozstvoveLimityZdrPomField = value;
+            }
+        }
+
+        public SkupinaZdrPom SkupinaZdrPom {
+            get {
+                return this.skupinaZdrPomField;
+            }
+            set {
+                this.skupinaZdrPomField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+namespace SelroLor.EHealth.Xsd.Jruz
+{
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://eHealth.gov.sk/JRUZ/v1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://eHealth.gov.sk/JRUZ/v1", IsNullable=false)]
+    public partial class VyhladajKontraindikacie_v2_Kriteria
+    {
+        
+        private Komponent_Kriteria[] komponent_KriteriaField;
+        
+        private IdKontraindikacia idKontraindikaciaField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Komponent_Kriteria")]
+        public Komponent_Kriteria[] Komponent_Kriteria
+        {
+            get
+            {
+                return this.komponent_KriteriaField;
+            }
+            set
+            {
+                this.komponent_KriteriaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public IdKontraindikacia IdKontraindikacia
+        {
+            get
+            {
+                return this.idKontraindikaciaField;
+            }
+            set
+            {
+                this.idKontraindikaciaField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,79 @@
+namespace SelroLor.EHealth.Xsd.Notifikacie {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://eHealth.gov.sk/Allocation/v1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://eHealth.gov.sk/Allocation/v1", IsNullable = false)]
+    public partial class SpravyPrePrZSCriteria {
+        
+        private System.DateTime datumPrijatiaDoField;
+        
+        private System.DateTime datumPrijatiaOdField;
+        
+        private IdPrjZS pacientField;
+        
+        private StavPrecitaniaEnum stavPrecitaniaField;
+        
+        private bool stavPrecitaniaFieldSpecified;
+        
+        private Strankovanie_Metadata strankovanie_MetadataField;
+
+        public System.DateTime DatumPrijatiaDo {
+            get {
+                return this.datumPrijatiaDoField;
+            }
+            set {
+                this.datumPrijatiaDoField = value;
+            }
+        }
+        
+        public System.DateTime DatumPrijatiaOd {
+            get {
+                return this.datumPrijatiaOdField;
+            }
+            set {
+                this.datumPrijatiaOdField = value;
+            }
+        }
+        
+        public IdPrjZS Pacient {
+            get {
+                return this.pacientField;
+            }
+            set {
+                this.pacientField = value;
+            }
+        }
+        
+        public StavPrecitaniaEnum StavPrecitania {
+            get {
+                return this.stavPrecitaniaField;
+            }
+            set {
+                this.stavPrecitaniaField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StavPrecitaniaSpecified {
+            get {
+                return this.stavPrecitaniaFieldSpecified;
+            }
+            set {
+                this.stavPrecitaniaFieldSpecified = value;
+            }
+        }
+        
+        public Strankovanie_Metadata Strankovanie_Metadata {
+            get {
+                return this.strankovanie_MetadataField;
+            }
+            set {
+                this.strankovanie_MetadataField = value;
+            }
+        }
+    }
+}

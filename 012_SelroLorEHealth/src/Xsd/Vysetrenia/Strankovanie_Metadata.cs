@@ -1,0 +1,35 @@
+namespace SelroLor.EHealth.Xsd.Vysetrenia {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://eHealth.gov.sk/Allocation/v1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://eHealth.gov.sk/Allocation/v1", IsNullable=false)]
+    public partial class Strankovanie_Metadata {
+        
+        private int velkostStrankyField;
+        
+        private int indexField;
+        
+        public int VelkostStranky {
+            get {
+                return this.velkostStrankyField;
+            }
+            set {
+                this.velkostStrankyField = value;
+            }
+        }
+        
+        public int Index {
+            get {
+                return this.indexField;
+            }
+            set {
+                this.indexField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace SelroLor.EHealth.Xsd.Vysetrenia {
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://eHealth.gov.sk/Allocation/v1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://eHealth.gov.sk/Allocation/v1", IsNullable = false)]
+    public partial class VyhladajOckovaniaPreAnonymizaciu_Response {
+        private OckovaciZaznam[] ockovacieZaznamyField;
+
+        [System.Xml.Serialization.XmlElementAttribute("OckovacieZaznamy")]
+        public OckovaciZaznam[] OckovacieZaznamy {
+            get {
+                return this.ockovacieZaznamyField;
+            }
+            set {
+                this.ockovacieZaznamyField = value;
+            }
+        }
+    }
+}

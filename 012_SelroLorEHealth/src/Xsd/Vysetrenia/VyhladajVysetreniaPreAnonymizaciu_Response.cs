@@ -1,0 +1,25 @@
+namespace SelroLor.EHealth.Xsd.Vysetrenia {
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://eHealth.gov.sk/Allocation/v1")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://eHealth.gov.sk/Allocation/v1", IsNullable=false)]
+    public partial class VyhladajVysetreniaPreAnonymizaciu_Response {
+        
+        private ZaznamOVysetreniAnon[] vysetreniaField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("Vysetrenia")]
+        public ZaznamOVysetreniAnon[] Vysetrenia {
+            get {
+                return this.vysetreniaField;
+            }
+            set {
+                this.vysetreniaField = value;
+            }
+        }
+    }
+}
