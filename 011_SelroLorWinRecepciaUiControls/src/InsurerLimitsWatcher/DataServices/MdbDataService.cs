@@ -74,11 +74,12 @@ namespace SelroLor.WinRecepcia.UiControls.InsurerLimitsWatcher.DataServices
 
             // Rows with a null or empty code are counted separately as Empty. {0} and {1} are
             // filled with the month bounds below.
-            sql += " SUM(IIF(txt_kod_p IS NULL OR txt_kod_p = '', 1, 0)) AS Empty FROM tbl_objednani WHERE dat_obj BETWEEN #{0}# AND #{1}#";
+            sql += " SUM(IIF(txt_kod_p IS NULL OR txt_kod_p = '', 1, 0)) AS Empty FROM tbl_objednani WHERE dat_obj >= #{0}# AND dat_obj < #{1}#";
 
-            // Month and day are not zero-padded; for March 2024 this gives 2024-3-1 to 2024-3-31.
+            // Month and day are not zero-padded; for March 2024 this gives 2024-3-1 up to (not including) 2024-4-1.
             var startDate = $"{currentDate.Year}-{currentDate.Month}-1";
-            var endDate = $"{currentDate.Year}-{currentDate.Month}-{DateTime.DaysInMonth(currentDate.Year, currentDate.Month)}";
+            var nextMonth = currentDate.AddMonths(1);
+            var endDate = $"{nextMonth.Year}-{nextMonth.Month}-1";
 
             return string.Format(sql, startDate, endDate);
         }

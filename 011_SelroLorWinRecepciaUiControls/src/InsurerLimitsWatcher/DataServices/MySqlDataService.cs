@@ -70,11 +70,12 @@ namespace SelroLor.WinRecepcia.UiControls.InsurerLimitsWatcher.DataServices
                 sql += string.Format(" SUM(IF(LEFT(txt_kod_p, 2) = '{0}', 1, 0)) AS Insurer{0},", code);
             }
 
-            sql += " SUM(IF(txt_kod_p IS NULL OR txt_kod_p = '', 1, 0)) AS Empty FROM tbl_objednani WHERE dat_obj BETWEEN '{0}' AND '{1}'";
+            sql += " SUM(IF(txt_kod_p IS NULL OR txt_kod_p = '', 1, 0)) AS Empty FROM tbl_objednani WHERE dat_obj >= '{0}' AND dat_obj < '{1}'";
 
-            // Bounds are unpadded, e.g. April 2024 gives 2024-4-1 to 2024-4-30.
+            // Bounds are unpadded, e.g. April 2024 gives 2024-4-1 up to (not including) 2024-5-1.
             var startDate = $"{currentDate.Year}-{currentDate.Month}-1";
-            var endDate = $"{currentDate.Year}-{currentDate.Month}-{DateTime.DaysInMonth(currentDate.Year, currentDate.Month)}";
+            var nextMonth = currentDate.AddMonths(1);
+            var endDate = $"{nextMonth.Year}-{nextMonth.Month}-1";
 
             return string.Format(sql, startDate, endDate);
         }

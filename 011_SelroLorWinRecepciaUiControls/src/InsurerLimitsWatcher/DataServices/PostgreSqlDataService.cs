@@ -68,15 +68,16 @@ namespace SelroLor.WinRecepcia.UiControls.InsurerLimitsWatcher.DataServices
                 // Keeps only letters and digits, e.g. "A-1" becomes "A1", since the code is placed
                 // in a quoted literal and in the column alias.
                 var code = new string((Convert.ToString(insurer.Code) ?? string.Empty).Where(char.IsLetterOrDigit).ToArray());
-                sql += string.Format(" SUM(CASE WHEN LEFT(txt_kod_p, 2) = '{0}' THEN 1 ELSE 0 END) AS Insurer{0},", code);
+                sql += string.Format(" SUM(CASE WHEN LEFT(txt_kod_p, 2) = '{0}' THEN 1 ELSE 0 END) AS \"Insurer{0}\",", code);
             }
 
             // The date bounds are quoted strings here, unlike the Access #...# form.
-            sql += " SUM(CASE WHEN txt_kod_p IS NULL OR txt_kod_p = '' THEN 1 ELSE 0 END) AS Empty FROM tbl_objednani WHERE dat_obj BETWEEN '{0}' AND '{1}'";
+            sql += " SUM(CASE WHEN txt_kod_p IS NULL OR txt_kod_p = '' THEN 1 ELSE 0 END) AS \"Empty\" FROM tbl_objednani WHERE dat_obj >= '{0}' AND dat_obj < '{1}'";
 
-            // Unpadded month and day, e.g. February 2024 gives 2024-2-1 to 2024-2-29.
+            // Unpadded month and day, e.g. February 2024 gives 2024-2-1 up to (not including) 2024-3-1.
             var startDate = $"{currentDate.Year}-{currentDate.Month}-1";
-            var endDate = $"{currentDate.Year}-{currentDate.Month}-{DateTime.DaysInMonth(currentDate.Year, currentDate.Month)}";
+            var nextMonth = currentDate.AddMonths(1);
+            var endDate = $"{nextMonth.Year}-{nextMonth.Month}-1";
 
             return string.Format(sql, startDate, endDate);
         }
