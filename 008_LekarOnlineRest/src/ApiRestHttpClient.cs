@@ -969,7 +969,7 @@ namespace LekarOnlineRest
         #region Potvrdenia
         public static List<PotvrdenieInfo> PostPotvrdenie(LekarHost lekarHost, string cestaSubor)
         {
-            VolanieRest volanieRest = new VolanieRest("PostPriloha", "/api/v2/potvrdenie/", cestaSubor, "");
+            VolanieRest volanieRest = new VolanieRest("PostPotvrdenie", "/api/v2/potvrdenie/", cestaSubor, "");
 
             ApiRestHttpClientInit(lekarHost);
 
@@ -998,9 +998,7 @@ namespace LekarOnlineRest
                 cesta = string.Format("/api/v2/potvrdenie/{0}?pacientId={1}&potvrdenieTyp={2}", potvrdenieInfo.id, pacienthost.IdWs, potvrdenieInfo.potvrdenieTyp);
             }
 
-            // This reuses the call name PostPacientId, so logs and message-table lookups for this
-            // call appear under that name.
-            VolanieRest volanieRest = new VolanieRest("PostPacientId", cesta, "", "");
+            VolanieRest volanieRest = new VolanieRest("PutPotvrdenie", cesta, "", "");
 
             ApiRestHttpClientInit(lekarHost);
 
@@ -1081,7 +1079,7 @@ namespace LekarOnlineRest
 
         public static List<ReceptPoziadavkaResponse_v2> GetReceptyPozadovaneZaLekara_v2(LekarHost lekarHost)
         {
-            VolanieRest volanieRest = new VolanieRest("GetReceptyPozadovaneZaLekara", "/api/v2/recepty/poziadavky/lekar", "", "");
+            VolanieRest volanieRest = new VolanieRest("GetReceptyPozadovaneZaLekara_v2", "/api/v2/recepty/poziadavky/lekar", "", "");
 
             ApiRestHttpClientInit(lekarHost);
 
@@ -1652,13 +1650,12 @@ namespace LekarOnlineRest
         {
             string parametre = "";
 
-            // When there is no calendar, the query starts with "&zaciatok=" right after the "?".
             if (kalendar != null && kalendar.idKalendar > 0)
             {
-                parametre = string.Format("idKalendar={0}", kalendar.idKalendar);
+                parametre = string.Format("idKalendar={0}&", kalendar.idKalendar);
             }
 
-            parametre = parametre + "&zaciatok=" + zaciatok.ToString("yyyy-MM-dd HH:mm");
+            parametre = parametre + "zaciatok=" + zaciatok.ToString("yyyy-MM-dd HH:mm");
             parametre = parametre + "&koniec=" + koniec.ToString("yyyy-MM-dd HH:mm");
             parametre = string.Format("{0}&ajZrusene={1}", parametre, ajZrusene);
 

@@ -30,7 +30,7 @@ namespace LekarOnlineRest
     /// Process-wide connection and session state shared by every caller; nothing here is
     /// synchronized.
     /// </summary>
-    public static class ApiRestParametre
+    public static partial class ApiRestParametre
     {
         public static User User = new User();
         public static string Url = "";

@@ -3,7 +3,7 @@ using LekarOnlineRest.Model;
 
 namespace LekarOnlineRest
 {
-    partial class ApiRestParametre
+    static partial class ApiRestParametre
     {
         #region Pridelene Externe
         /// <summary>
@@ -12,15 +12,7 @@ namespace LekarOnlineRest
         /// </summary>
         public static int PocetNeuspesnychPrihlaseni { get; set; } = 0;
 
-        public static User User { get; set; }
-
         public static string BaseUrl { get; set; }
-
-        public static string Login { get; set; }
-
-        public static string Heslo { get; set; }
-
-        public static string LogujWS { get; set; }
 
         public static string HttpNahradRetazec { get; set; }
 
@@ -36,66 +28,7 @@ namespace LekarOnlineRest
         public static Boolean OdmietnutVerziu { get; set; } = false;
 
         #endregion Pridelene Externe
-        /// <summary>
-        /// Sets the active connection parameters for a sign-in. The catch block only rethrows, and
-        /// rethrowing this way resets the stack trace.
-        /// </summary>
-        public static void ApiRestParametreInit(string baseUrl,
-
-                                                string login,
-
-                                                string heslo,
-
-                                                string logujWS,
-
-                                                LorreRoRolastring rola)
-
-        {
-            try
-            {
-                ApiRestParametre.BaseUrl = baseUrl;
-
-                ApiRestParametre.Login = login;
-
-                ApiRestParametre.Heslo = heslo;
-
-                ApiRestParametre.LogujWS = logujWS;
-
-                ApiRestParametre.Rola = rola;
-
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-        }
-
-        /// <summary>
-        /// Restores the parameters from the A-suffixed copies. A missing role becomes the enum's
-        /// default value.
-        /// </summary>
-        public static void ApiRestParametreInit()
-
-        {
-            try
-            {
-
-                ApiRestParametre.BaseUrl = BaseUrlA;
-
-                ApiRestParametre.Login = LoginA;
-
-                ApiRestParametre.Heslo = HesloA;
-
-                ApiRestParametre.LogujWS = LogujWSA;
-
-                ApiRestParametre.Rola = RolaA.GetValueOrDefault();
-
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-        }
+        // ApiRestParametreInit(...) and ApiRestParametreInit(), User, Login, Heslo and LogujWS are held by ApiRestParametre.2.cs.
 
         #region Pridelene Interne
 

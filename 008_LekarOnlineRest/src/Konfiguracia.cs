@@ -21,7 +21,11 @@ namespace LekarOnlineRest
             #endregion
 
             #region vytvorenie objektu konfiguracie
-            return new Konfiguracia(restUrl,  logujWS);
+            return new Konfiguracia(restUrl,  logujWS)
+            {
+                LekarRolaWs = config.AppSettings.Settings["LekarRolaWs"]?.Value,
+                MojeLekariRolaWs = config.AppSettings.Settings["MojeLekariRolaWs"]?.Value
+            };
             #endregion
         }
 
@@ -40,6 +44,13 @@ namespace LekarOnlineRest
         public string RestUrl { get; }
 
         public string LogujWS { get; }
+
+        /// <summary>
+        /// Nepovinné kľúče (null, ak v konfigurácii nie sú).
+        /// </summary>
+        public string LekarRolaWs { get; private set; }
+
+        public string MojeLekariRolaWs { get; private set; }
         private Konfiguracia(string restUrl, string logujWS)
         {
             // An address containing "localhost:" is kept exactly as written, including its case

@@ -1,4 +1,4 @@
-using static LekarOnlineRest.Model;
+using LekarOnlineRest.Model;
 
 namespace LekarOnlineRest
 {

@@ -66,6 +66,7 @@ namespace Microsoft.CodeAnalysis {
 namespace System.Runtime.CompilerServices {
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Event | AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.GenericParameter, AllowMultiple = false, Inherited = false)]
     internal sealed partial class NullableAttribute : Attribute {
+        public readonly byte[] NullableFlags;
         /// <summary>
         /// A single flag is stored as a one-element array, the same shape as the array overload.
         /// </summary>
@@ -77,6 +78,7 @@ namespace System.Runtime.CompilerServices {
 namespace System.Runtime.CompilerServices {
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Method | AttributeTargets.Interface | AttributeTargets.Delegate, AllowMultiple = false, Inherited = false)]
     internal sealed partial class NullableContextAttribute : Attribute {
+        public readonly byte Flag;
         public NullableContextAttribute(byte c) => Flag = c;
     }
 }
@@ -84,6 +86,7 @@ namespace System.Runtime.CompilerServices {
 namespace System.Runtime.CompilerServices {
     [AttributeUsage(AttributeTargets.Module, AllowMultiple = false, Inherited = false)]
     internal sealed partial class RefSafetyRulesAttribute : Attribute {
+        public readonly int Version;
         public RefSafetyRulesAttribute(int c) => Version = c;
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using static LekarOnlineRest.Model;
 
 namespace LekarOnlineRest
 {

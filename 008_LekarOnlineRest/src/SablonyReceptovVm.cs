@@ -294,7 +294,7 @@ namespace LekarOnlineRest
                             Application.Current.Dispatcher.BeginInvoke(new Action(
                             () =>
                             {
-                                sablonaReceptovDataProvider.OdosliChybu(0, 0, "McOnline chyba RC", "SablonyReceptovVm", "!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom registrácie pacienta na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : null");
+                                sablonaReceptovDataProvider.OdosliChybu(0, 0, "SablonyReceptovVm", "McOnline chyba RC", "!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom registrácie pacienta na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : null");
                                 MessageBox.Show("!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom pacienta v šablóne liekov na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : null \n\nŠablóna liekov z portálu nebude načítaná", "Pozor", MessageBoxButton.OK, MessageBoxImage.Warning);
                             }));
                             // Replacing the list with an empty one makes the filter below yield
@@ -307,7 +307,7 @@ namespace LekarOnlineRest
                             Application.Current.Dispatcher.BeginInvoke(new Action(
                             () =>
                             {
-                                sablonaReceptovDataProvider.OdosliChybu(0, 0, "McOnline chyba RC", "SablonyReceptovVm", "!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom registrácie pacienta na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : " + polozkSablony.odpisPacienta.rodneCislo.Replace("/", ""));
+                                sablonaReceptovDataProvider.OdosliChybu(0, 0, "SablonyReceptovVm", "McOnline chyba RC", "!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom registrácie pacienta na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : " + polozkSablony.odpisPacienta.rodneCislo.Replace("/", ""));
                                 MessageBox.Show("!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom pacienta v šablóne liekov na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : " + polozkSablony.odpisPacienta.rodneCislo.Replace("/", "") + " \n\nŠablóna liekov z portálu nebude načítaná", "Pozor", MessageBoxButton.OK, MessageBoxImage.Warning);                                
                             }));
                             sablonaReceptov = new List<Recept_v2>();
@@ -447,7 +447,7 @@ namespace LekarOnlineRest
                     {
                         if (this.PacientHost.RodneCislo.Replace("/", "") != polozkSablony.odpisPacienta.rodneCislo.Replace("/", ""))
                         {
-                            Application.Current.Dispatcher.BeginInvoke(new Action(() => { sablonaReceptovDataProvider.OdosliChybu(0, 0, "McOnline chyba RC", "SablonyReceptovVm", "!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom registrácie pacienta na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : " + polozkSablony.odpisPacienta.rodneCislo.Replace("/", "")); }));
+                            Application.Current.Dispatcher.BeginInvoke(new Action(() => { sablonaReceptovDataProvider.OdosliChybu(0, 0, "SablonyReceptovVm", "McOnline chyba RC", "!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom registrácie pacienta na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : " + polozkSablony.odpisPacienta.rodneCislo.Replace("/", "")); }));
                             throw new Exception("!!! Rodné číslo pacienta v MineNia-e sa nezhoduje s rodným číslom registrácie pacienta na portáli !!!  " + this.PacientHost.RodneCislo.Replace("/", "") + " : " + polozkSablony.odpisPacienta.rodneCislo.Replace("/", ""));
                         }
                     }

@@ -1451,7 +1451,7 @@ namespace LekarOnlineRest
 
             ChybaVymazZoZoznamu(_procMeno);
             List<NeprecitanePrehlad> kontakty = new List<NeprecitanePrehlad>();
-            var spravyInfo = new SpravyInfo();
+            var spravyInfo = ApiRestParametre.SpravyInfo;
             try
             {
 
@@ -1897,7 +1897,7 @@ namespace LekarOnlineRest
                 {
                     if (Prilohy.Count == 0)
                     {
-                        Prilohy.Add(new DokumentNahlad(0, 0, Path.GetFileName(openFileDialog.FileName), "." + Path.GetExtension(openFileDialog.FileName), 0, openFileDialog.FileName));
+                        Prilohy.Add(new DokumentNahlad(0, 0, Path.GetFileName(openFileDialog.FileName), Path.GetExtension(openFileDialog.FileName), 0, openFileDialog.FileName));
                     }
                     else
                     {

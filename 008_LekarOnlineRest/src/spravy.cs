@@ -1,8 +1,6 @@
-using API;
 using LekarOnlineRest.Extension;
 using LekarOnlineRest.Extensions;
 using LekarOnlineRest.Model;
-using LekarOnlineRest.Scenare;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

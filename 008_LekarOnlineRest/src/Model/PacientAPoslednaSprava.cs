@@ -1,7 +1,6 @@
 namespace LekarOnlineRest.Model
 {
     
-    using LekarOnlineApp.Model;
     using System;
     using System.Collections.Generic;
     public class PacientAPoslednaSprava : PropertyChangedNotifier
