@@ -183,9 +183,8 @@ namespace SelroLor.Utils
                 {
                     using (var dbConnection = DbConnectionFactory.OpenDbConnection())
                     {
-                        // Sets the same IsLocked flag that LockTaskAsync sets, so disabled and
-                        // locked tasks cannot be told apart by this column.
-                        lUpdatedRows = dbConnection.UpdateOnly(() => new ScheduledTask { IsLocked = true }, scheduledTask => scheduledTask.TaskId == taskId);
+                        // A postponed task is never picked to run, whatever its lock.
+                        lUpdatedRows = dbConnection.UpdateOnly(() => new ScheduledTask { IsPostponed = true }, scheduledTask => scheduledTask.TaskId == taskId);
                     }
                 }
             }
@@ -212,8 +211,8 @@ namespace SelroLor.Utils
                 {
                     using (var dbConnection = DbConnectionFactory.OpenDbConnection())
                     {
-                        // Sets IsLocked to true, the same write as DisableTaskAsync.
-                        lUpdatedRows = dbConnection.UpdateOnly(() => new ScheduledTask { IsLocked = true }, scheduledTask => scheduledTask.TaskId == taskId);
+                        // Clears the IsPostponed flag that DisableTaskAsync sets.
+                        lUpdatedRows = dbConnection.UpdateOnly(() => new ScheduledTask { IsPostponed = false }, scheduledTask => scheduledTask.TaskId == taskId);
                     }
                 }
             }
@@ -271,12 +270,12 @@ namespace SelroLor.Utils
                 {
                     using (var dbConnection = DbConnectionFactory.OpenDbConnection())
                     {
-                        // Only LastError and LastErrorDescription are written; returns true if at
+                        // Only ErrorMessage and ErrorDescription are written; returns true if at
                         // least one row matched the TaskId.
                         lInsertedRows = dbConnection.Update<ScheduledTask>(new
                         {
-                            LastError = errorMessage,
-                            LastErrorDescription = errorDescription
+                            ErrorMessage = errorMessage,
+                            ErrorDescription = errorDescription
                         }, x => x.TaskId == taskId);
                     }
                 }

@@ -43,12 +43,12 @@ namespace SelroLor.Utils
                     // Scheduled; Created, Expires and the other columns keep their first values.
                     // With addMinutes 5 the task is due five minutes after the database clock's
                     // NOW().
-                    string sql = "INSERT INTO `utils_ScheduledTasks`(`TaskId`, `ClientId`, `Author`, `Scheduled`, `Created`, `LastTry`, `Expires`, `DisplayName`, `ServiceName`) VALUES " +
+                    string sql = "INSERT INTO `utils_ScheduledTasks`(`TaskId`, `ClientId`, `Author`, `Scheduled`, `Created`, `LastTry`, `Expires`, `DisplayName`, `ServiceName`, `UserData`) VALUES " +
                         "(" + dialect.GetQuotedValue(scheduledTask.TaskId ?? string.Empty) + ", " + dialect.GetQuotedValue(scheduledTask.ClientId ?? string.Empty) + ", " + dialect.GetQuotedValue(scheduledTask.Author ?? string.Empty) + ", " +
                         string.Format($"DATE_ADD(NOW(), INTERVAL {addMinutes} MINUTE), ") +
                         "NOW(), NOW(), " +
-                        string.Format($"DATE_ADD(NOW(), INTERVAL {scheduledTask.ExpiresInMinutes} MINUTE), ") +
-                        dialect.GetQuotedValue(scheduledTask.DisplayName ?? "NULL") + ", " + dialect.GetQuotedValue(scheduledTask.ServiceName ?? "NULL") + ") " +
+                        (scheduledTask.ExpiresInMinutes > 0 ? $"DATE_ADD(NOW(), INTERVAL {scheduledTask.ExpiresInMinutes} MINUTE), " : "NULL, ") +
+                        dialect.GetQuotedValue(scheduledTask.DisplayName ?? "NULL") + ", " + dialect.GetQuotedValue(scheduledTask.ServiceName ?? "NULL") + ", " + (scheduledTask.UserData == null ? "NULL" : dialect.GetQuotedValue(scheduledTask.UserData)) + ") " +
                         "ON DUPLICATE KEY UPDATE " + string.Format($"`Tries`={scheduledTask.Tries},") + string.Format($"`Scheduled`=DATE_ADD(NOW(), INTERVAL {addMinutes} MINUTE)");
 
                     int pInsertedRows = dbConnection.ExecuteSql(sql);
@@ -86,9 +86,9 @@ namespace SelroLor.Utils
                         lSelectCommand.WhereExpression += " AND (" + string.Join(" OR ", lConditions) + ") ";
 
                         // FOR UPDATE locks the selected rows until the transaction ends, so
-                        // concurrent callers cannot both take the same task. DESC picks the latest
-                        // due time first.
-                        lSelectCommand.OrderByExpression = " ORDER BY `Scheduled` DESC FOR UPDATE ";
+                        // concurrent callers cannot both take the same task. The earliest due time
+                        // is picked first, as in the SQLite provider.
+                        lSelectCommand.OrderByExpression = " ORDER BY `Scheduled` FOR UPDATE ";
 
                         pScheduledTask = dbConnection.LoadSelect(lSelectCommand).FirstOrDefault();
 

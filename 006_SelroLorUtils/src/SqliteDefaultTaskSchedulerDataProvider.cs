@@ -95,19 +95,19 @@ namespace SelroLor.Utils
 					{
 						// INSERT OR IGNORE returns 0 on a duplicate TaskId instead of throwing,
 						// and that zero is what selects the update path below. A new row starts
-						// with IsLocked 1 and LastTry set to now.
+						// unlocked, with LastTry set to now.
 						string lInsertRawSql = $"INSERT OR IGNORE INTO `utils_ScheduledTasks`(" +
 							$"`TaskId`, `ClientId`, `Author`, `Scheduled`, `Created`,`LastTry`,`Expires`,`DisplayName`, " +
 							$"`ServiceName`,`Tries`, `UserData`, `IsLocked`) VALUES " +
 							$"('{EscapeSql(scheduledTask.TaskId)}', '{EscapeSql(scheduledTask.ClientId)}', '{EscapeSql(scheduledTask.Author)}', " +
 							$"DATETIME('now', 'localtime', '+{addMinutes} minutes'), DATETIME('now', 'localtime'), " +
-							$"DATETIME('now', 'localtime'), DATETIME('now', 'localtime', '+{scheduledTask.ExpiresInMinutes} minutes'), " +
+							$"DATETIME('now', 'localtime'), {(scheduledTask.ExpiresInMinutes > 0 ? $"DATETIME('now', 'localtime', '+{scheduledTask.ExpiresInMinutes} minutes')" : "NULL")}, " +
 							$"'{EscapeSql(scheduledTask.DisplayName ?? "NULL")}', '{EscapeSql(scheduledTask.ServiceName ?? "NULL")}', " +
-							$"'{scheduledTask.Tries}', '{EscapeSql(scheduledTask.UserData)}', 1 );";
+							$"'{scheduledTask.Tries}', '{EscapeSql(scheduledTask.UserData)}', 0 );";
 
 						// Scheduled, Created, LastTry and Expires are always taken from the SQLite
 						// local clock, never from the task object. Expires is now plus
-						// ExpiresInMinutes; the default 0 makes the task expire immediately.
+						// ExpiresInMinutes; the default 0 leaves it NULL, so the task never expires.
 						lInsertedRows = lCon.ExecuteSql(lInsertRawSql);
 					}
 				}

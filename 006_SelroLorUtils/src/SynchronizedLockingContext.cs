@@ -13,7 +13,7 @@ namespace SelroLor.Utils
         /// Entries are never removed, so every distinct name keeps one object for the whole process
         /// life.
         /// </summary>
-        private static readonly IDictionary<string, object> Locks = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, object> Locks = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
 
         public static object AcquireDefaultLock()
         {
@@ -24,15 +24,8 @@ namespace SelroLor.Utils
         {
             // The key is the 32-bit hash in hex. Two names with the same hash share one lock.
             string lockHash = string.Format("{0:x8}", lockName.GetHashCode());
-            if (Locks.TryGetValue(lockHash, out var lockObject))
-            {
-                return lockObject;
-            }
-
-            lockObject = new object();
-            // Add throws if another thread registered the same key after the lookup missed.
-            Locks.Add(lockHash, lockObject);
-            return lockObject;
+            // GetOrAdd hands every thread the same object, also when two threads ask at once.
+            return Locks.GetOrAdd(lockHash, _ => new object());
         }
     }
 }

@@ -441,11 +441,9 @@ namespace SelroLor.Utils
 				task.IsLocked = false;
 			}
 
-			var awaitedTask = await _dataProvider.UnlockTaskAsync(taskId).ConfigureAwait(false);
-
 			Logger?.Trace("UnlockTaskAsync END");
 
-			return awaitedTask;
+			return true;
 		}
 
 		public async Task<IScheduledTask> GetTaskAsync(string taskId, string author = null)

@@ -152,9 +152,20 @@ namespace SelroLor.Utils.CapitationParser
             List<DoveraCsvEntry> entries;
             using (var stream = File.OpenRead(doveraCsv))
             {
-                CsvConfig.ItemSeperatorString = ";";
-                CsvSerializer.UseEncoding = Encoding.GetEncoding("Windows-1250");
-                entries = CsvSerializer.DeserializeFromStream<List<DoveraCsvEntry>>(stream);
+                // The CSV settings are global: the previous ones are put back after this file.
+                var separator = CsvConfig.ItemSeperatorString;
+                var encoding = CsvSerializer.UseEncoding;
+                try
+                {
+                    CsvConfig.ItemSeperatorString = ";";
+                    CsvSerializer.UseEncoding = Encoding.GetEncoding("Windows-1250");
+                    entries = CsvSerializer.DeserializeFromStream<List<DoveraCsvEntry>>(stream);
+                }
+                finally
+                {
+                    CsvConfig.ItemSeperatorString = separator;
+                    CsvSerializer.UseEncoding = encoding;
+                }
             }
 
             return entries
@@ -163,10 +174,17 @@ namespace SelroLor.Utils.CapitationParser
                 {
                     FirstName = entry.FirstName,
                     LastName = entry.LastName,
-                    BirthNumber = entry.BirthNumber.Insert(6, "/"),
+                    BirthNumber = FormatBirthNumber(entry.BirthNumber),
                     InsuranceCompanyCode = "24"
                 })
                 .ToList();
+        }
+
+        // Birth number with the slash after the date part; a value too short for it is kept as it is, so one bad
+        // line does not stop the whole file.
+        private static string FormatBirthNumber(string birthNumber)
+        {
+            return birthNumber.Length > 6 ? birthNumber.Insert(6, "/") : birthNumber;
         }
 
         // Toto je uplne uzasna funkcia; Dovera naozaj nediokoval ked posielal "csv subor" v ktorom je datum ukoncenia zoolovky daco co sa neda
@@ -248,7 +266,7 @@ namespace SelroLor.Utils.CapitationParser
                     {
                         FirstName = CleanDoveraShittyCsvValues(values[fnIndex]),
                         LastName = CleanDoveraShittyCsvValues(values[lnIndex]),
-                        BirthNumber = CleanDoveraShittyCsvValues(values[bnIndex]).Insert(6, "/"),
+                        BirthNumber = FormatBirthNumber(CleanDoveraShittyCsvValues(values[bnIndex])),
                         PreviousInsuranceCompanyCode = "24",
                         NextInsuranceCompanyCode = CleanDoveraShittyCsvValues(values[icIndex])
                     };
@@ -591,7 +609,7 @@ namespace SelroLor.Utils.CapitationParser
                 {
                     FirstName = values[fnIndex],
                     LastName = values[lnIndex],
-                    BirthNumber = values[bnIndex].Insert(6, "/"),
+                    BirthNumber = FormatBirthNumber(values[bnIndex]),
                     InsuranceCompanyCode = "27"
                 })
                 .ToList();
@@ -687,7 +705,7 @@ namespace SelroLor.Utils.CapitationParser
                     {
                         FirstName = values[fnIndex],
                         LastName = values[lnIndex],
-                        BirthNumber = values[bnIndex].Insert(6, "/"),
+                        BirthNumber = FormatBirthNumber(values[bnIndex]),
                         PreviousInsuranceCompanyCode = "27",
                         NextInsuranceCompanyCode = nextInsuranceCompanyCode,
                         InsuranceEndDate = endDate

@@ -28,6 +28,8 @@ namespace SelroLor.Utils.Com
 
         private int _progressMillis;
 
+        private int _timeoutMillis;
+
         /// <summary>
         /// The progress timer must exist before ProgressMillis is set, because the setter writes
         /// its Interval.
@@ -35,17 +37,20 @@ namespace SelroLor.Utils.Com
         public AsyncNetRequest()
         {
             ProgressTimer = new System.Timers.Timer();
+            ProgressTimer.Elapsed += (sender, args) => RaiseProgress();
+            TimeoutTimer = new System.Timers.Timer { AutoReset = false };
+            TimeoutTimer.Elapsed += (sender, args) => OnTimeoutElapsed();
             ProgressMillis = DefaultProgressMillis;
             // Fixed at construction, so Ids and the monitor's non-empty id check always see the
             // same value.
             RequestUniqueId = GetRandomUniqueId();
         }
 
-        private event OnAsyncNetRequestProgressDelegate Progress;
+        public event OnAsyncNetRequestProgressDelegate Progress;
 
-        private event OnAsyncNetRequestStateChangedDelegate StateChanged;
+        public event OnAsyncNetRequestStateChangedDelegate StateChanged;
 
-        private event OnAsyncNetRequestTimeoutedDelegate Timeouted;
+        public event OnAsyncNetRequestTimeoutedDelegate Timeouted;
 
         private System.Timers.Timer ProgressTimer { get; set; }
 
@@ -158,17 +163,56 @@ namespace SelroLor.Utils.Com
             Request?.Headers.Add(headerName, headerValue);
         }
 
+        /// <summary>
+        /// Creates the request for the method and url; a timeout above 0 (milliseconds) arms the
+        /// timeout timer on Send. Parameters, when given, are added to the url as its query string.
+        /// </summary>
+        public void Init(string method, string url, int timeout = 0, object parameters = null)
+        {
+            var query = parameters?.ToString();
+            if (!string.IsNullOrEmpty(query))
+            {
+                url += (url.Contains("?") ? "&" : "?") + query.TrimStart('?', '&');
+            }
+
+            HttpMethod = method;
+            IsTimeouted = false;
+            Exception = null;
+            Response = null;
+            Request = (HttpWebRequest) WebRequest.Create(url);
+            Request.Method = method;
+            TimeoutTimer.Enabled = false;
+            _timeoutMillis = timeout;
+            if (timeout > 0) TimeoutTimer.Interval = timeout;
+        }
+
+        /// <summary>
+        /// Sends the request made by Init: a byte array goes as it is, any other value as its UTF-8
+        /// text, null sends no body.
+        /// </summary>
+        public void Send(object requestBody)
+        {
+            Send(requestBody == null || requestBody is byte[]
+                ? (byte[]) requestBody
+                : System.Text.Encoding.UTF8.GetBytes(requestBody.ToString()));
+        }
+
         public void Send(byte[] requestBody)
         {
-            Request = (HttpWebRequest) WebRequest.Create("http://www.google.com");
-            // A null body leaves the request created but writes nothing and sets no ContentLength.
-            if (requestBody == null) return;
-            // ContentLength has to be set before GetRequestStream is opened.
-            Request.ContentLength = requestBody.Length;
-            using (var writeStream = Request.GetRequestStream())
+            // A null body writes nothing and sets no ContentLength.
+            if (requestBody != null)
             {
-                writeStream.Write(requestBody, 0, requestBody.Length);
+                // ContentLength has to be set before GetRequestStream is opened.
+                Request.ContentLength = requestBody.Length;
+                using (var writeStream = Request.GetRequestStream())
+                {
+                    writeStream.Write(requestBody, 0, requestBody.Length);
+                }
             }
+
+            ProgressTimer.Enabled = true;
+            TimeoutTimer.Enabled = _timeoutMillis > 0;
+            _ = WebRequestTask();
         }
 
         #endregion
@@ -179,23 +223,36 @@ namespace SelroLor.Utils.Com
             {
                 await Task.Run(() =>
                 {
-                    using (Response = (HttpWebResponse) Request.GetResponse())
-                    {
-                        StateChanged?.Invoke();
-
-                        var headers = Response.Headers;
-
-                        using (var responseStream = Response.GetResponseStream())
-                        {
-                        }
-                    }
+                    // The response stays open for ResponseText and GetAllResponseHeaders.
+                    Response = (HttpWebResponse) Request.GetResponse();
+                    TimeoutTimer.Enabled = false;
+                    ProgressTimer.Enabled = false;
+                    StateChanged?.Invoke();
                 }).ConfigureAwait(false);
             }
             catch (WebException e) when (e.Status == WebExceptionStatus.Timeout)
             {
+                ProgressTimer.Enabled = false;
                 StateChanged?.Invoke();
                 Timeouted?.Invoke();
             }
+            catch (WebException e)
+            {
+                // An error status (e.g. 404) still carries a response; an aborted or failed
+                // request has none.
+                Exception = e;
+                Response = e.Response as HttpWebResponse;
+                TimeoutTimer.Enabled = false;
+                ProgressTimer.Enabled = false;
+                StateChanged?.Invoke();
+            }
+        }
+
+        private void OnTimeoutElapsed()
+        {
+            if (HaveResponse) return;
+            RaiseTimeouted();
+            if (ShallAbortOnTimeout) Abort();
         }
 
         /// <summary>

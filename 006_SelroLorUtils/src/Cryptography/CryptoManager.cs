@@ -129,7 +129,7 @@ namespace SelroLor.Utils.Cryptography
         /// <summary>
         /// Dešifruje a následne deserializuje objekt z JSON reprezentácie do objektu platného typu. 
         /// </summary>
-        public static object DecryptObject(string encryptedObjectBase64, string passphrase)
+        public static object DecryptObject(this string encryptedObjectBase64, string passphrase)
         {
             if (string.IsNullOrWhiteSpace(passphrase))
                 throw new ArgumentException("Parameter passphrase can not be empty.");

@@ -145,7 +145,7 @@ namespace SelroLor.Utils.Html
 			var bodyNode = finalDocument.DocumentNode.SelectSingleNode("/html/body");
 			bodyNode.AppendChild(Document.DocumentNode);
 			await Task.Delay(1000).ConfigureAwait(false);
-			return "";
+			return finalDocument.DocumentNode.OuterHtml;
 		}
 
 		internal static string GenerateStyles()

@@ -13,13 +13,13 @@ namespace SelroLor.Utils.Xml
         /// The returned string has no byte order mark, and the XML declaration is left out unless
         /// ommitXmlDeclaration is false.
         /// </summary>
-        public static string SerializeObjectToXml<T>(T obj, bool ommitXmlDeclaration = true)
+        public static string SerializeObjectToXml<T>(this T obj, bool ommitXmlDeclaration = true, bool indent = true)
         {
             try
             {
                 var settings = new XmlWriterSettings
                 {
-                    Indent = true,
+                    Indent = indent,
                     OmitXmlDeclaration = ommitXmlDeclaration,
                     Encoding = new UTF8Encoding(false),
                     CheckCharacters = false
@@ -39,9 +39,9 @@ namespace SelroLor.Utils.Xml
                         // Absolutely nasty but it cannot be done otherwise
                         // Allowed : #x9 | #xA | #xD
                         // ref https://www.w3.org/TR/xml/#charsets
-                        var rgx = new Regex("&#x([1-8BCEbce]|1[1-9A-Fa-f]);", RegexOptions.Compiled);
-                        // Removes references to characters XML 1.0 forbids, for example &#x1; and
-                        // &#x1F;; tab, line feed and carriage return stay.
+                        var rgx = new Regex("&#x([1-8BCEbce]|1[0-9A-Fa-f]);", RegexOptions.Compiled);
+                        // Removes references to characters XML 1.0 forbids, for example &#x1;, &#x10;
+                        // and &#x1F;; tab, line feed and carriage return stay.
                         return rgx.Replace(xmlAsString, String.Empty);
                     }
                 }
@@ -53,7 +53,7 @@ namespace SelroLor.Utils.Xml
             }
         }
 
-        public static T DeserializeXmlToObject<T>(string xml)
+        public static T DeserializeXmlToObject<T>(this string xml)
         {
             try
             {

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Concurrent;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using SelroLor.Utils.Database;
+using Xunit;
+
+namespace SelroLor.Utils.Tests
+{
+    /// <summary>The persistent request queue on SQLite (a temp file) and on MariaDB (MYSQL_* variables, loopback default).</summary>
+    public class QueueTests
+    {
+        private class Client : IClient
+        {
+            public string ClientId { get; } = "client-" + Guid.NewGuid().ToString("N");
+            public string Name => "test";
+            public string Author { get; } = "author-" + Guid.NewGuid().ToString("N");
+            public bool CanRunScheduledTask => true;
+            public readonly BlockingCollection<IScheduledTask> Ran = new BlockingCollection<IScheduledTask>();
+
+            public Task RunScheduledTaskAsync(IScheduledTask scheduledTask)
+            {
+                Ran.Add(scheduledTask);
+                return Task.CompletedTask;
+            }
+        }
+
+        private static string Env(string name, string fallback) => Environment.GetEnvironmentVariable(name) ?? fallback;
+
+        private static string ConnectionString(DbConnectionType type) => type == DbConnectionType.Sqlite
+            ? "Data Source=" + Path.Combine(Path.GetTempPath(), "queue-" + Guid.NewGuid().ToString("N"), "queue.sqlite")
+            : $"Server={Env("MYSQL_HOST", "127.0.0.1")};Port={Env("MYSQL_PORT", "3306")};Uid={Env("MYSQL_USER", "selrolor")};" +
+              $"Pwd={Env("MYSQL_PASSWORD", "selrolor")};Database={Env("MYSQL_DATABASE", "selrolor_test")};SslMode=None;AllowPublicKeyRetrieval=true";
+
+        /// <summary>Runs SQL beside the code, as another program on the same database would.</summary>
+        private static void Sql(DbConnectionType type, string connectionString, string sql)
+        {
+            using (IDbConnection connection = type == DbConnectionType.Sqlite
+                       ? (IDbConnection)new System.Data.SQLite.SQLiteConnection(connectionString)
+                       : new MySql.Data.MySqlClient.MySqlConnection(connectionString))
+            using (var command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static ScheduledTask NewTask(Client client, int expiresInMinutes = 0) => new ScheduledTask
+        {
+            TaskId = Guid.NewGuid().ToString(),
+            ClientId = client.ClientId,
+            Author = client.Author,
+            DisplayName = "request",
+            UserData = "{\"payload\":1}",
+            ExpiresInMinutes = expiresInMinutes,
+        };
+
+        [Theory]
+        [InlineData(DbConnectionType.Sqlite)]
+        [InlineData(DbConnectionType.MySql)]
+        public async Task ScheduledTaskRunsForItsClientAndKeepsItsState(DbConnectionType type)
+        {
+            var scheduler = new TaskScheduler(ConnectionString(type), type, new SynchronizationContext());
+            var client = new Client();
+            scheduler.AddClient(client);
+            var task = NewTask(client);
+
+            Assert.True(await scheduler.ScheduleTaskAsync(task, 0));
+            Assert.True(scheduler.StartScheduler());
+            Assert.True(client.Ran.TryTake(out var ran, TimeSpan.FromSeconds(20)), "the scheduler did not run the task");
+            scheduler.StopScheduler();
+
+            Assert.Equal(task.TaskId, ran.TaskId);
+            Assert.Equal(task.UserData, ran.UserData);
+            Assert.True((await scheduler.GetTaskAsync(task.TaskId)).IsLocked);
+
+            Assert.True(await scheduler.UpdateTaskErrorAsync(task.TaskId, "Chyba", "Popis chyby"));
+            Assert.True(await scheduler.UnlockTaskAsync(task.TaskId));
+            Assert.True(await scheduler.DisableTaskAsync(task.TaskId));
+            var stored = await scheduler.GetTaskAsync(task.TaskId, client.Author);
+            Assert.Equal("Chyba|Popis chyby|False|True", $"{stored.ErrorMessage}|{stored.ErrorDescription}|{stored.IsLocked}|{stored.IsPostponed}");
+            Assert.True(await scheduler.EnableTaskAsync(task.TaskId));
+            Assert.False((await scheduler.GetTaskAsync(task.TaskId)).IsPostponed);
+            Assert.Equal(1, await scheduler.GetRemainingTasksForClientAsync(client.ClientId));
+
+            Assert.True(await scheduler.RemoveTaskAsync(task.TaskId));
+            Assert.Null(await scheduler.GetTaskAsync(task.TaskId));
+        }
+
+        [Theory]
+        [InlineData(DbConnectionType.Sqlite)]
+        [InlineData(DbConnectionType.MySql)]
+        public async Task ExpiredTasksAreDeletedAndFrozenTasksUnlocked(DbConnectionType type)
+        {
+            var connectionString = ConnectionString(type);
+            var scheduler = new TaskScheduler(connectionString, type, new SynchronizationContext());
+            var client = new Client();
+            scheduler.AddClient(client);
+            var expired = NewTask(client, expiresInMinutes: 60);
+            var frozen = NewTask(client);
+            var postponed = NewTask(client);
+            Assert.True(await scheduler.ScheduleTaskAsync(expired, 0));
+            Assert.True(await scheduler.ScheduleTaskAsync(frozen, 0));
+            Assert.True(await scheduler.ScheduleTaskAsync(postponed, 0));
+            Assert.True(await scheduler.DisableTaskAsync(postponed.TaskId));
+
+            var sqlite = type == DbConnectionType.Sqlite;
+            Sql(type, connectionString, "UPDATE utils_ScheduledTasks SET Expires = " +
+                (sqlite ? "DATETIME('now','localtime','-3 minutes'), Scheduled = DATETIME('now','localtime','-2 minutes')" : "NOW() - INTERVAL 3 MINUTE, Scheduled = NOW() - INTERVAL 2 MINUTE") +
+                $" WHERE TaskId = '{expired.TaskId}'");
+            Sql(type, connectionString, "UPDATE utils_ScheduledTasks SET IsLocked = 1, LastTry = " +
+                (sqlite ? "DATETIME('now','localtime','-20 minutes')" : "NOW() - INTERVAL 20 MINUTE") + $" WHERE TaskId = '{frozen.TaskId}'");
+
+            scheduler.StartScheduler();
+            Assert.True(client.Ran.TryTake(out var ran, TimeSpan.FromSeconds(30)), "the frozen task was not unlocked and run");
+            scheduler.StopScheduler();
+
+            Assert.Equal(frozen.TaskId, ran.TaskId);
+            Assert.Null(await scheduler.GetTaskAsync(expired.TaskId));
+            Assert.False((await scheduler.GetTaskAsync(postponed.TaskId)).IsLocked);
+            Assert.Empty(client.Ran);
+
+            // Another scheduler on the same database mirrors the client's remaining tasks.
+            var mirror = new TaskScheduler(connectionString, type, new SynchronizationContext());
+            mirror.AddClient(client);
+            mirror.ScheduleSynchronization();
+            for (var i = 0; i < 100 && mirror.Tasks.Count < 2; i++) await Task.Delay(100);
+            Assert.Equal(new[] { frozen.TaskId, postponed.TaskId }.OrderBy(x => x), mirror.Tasks.Select(x => x.TaskId).OrderBy(x => x));
+        }
+    }
+}
