@@ -72,7 +72,7 @@ namespace SelroLor.Wpf.Ax
                 Description = description,
                 Group = group,
                 Launch = launch,
-                Priority = priority,
+                Priority = (SelroLor.Wpf.ActionPointStuff.Model.Toasts.ToastNotificationPriority)priority,
                 SuppressPopup = suppressPopup,
                 Tag = tag,
                 Title = title

@@ -169,6 +169,9 @@ namespace SelroLor.Wpf.Ax
             // Required for AmbientProperties
             this.ControlAdded += ActionPoint_ControlAdded;
 
+            // A click on the WPF button is passed on to the COM host as Clicked.
+            this.ActionPointWpf.Click += ActionPointWpf_Clicked;
+
             // Required for AmbientProperties
             this.SetStyle (System.Windows.Forms.ControlStyles.Selectable, false);
             // Neither this control nor its WPF content takes focus through tabbing or focus

@@ -1,4 +1,3 @@
-using SelroLor.Wpf.WindowsForms;
 using System.Runtime.InteropServices;
 
 namespace SelroLor.Wpf.Ax
@@ -40,6 +39,22 @@ namespace SelroLor.Wpf.Ax
         Question = 32,
         Exclamation = 48,
         Information = 64
+    }
+
+    [ComVisible(true)]
+    public enum Vb6MsgBoxResult
+    {
+        /// <summary>
+        /// The values a VB6 MsgBox returns (vbOK = 1 through vbNo = 7); None means no answer.
+        /// </summary>
+        None = 0,
+        Ok = 1,
+        Cancel = 2,
+        Abort = 3,
+        Retry = 4,
+        Ignore = 5,
+        Yes = 6,
+        No = 7
     }
     #endregion
     #region COM compatibility

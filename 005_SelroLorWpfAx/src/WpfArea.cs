@@ -139,6 +139,21 @@ namespace SelroLor.Wpf.Ax
         public WpfArea ()
         {
             InitializeComponent ();
+
+            // Required for AmbientProperties
+            this.LostFocus += WpfArea_LostFocus;
+
+            // Required for AmbientProperties
+            this.ControlAdded += WpfArea_ControlAdded;
+
+            // A click on the WPF content that no element inside has handled is passed on to the
+            // COM host as Clicked.
+            this.WpfContent.MouseLeftButtonUp += WpfContent_MouseLeftButtonUp;
+        }
+
+        private void WpfContent_MouseLeftButtonUp (object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            RaiseClickedEvent ();
         }
 
         #region IAxWpfArea Implementation
@@ -158,5 +173,23 @@ namespace SelroLor.Wpf.Ax
         }
 
         #endregion IAxWpfArea Implementation
+        #region COM Events
+
+        /// <summary>
+        /// Delegate for the Clicked event of IAxWpfAreaEvents.
+        /// </summary>
+        [ComVisible (false)]
+        public delegate void ClickedEventHandler ();
+        /// <summary>
+        /// Occurs when the area is clicked.
+        /// </summary>
+        public event ClickedEventHandler Clicked = null;
+
+        private void RaiseClickedEvent ()
+        {
+            Clicked?.Invoke ();
+        }
+
+        #endregion COM Events
     }
 }

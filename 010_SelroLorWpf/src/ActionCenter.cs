@@ -290,7 +290,7 @@ namespace SelroLor.Wpf
 
             if (shallSendNotification)
             {
-                QuickActionsChangedMessage.Send(Id, ListItemAction.Removed, item, null);
+                QuickActionsChangedMessage.Send(Id, ListItemAction.Removed, item, item.Tag);
             }
         }
 
@@ -329,10 +329,7 @@ namespace SelroLor.Wpf
         {
             ToastNotificationBasic foundItem = null;
 
-            // A null group is matched as the empty string, so toasts stored without a group are
-            // found.
-            if (group == null) group = string.Empty;
-
+            // The group is matched as given, so a null group finds the toasts stored without one.
             // A blank collection id searches the manager's default history rather than a
             // collection's.
             if (string.IsNullOrWhiteSpace(collectionId))
@@ -344,7 +341,12 @@ namespace SelroLor.Wpf
                 foundItem = Manager?.GetHistoryForToastCollectionId(collectionId)?.GetHistory()?.FirstOrDefault(x => x.Tag == tag && x.Group == group);
             }
 
-            Manager?.GetToastNotifierForToastCollectionId(collectionId)?.Hide(foundItem);
+            // Hiding nothing would send a Removed message with no item, which listeners read as
+            // "clear everything".
+            if (foundItem != null)
+            {
+                Manager?.GetToastNotifierForToastCollectionId(collectionId)?.Hide(foundItem);
+            }
         }
 
         public IEnumerable<ToastCollection> GetToastCollections()

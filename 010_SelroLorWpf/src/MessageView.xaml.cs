@@ -168,6 +168,14 @@ namespace SelroLor.Wpf
 			}
 		}
 
+		/// <summary>
+		/// Clearing the notice hides the control.
+		/// </summary>
+		private void CloseButton_Click(object sender, RoutedEventArgs e)
+		{
+			Message = null;
+		}
+
 		private void CopyCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
 			// Copy is enabled exactly when a notice is present.

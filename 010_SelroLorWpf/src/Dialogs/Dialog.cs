@@ -107,7 +107,7 @@ namespace SelroLor.Wpf.Dialogs
                                                          marginLeft, marginTop, 
                                                          marginRight, marginBottom, 
                                                          shallCloseOnHide, isDismissable);
-                windowDialog.ShowDialog();
+                ((Window)windowDialog).ShowDialog();
                 result = viewModel.Result;
             }
             catch (Exception ex)

@@ -2,7 +2,6 @@ namespace SelroLor.Wpf.Fx
 {
     using System.Windows.Media;
 
-    using SelroLor.Wpf.Const;
 
     /// <summary>
     /// Static source of icon glyphs for bindings. Each icon is exposed as a SymbolItem plus flat

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using GalaSoft.MvvmLight.Ioc;
 using SelroLor.Utils;
-using INavigationService = SelroLor.Wpf.INavigationService;
 
 namespace SelroLor.Wpf.Navigation
 {

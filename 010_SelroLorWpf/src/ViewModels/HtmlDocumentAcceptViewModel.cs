@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight.CommandWpf;
-using SelroLor.Wpf.Framework;
 using SelroLor.Wpf.Dialogs;
 using System.Security;
 

@@ -3,7 +3,6 @@ using GalaSoft.MvvmLight.CommandWpf;
 using Nito.Mvvm.CalculatedProperties;
 
 using SelroLor.Wpf.Fx;
-using SelroLor.Wpf.Fx.Misc;
 
 using System;
 using System.Collections;
@@ -540,9 +539,8 @@ namespace SelroLor.Wpf.ViewModels
             return;
          }
 
-         // This calls BeforeAddNewItemAsync, not BeforeShowDetailAsync, so overrides of the add
-         // hook also gate showing a detail.
-         if (await BeforeAddNewItemAsync())  // overrides
+         // The show-detail hook decides whether the detail is shown.
+         if (await BeforeShowDetailAsync())  // overrides
          {
             DetailSectionViewModel<TModel> detailVm;
             // If the list items are already detail viewmodels, the same instance is reused and no

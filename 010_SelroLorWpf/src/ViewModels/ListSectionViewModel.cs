@@ -388,9 +388,8 @@ namespace SelroLor.Wpf.ViewModels
                 return;
             }
 
-            // This calls BeforeAddNewItemAsync, not BeforeShowDetailAsync, so an override of
-            // BeforeAddNewItemAsync also decides whether an existing item's detail opens.
-            var continueProcessing = await BeforeAddNewItemAsync();
+            // The show-detail hook decides whether an existing item's detail opens.
+            var continueProcessing = await BeforeShowDetailAsync();
             if (continueProcessing)
             {
                 DetailSectionViewModel<TModel> detailVm;

@@ -12,7 +12,7 @@ namespace SelroLor.Wpf.ViewModels
     /// </summary>
     public abstract class NavigableDialogListSectionViewModel<TListItemViewModel, TModel, TDetailSectionViewModel>
         : ListSectionViewModel<TListItemViewModel, TModel, TDetailSectionViewModel>
-        , IDialogViewModel
+        , IDialogViewModel, Navigation.INavigable
         where TListItemViewModel : IListItemViewModel<TModel>, new()
         where TDetailSectionViewModel : DetailSectionViewModel<TModel>, new()
     {

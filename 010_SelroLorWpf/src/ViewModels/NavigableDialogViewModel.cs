@@ -14,7 +14,7 @@ namespace SelroLor.Wpf.ViewModels
     /// </summary>
     public abstract class NavigableDialogViewModel
         : SectionViewModelBase
-        , IDialogViewModel
+        , IDialogViewModel, Navigation.INavigable
     {
         #region .ctor
 

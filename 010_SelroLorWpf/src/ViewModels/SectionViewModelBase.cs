@@ -3,7 +3,6 @@ using NLog;
 using Nito.Mvvm.CalculatedProperties;
 
 using SelroLor.Wpf.Dialogs;
-using SelroLor.Wpf.Fx.Misc;
 using SelroLor.Wpf.Fx.Mvvm;
 
 using System;
@@ -35,6 +34,15 @@ namespace SelroLor.Wpf.ViewModels
             // stored by the helper.
             get { return PropertyHelper.Get(new FastObservableCollection<CommandViewModel>()); }
             protected set { PropertyHelper.Set(value); }
+        }
+
+        /// <summary>
+        /// Clears all commands with notifications suspended; the caller ends the suspension with
+        /// Commands.NotifyChanges() once the new commands are in.
+        /// </summary>
+        protected void ClearCommands()
+        {
+            ClearCommands(shallSuspendNotification: true);
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using SelroLor.Wpf.ActionPointStuff.ViewModel;
-using SelroLor.Wpf.Model;
 using CollectionViewGroup = System.Windows.Data.CollectionViewGroup;
 
 namespace SelroLor.Wpf.ActionPointStuff.View {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using SelroLor.Wpf.ActionPointStuff.ViewModel;
-using SelroLor.Wpf.Model;
 using IconKey = FluentIcons.Common.Symbol;
 using Orientation = System.Windows.Controls.Orientation;
 using Point = System.Windows.Point;

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using NLog;
 using SelroLor.Wpf.ActionPointStuff.ViewModel;
-using SelroLor.Wpf.Model;
 using IconKey = FluentIcons.Common.Symbol;
 
 namespace SelroLor.Wpf.ActionPointStuff.View {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Interop;
 using NLog;
 using SelroLor.Wpf.ActionPointStuff.ViewModel;
-using SelroLor.Wpf.Model;
 
 namespace SelroLor.Wpf.ActionPointStuff.View {
     public partial class ToastsWindow : Window {

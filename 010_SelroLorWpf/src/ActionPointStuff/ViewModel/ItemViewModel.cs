@@ -61,6 +61,12 @@ namespace SelroLor.Wpf.ActionPointStuff.ViewModel
     public string Launch => Toast?.Launch;
     public string Tag => Toast?.Tag;
     public string Title => Toast?.Title;
+
+    /// <summary>
+    /// Name of the view model type the toast is shown with, taken from the toast when the item is
+    /// created.
+    /// </summary>
+    public string ViewModelTypeName { get; set; }
     #endregion
 
     #region ContentItem++

@@ -23,6 +23,46 @@ namespace SelroLor.Wpf.ActionPointStuff.ViewModel
 	/// </summary>
 	public class NotificationsViewModel : ViewModelBase
 	{
+		public NotificationsViewModel(ActionCenter actionCenter)
+		{
+			ActionCenter = actionCenter;
+			PropertyHelper = new PropertyHelper(RaisePropertyChanged);
+			CreateLogger();
+
+			// The default history sends its messages with the empty collection id, so the default
+			// group carries that id.
+			DefaultCollection = new GroupViewModel
+			{
+				ActionCenterId = actionCenter.Id,
+				CollectionId = string.Empty,
+				Title = "Všeobecné",
+			};
+			Collections = new List<GroupViewModel> { DefaultCollection };
+
+			// Expired notifications are removed once a minute while there are any.
+			_cleanupTimer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(1) };
+			_cleanupTimer.Tick += CleanupTimer_Tick;
+
+			Notifications.CollectionChanged += Notifications_CollectionChanged;
+
+			MessengerInstance.Register<ToastCollectionsChangedMessage>(this, ToastCollectionsChangedMessageReceived);
+			MessengerInstance.Register<NotificationsChangedMessage>(this, NotificationsChangedMessageReceived);
+
+			PopulateAllContent();
+		}
+
+		/// <summary>
+		/// Stops listening for changes and stops the cleanup timer; call it once when the view goes
+		/// away.
+		/// </summary>
+		public void Deinit()
+		{
+			MessengerInstance.Unregister(this);
+			_cleanupTimer.Stop();
+			_cleanupTimer.Tick -= CleanupTimer_Tick;
+			Notifications.CollectionChanged -= Notifications_CollectionChanged;
+		}
+
 		public ActionCenter ActionCenter { get; }
 		private IList<GroupViewModel> Collections { get; set; }
 

@@ -78,6 +78,10 @@ namespace SelroLor.Wpf.ActionPointStuff.ViewModel
 					}
 					break;
 			}
+
+			// The shown buttons are built from the list on each read, so views read them again.
+			RaisePropertyChanged(nameof(VisiblePinned));
+			RaisePropertyChanged(nameof(CanExpandCollapse));
 		}
 
 		public void Deinit()
@@ -221,8 +225,8 @@ namespace SelroLor.Wpf.ActionPointStuff.ViewModel
 
 			if (existingQuickAction != null)
 			{
-				// The list is not observable and no change notification is raised, so
-				// VisiblePinned shows removals and additions only when it is read again.
+				// The list is not observable; the message handler raises the change of
+				// VisiblePinned afterwards.
 				_quickActions.Remove(existingQuickAction);
 				return true;
 			}

@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Threading;
 using NLog;
-using SelroLor.Wpf.Application;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

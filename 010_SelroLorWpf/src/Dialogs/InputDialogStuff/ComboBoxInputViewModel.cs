@@ -19,14 +19,30 @@ namespace SelroLor.Wpf.Dialogs.InputDialogStuff
     }
 
     /// <summary>
-    /// The item parts are not read; the type is always "enum" with the same three fixed items.
+    /// Every part "value:caption" whose key is not one of the base keys (def, name, type) becomes
+    /// an item, e.g. "Farba;type:enum;def:R;R:Červená;M:Modrá" offers R/Červená and M/Modrá with R
+    /// chosen. The type is the one given ("enum" or "enumd"), "enum" when none is.
     /// </summary>
     private void ParseDefinition(List<string> itemParts)
     {
-      Type = "enum";
-      Items.Add(new Tuple<string,string>("A","Ahoj"));
-      Items.Add(new Tuple<string, string>("B", "Bye"));
-      Items.Add(new Tuple<string, string>("C", "CU"));
+      Type = string.IsNullOrWhiteSpace(Type) ? "enum" : Type;
+      foreach (var part in itemParts)
+      {
+        var pair = part.Split(new char[] { ':' });
+        if (pair.Length != 2)
+          continue;
+
+        switch (pair[0].ToLower())
+        {
+          case "def":
+          case "name":
+          case "type":
+            break;
+          default:
+            Items.Add(new Tuple<string, string>(pair[0], pair[1]));
+            break;
+        }
+      }
     }
   }
 }

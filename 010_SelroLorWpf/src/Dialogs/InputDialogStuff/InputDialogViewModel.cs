@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 
-using SelroLor.Wpf.ActionPointStuff.Commands;
 
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -32,6 +32,16 @@ namespace SelroLor.Wpf.Dialogs.InputDialogStuff
                 DialogResult = message.DialogResult;
         }
 
+        /// <summary>
+        /// PasswordBox.Password cannot be bound, so the typed password is copied to the field's
+        /// view model here.
+        /// </summary>
+        private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            if (sender is System.Windows.Controls.PasswordBox passwordBox && passwordBox.DataContext is InputItemViewModel input)
+                input.Value = passwordBox.Password;
+        }
+
         private void Window_Unloaded(object sender, RoutedEventArgs e)
         {
             // Drops the messenger registration made in the constructor so the closed window no

@@ -45,6 +45,11 @@ namespace SelroLor.Wpf.ActionPointStuff.Model.Toasts
 
 		public string Title { get; set; }
 
+		/// <summary>
+		/// Name of the view model type the toast is shown with; passed on to its ItemViewModel.
+		/// </summary>
+		public string ViewModelTypeName { get; set; }
+
 		#endregion
 	}
 }
