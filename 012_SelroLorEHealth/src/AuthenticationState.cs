@@ -14,6 +14,7 @@ namespace SelroLor.EHealth
         /// Authenticated is the only state that means every check passed; every other value names
         /// the first missing piece.
         /// </summary>
-        Authenticated = 5 // autentifikácia prebehla bez problémov
+        Authenticated = 5, // autentifikácia prebehla bez problémov
+        LoggedOut = 6 // lekár nie je prihlásený, ale karta ePZP je vložená
     }
 }

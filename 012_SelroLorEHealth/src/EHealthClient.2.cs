@@ -8,7 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using Devart.Data.MySql;
+using MySql.Data.MySqlClient;
 using EmbedIO;
 using Newtonsoft.Json;
 using NLog;
@@ -355,9 +355,9 @@ namespace SelroLor.EHealth
 
             if (HasCard)
             {
-                // throwIfFailed makes a failed token request surface to the caller instead of
-                // being treated as success.
-                InitializeSamlToken(throwIfFailed: true);
+                // A failed token request throws, so it surfaces to the caller instead of being
+                // treated as success.
+                InitializeSamlToken();
                 return;
             }
 
@@ -365,7 +365,7 @@ namespace SelroLor.EHealth
 
             var error = EhErrorManager.GetErrorFromCode("EHC-30205", null);
             Logger?.Error(error.Message);
-            throw new EhException(error, shouldStackTraceBeEmpty: false);
+            throw new EhException(error);
         }
 
         #endregion authentication
@@ -512,7 +512,7 @@ namespace SelroLor.EHealth
                         if (cachedEntry != null)
                         {
                             // The cached value is wrapped as a birth number in the long format.
-                            request.SetResponseParams(new DajRodneCisloPrZsVystup() { RodneCisloPrZs = new BirthNumber(cachedEntry, isShortFormat: false) });
+                            request.SetResponseParams(new DajRodneCisloPrZsVystup() { RodneCisloPrZs = new BirthNumber(cachedEntry, checkValidity: false) });
                             await this.RaiseRequestFinishedEventAsync(request, isFromServer: false).ConfigureAwait(false);
                             return true;
                         }
@@ -695,7 +695,7 @@ namespace SelroLor.EHealth
                 {
                     var error = EhErrorManager.GetErrorFromCode("EHC-10404", departmentCode);
                     Logger?.Error(error.Message);
-                    throw new EhException(error, shouldStackTraceBeEmpty: false);
+                    throw new EhException(error);
                 }
 
                 return department.Value;
@@ -710,7 +710,7 @@ namespace SelroLor.EHealth
                 var error = EhErrorManager.GetErrorFromCode("EHC-10404", departmentCode);
                 Logger?.Error(exception, error.Message);
                 this.IsAuthenticating = false;
-                throw new EhException(error, exception, shouldStackTraceBeEmpty: false);
+                throw new EhException(error, exception);
             }
         }
 
@@ -730,7 +730,7 @@ namespace SelroLor.EHealth
                 {
                     var error = EhErrorManager.GetErrorFromCode("EHC-10405", healthProfessionalSpecializationCode);
                     Logger?.Error(error.Message);
-                    throw new EhException(error, shouldStackTraceBeEmpty: false);
+                    throw new EhException(error);
                 }
 
                 return specialization.Value;
@@ -745,7 +745,7 @@ namespace SelroLor.EHealth
                 var error = EhErrorManager.GetErrorFromCode("EHC-10405", healthProfessionalSpecializationCode);
                 Logger?.Error(exception, error.Message);
                 this.IsAuthenticating = false;
-                throw new EhException(error, exception, shouldStackTraceBeEmpty: false);
+                throw new EhException(error, exception);
             }
         }
 
@@ -767,7 +767,7 @@ namespace SelroLor.EHealth
                     var error = EhErrorManager.GetErrorFromCode("EHC-10403", "zdravotnícku odbornosť",
                         departmentSpecializationCode);
                     Logger?.Error(error.Message);
-                    throw new EhException(error, shouldStackTraceBeEmpty: false);
+                    throw new EhException(error);
                 }
 
                 return departmentSpecialization.Value;
@@ -783,7 +783,7 @@ namespace SelroLor.EHealth
                     departmentSpecializationCode);
                 Logger?.Error(exception, error.Message);
                 this.IsAuthenticating = false;
-                throw new EhException(error, exception, shouldStackTraceBeEmpty: false);
+                throw new EhException(error, exception);
             }
         }
         #endregion

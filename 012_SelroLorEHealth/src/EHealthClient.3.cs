@@ -9,16 +9,11 @@ using System.Threading.Tasks;
 using BspConsulting.Security.SmartCards;
 using NLog;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Config;
-using SelroLor.EHealth.DataProviders;
 using SelroLor.EHealth.Events;
-using SelroLor.EHealth.Messages;
-using SelroLor.EHealth.Modules.Saml;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Requests;
 using SelroLor.EHealth.Service;
-using SelroLor.EHealth.Utils;
 using SelroLor.Utils;
 
 namespace SelroLor.EHealth {
@@ -400,6 +395,41 @@ namespace SelroLor.EHealth {
                           request.Error?.EhError?.Description).ConfigureAwait(false);
          }
       }
+
+      /// <summary>
+      /// The task carries the request as RunScheduledTaskAsync reads it back: the stored request
+      /// row (parameters encrypted for the author) as JSON in UserData, keyed by the message id.
+      /// </summary>
+      private async Task ScheduleRequestAsync(EhRequestCore request) {
+         if (TaskScheduler != null) {
+            var author = HealthProfessionalInformations.HealthProfessional.Value;
+            var requestDto = new Database.EhRequestDbPoco {
+                                RequestId = request.GetRequestId(),
+                                Author = author,
+                                RequestType = request.RequestType,
+                                RequestState = RequestState.Created,
+                                CallerParams = request.GetEncryptedCallerParams(author),
+                                RequestParams = request.GetEncryptedRequestParams(author),
+                                OptionalParams = request.GetEncryptedOptionalParams(author)
+                             };
+            var scheduledTask = new ScheduledTask {
+                                   TaskId = request.GetRequestId(),
+                                   ClientId = ClientId,
+                                   Author = author,
+                                   DisplayName = request.ReadableName,
+                                   ServiceName = Name,
+                                   ExpiresInMinutes = QueuedRequestExpiresInMinutes,
+                                   UserData = Newtonsoft.Json.JsonConvert.SerializeObject(requestDto)
+                                };
+
+            await TaskScheduler.ScheduleTaskAsync(scheduledTask).ConfigureAwait(false);
+         }
+      }
+
+      /// <summary>
+      /// A queued request waits at most a week for the service to come back online.
+      /// </summary>
+      private const int QueuedRequestExpiresInMinutes = 7 * 24 * 60;
 
       private async Task UnscheduleRequestAsync(EhRequestCore request) {
          if (TaskScheduler != null) {

@@ -9,22 +9,10 @@ using Newtonsoft.Json.Converters;
 using NLog;
 using ServiceStack;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.BaseServices.HealthRecordService;
-using SelroLor.EHealth.BaseServices.IamService;
-using SelroLor.EHealth.BaseServices.Signing;
-using SelroLor.EHealth.Consts;
-using SelroLor.EHealth.DAO;
 using SelroLor.EHealth.Events;
-using SelroLor.EHealth.Exceptions;
-using SelroLor.EHealth.Libs;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Requests;
-using SelroLor.EHealth.Results;
-using SelroLor.EHealth.Signing;
-using SelroLor.EHealth.Signing.PostkSk;
-using SelroLor.EHealth.Util;
 using SelroLor.Utils;
-using TransformationMethod = SelroLor.EHealth.BaseServices.Signing.TransformationMethod;
 
 namespace SelroLor.EHealth
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using SelroLor.EHealth.Soap;
 using NLog;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Requests;
@@ -14,27 +13,13 @@ using Newtonsoft.Json;
 using NLog.Config;
 using NLog.Filters;
 using NLog.Targets;
-using SelroLor.EHealth.Soap.Authentication;
-using SelroLor.EHealth.Soap.Ruap;
-using SelroLor.UsbVault.Client.Crypto;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Soap.Podanie;
-using SelroLor.EHealth.LocalStorage;
 using System.Linq;
-using SelroLor.EHealth.Soap.Ruzp;
 using System.Net.Security;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography.Xml;
 using EmbedIO;
-using SelroLor.EHealth.Soap.Eoo;
-using SelroLor.Security;
-using SelroLor.EHealth.Api.Dp;
-using SelroLor.EHealth.Api.StatnaZdravotnaPoistovna;
-using SelroLor.EHealth.Requests.DP;
-using SelroLor.EHealth.Params.df;
-using SelroLor.EHealth.Params.Df;
-using TLSWorkplaceProvider = SelroLor.EHealth.Soap.Podanie.TLSWorkplaceProvider;
 
 namespace SelroLor.EHealth
 {

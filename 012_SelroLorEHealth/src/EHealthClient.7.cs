@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Cryptography;
 using SelroLor.Utils;
-using SelroLor.Utils.Security;
 
 namespace SelroLor.EHealth
 {
@@ -14,7 +13,7 @@ namespace SelroLor.EHealth
         /// by EnvironmentType, so a value added to the enum needs an entry in each table, or
         /// indexing that table with it throws KeyNotFoundException.
         /// </summary>
-        public static class EnvironmentConfiguration
+        public static partial class EnvironmentConfiguration
         {
             /// <summary>
             /// The explicit numeric values keep Prod at 0, so a default or uninitialised
@@ -196,12 +195,13 @@ namespace SelroLor.EHealth
                 };
 
             /// <summary>
-            /// Base URI only; request paths are appended to it.
+            /// Base URI only; request paths are appended to it. The app setting
+            /// SelroLor.eHealth.Covid19BaseUri, when present, replaces it in both environments.
             /// </summary>
             public static readonly IReadOnlyDictionary<EnvironmentType, string> Covid19BaseUri = new Dictionary<EnvironmentType, string>
             {
-                {EnvironmentType.Preprod, "https://test-mojeezdravie.nczisk.sk/api/v1/ais"},
-                {EnvironmentType.Prod, "https://mojeezdravie.nczisk.sk/api/v1/ais"}
+                {EnvironmentType.Preprod, ConfigurationManager.AppSettings.Get("SelroLor.eHealth.Covid19BaseUri") ?? "https://test-mojeezdravie.nczisk.sk/api/v1/ais"},
+                {EnvironmentType.Prod, ConfigurationManager.AppSettings.Get("SelroLor.eHealth.Covid19BaseUri") ?? "https://mojeezdravie.nczisk.sk/api/v1/ais"}
             };
         }
 

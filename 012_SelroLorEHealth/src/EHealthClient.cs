@@ -49,7 +49,7 @@ namespace SelroLor.EHealth
         private bool _isCallingService;
         private bool _isGettingSamlToken;
 
-        internal static string CommunicationLogPath => Path.Combine(GlobalConfiguration.ProgramRootDirectory, "EHealth\\Communication");
+        internal static string CommunicationLogPath => Path.Combine(GlobalConfiguration.ProgramRootDirectory, "EHealth", "Communication");
 
         internal async Task<string> GetPatientPresenceConfirmationAsync(HealthProfessionalInformations healthProfessionalInformations, bool askForPin, string challenge)
         {
@@ -61,9 +61,9 @@ namespace SelroLor.EHealth
         // ReSharper disable once InconsistentNaming
         internal static async Task WriteRequestToFileAsync(EhRequestCore request)
         {
-            // File names have one-second resolution, so two requests of the same class in the same
-            // second share a name and File.CreateText overwrites the earlier file.
-            var fileName = string.Format("Request.{0:yyyy-MM-dd.HH-mm-ss}.{1}.xml", DateTime.Now, request.MessageClassName);
+            // File names carry the message id, so two requests of the same class in the same
+            // second do not overwrite each other, and a response file pairs with its request.
+            var fileName = string.Format("Request.{0:yyyy-MM-dd.HH-mm-ss}.{1}.{2:D}.xml", DateTime.Now, request.MessageClassName, request.MessageId);
             // Logging traffic is best-effort: any failure is logged and swallowed so it never
             // breaks the call being logged.
             try
@@ -85,7 +85,7 @@ namespace SelroLor.EHealth
         // ReSharper disable once InconsistentNaming
         internal static async Task WriteResponseToFileAsync(EhRequestCore request)
         {
-            var fileName = string.Format("Response.{0:yyyy-MM-dd.HH-mm-ss}.{1}.xml", DateTime.Now, request.MessageClassName);
+            var fileName = string.Format("Response.{0:yyyy-MM-dd.HH-mm-ss}.{1}.{2:D}.xml", DateTime.Now, request.MessageClassName, request.MessageId);
             try
             {
                 Directory.CreateDirectory(CommunicationLogPath);
@@ -195,9 +195,7 @@ namespace SelroLor.EHealth
             var encryptedContent = Convert.FromBase64String(base64Document);
             var decryptedContent = CryptoController.Instance.DecryptDataForHealthProfessional(encryptedContent);
  
-            // AbsolutePath is the URI path, so percent-escapes such as %20 in a file URI stay
-            // escaped in the name used on disk.
-            using (var fileStream = File.Create(filePath.AbsolutePath))
+            using (var fileStream = File.Create(filePath.LocalPath))
             {
                 fileStream.Write(decryptedContent, 0, decryptedContent.Length);
             } 
@@ -208,7 +206,7 @@ namespace SelroLor.EHealth
             var encryptedContent = Convert.FromBase64String(base64Document);
             var decryptedContent = CryptoController.Instance.DecryptDataForHealthProfessional(encryptedContent);
 
-            using (var sw = File.Create(filePath.AbsolutePath))
+            using (var sw = File.Create(filePath.LocalPath))
             {
                 await sw.WriteAsync(decryptedContent, 0, decryptedContent.Length).ConfigureAwait(false);
             }

@@ -178,7 +178,7 @@ namespace SelroLor.EHealth
                 // With no parameters the template is returned as stored, so any {0} stays
                 // literally in the text. Parameters are applied by placeholder index, not by
                 // position in the sentence.
-                return formatParams == null ? message : string.Format(message, formatParams);
+                return formatParams == null || formatParams.Length == 0 ? message : string.Format(message, formatParams);
             }
 
             // An unknown code is logged only at Debug level, and the caller gets the generic
@@ -192,7 +192,7 @@ namespace SelroLor.EHealth
         /// </summary>
         /// <param name="errorCode">Chybový kód, pre ktorý sa má vytvoriť objekt.</param>
         /// <param name="formatParams">Parametre, ktoré sa formátujú do chybovej hlášky v sekvenčnom poradí.</param>
-        public static EhError GetErrorFromCode(string errorCode, object[] formatParams = null)
+        public static EhError GetErrorFromCode(string errorCode, params object[] formatParams)
         {
             string message = GetErrorMessage(errorCode, formatParams);
             // Every error built here gets the same fixed title. Only the code and the message

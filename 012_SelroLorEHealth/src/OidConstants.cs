@@ -984,6 +984,7 @@ namespace SelroLor.EHealth
         public static readonly IReadOnlyDictionary<string, JruzType> JruzTypeFromOid = new Dictionary<string, JruzType>()
         {
         { OidUnspecified, JruzType.Unspecified },
+        { OidDovodPravocnejNeschopnosti, JruzType.DovodPravocnejNeschopnosti },
         { OidStavKategorizacie, JruzType.StavKategorizacie },
         { OidStavRegistracie, JruzType.StavRegistracie },
         { OidPovolenieViacnasobnejPreskripcie, JruzType.PovolenieViacnasobnejPreskripcie },

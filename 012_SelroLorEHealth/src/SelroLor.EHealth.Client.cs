@@ -3,18 +3,13 @@ using Iam.Client.CryptoController;
 using NLog;
 using ServiceStack;
 using ServiceStack.OrmLite;
-using SelroLor.EHealth.Nhis.Cache.OrmLite;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Requests;
-using SelroLor.EHealthService.Api;
-using SelroLor.Exceptions;
 using SelroLor.Utils;
-using SelroLor.Xml.Common.Error.Types;
 using System;
 using System.ServiceModel;
 using System.Threading.Tasks;
 
-using EHX = SelroLor.EHealth.Xml.Versions;
 
 namespace SelroLor.EHealth
 {
@@ -27,8 +22,10 @@ namespace SelroLor.EHealth
         /// steps run in that order so that event subscribers always see the saved state and the
         /// refreshed cache. The isReraised flag is not read here; it is passed unchanged into the
         /// event arguments so subscribers can tell a repeated notification from the first one.
+        /// A reply answered from the local cache (isFromServer false) was never sent or stored, so
+        /// it is not saved.
         /// </summary>
-        private async void ehService_CallCompleted(EhRequestCore ehRequestCore, bool isReraised)
+        private async Task RaiseRequestFinishedEventAsync(EhRequestCore ehRequestCore, bool isReraised = false, bool isFromServer = true)
         {
             // The state is set before saving so the stored record already shows Responded. If this
             // line came after the save, the persisted request would keep its earlier state even
@@ -36,7 +33,8 @@ namespace SelroLor.EHealth
             ehRequestCore.RequestState = RequestState.Responded;
 			// Saving is awaited before any event is raised, so a handler that reloads the request
 			// from storage finds it in the Responded state.
-			await SaveRequestAsync(ehRequestCore).ConfigureAwait(false);
+			if (isFromServer)
+				await SaveRequestAsync(ehRequestCore).ConfigureAwait(false);
 
 			// Cases are matched by runtime type from top to bottom, and the first matching pattern
 			// wins. If a request class ever derives from another class listed here, its case must
@@ -52,10 +50,10 @@ namespace SelroLor.EHealth
                         precitanieSpravyRquest.ResponseParams, isReraised));
                     break;
 				case ZapisSuhlasOsobyPrePzsRequest suhlasRequest:
-					// The event below is raised whether or not the call failed. Only the error
-					// path refreshes the consent cache here, and that refresh happens before the
+					// The event below is raised whether or not the call failed. Only a successful
+					// call refreshes the consent cache here, and that refresh happens before the
 					// event so subscribers read the updated consent.
-					if (suhlasRequest.HasError)
+					if (!suhlasRequest.HasError)
 					{
 						// Ak prebehlo zneplatnenie suhlasu, musime ho dat do cache samostatnym
 						// volanim, lebo v pripade chyby je parameter suhlas = false

@@ -844,6 +844,23 @@ namespace SelroLor.EHealth.Api
         
         [Description(@"5 - Veľmi citlivé údaje")]
         VelmiCitliveUdaje = 5,
+
+        // Names the record builders use for the two levels they choose between: the first of
+        // each pair (sensitive specialisations) is "very sensitive", the second "standard".
+        _5 = VelmiCitliveUdaje,
+        _3 = StandardneUdaje,
+        UPLNY_PRISTUP = VelmiCitliveUdaje,
+        STANDARDNA = StandardneUdaje,
+        Verejny = VelmiCitliveUdaje,
+        Neverejny = StandardneUdaje,
+        Citliva = VelmiCitliveUdaje,
+        Necitliva = StandardneUdaje,
+        Velmiciastocne = VelmiCitliveUdaje,
+        Neciastocne = StandardneUdaje,
+        Vysoka = VelmiCitliveUdaje,
+        Nizka = StandardneUdaje,
+        je = VelmiCitliveUdaje,
+        nie_je = StandardneUdaje,
     }
 
     public enum DenVTyzdni

@@ -12,11 +12,9 @@ using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Data;
 using SelroLor.EHealth.Data.Providers;
 using SelroLor.EHealth.Database;
-using SelroLor.EHealth.Errors;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Requests;
-using SelroLor.EHealth.Xml;
 using SelroLor.Utils;
 
 namespace SelroLor.EHealth

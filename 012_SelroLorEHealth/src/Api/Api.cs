@@ -559,8 +559,9 @@ namespace SelroLor.EHealth.Api
         /// <param name="value">Hodnota kódu prvku v rámci špecifického zoznamu hodnôt definovaného Oid-om</param>
         /// <param name="displayName">Nepovinná textová reprezntácia kódu prvku.</param>
         /// <param name="version">Nepovinná verzia.</param>
+        /// <param name="internalId">Nepovinný kód položky v IS PZS.</param>
         [JsonConstructor]
-        public JruzCodingSchemeEntry(string oid, string value, string displayName = null, int version = 0, string description = null, string abbreviation = null, string schemeName = null)
+        public JruzCodingSchemeEntry(string oid, string value, string displayName = null, int version = 0, string description = null, string abbreviation = null, string schemeName = null, string internalId = null)
         {
             // The type is resolved from the OID before the fields are assigned, the same way as in
             // JruzExtId.
@@ -573,6 +574,7 @@ namespace SelroLor.EHealth.Api
             Description = description;
             Abbreviation = abbreviation;
             SchemeName = schemeName;
+            InternalId = internalId;
         }
 
         /// <summary>
@@ -645,6 +647,9 @@ namespace SelroLor.EHealth.Api
         /// </summary>
         [JsonProperty("version")]
         public int Version { get; }
+
+        [JsonProperty("internalId")]
+        public string InternalId { get; }
 
 
         /// <summary>

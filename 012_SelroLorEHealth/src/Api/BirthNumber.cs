@@ -145,9 +145,12 @@ namespace SelroLor.EHealth.Api
             else
                 intYear += intYear < 54 ? 2000 : 1900;
 
-            // A month above 50 is shifted down by 50, so "56" becomes June.
+            // A month above 50 is shifted down by 50, so "56" becomes June; numbers issued after
+            // 2004 may add another 20 (so "26" and "76" are June too).
             if (intMonth > 50)
                 intMonth -= 50;
+            if (intMonth > 20)
+                intMonth -= 20;
 
             try
             {

@@ -11,7 +11,7 @@ namespace SelroLor.EHealth.Data {
     public EHealthCodingSchemeDataProviderSqlite(string databasePath) {
       try {
         databasePath = DbUtils.FixSqliteNetLocationBug(databasePath);
-        SQLiteConnectionStringBuilder builder = new SQLiteConnectionStringBuilder() { DataSource = databasePath + "\\" + EHealthClient.EnvironmentConfiguration.EHealthCilsenikySqliteName[EHealthClient.EnvironmentConfiguration.Environment], Version = 3, JournalMode = SQLiteJournalModeEnum.Delete };
+        SQLiteConnectionStringBuilder builder = new SQLiteConnectionStringBuilder() { DataSource = Path.Combine(databasePath, EHealthClient.EnvironmentConfiguration.EHealthCilsenikySqliteName[EHealthClient.EnvironmentConfiguration.Environment]), Version = 3, JournalMode = SQLiteJournalModeEnum.Delete };
         string connectionString = builder.ToString();
         if (!this.DatabaseExists(connectionString)) {
           EhError error = EhErrorManager.GetErrorFromCode("EHC-60101", new object[] { connectionString });

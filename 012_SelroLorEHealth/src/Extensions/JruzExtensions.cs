@@ -72,7 +72,7 @@ namespace SelroLor.EHealth.Extensions
             return new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, int.Parse(cv.codingSchemeVersion), null, null, null);
         }
 
-        public static Platnost FromEHealthJruzType(this EHealth.Xsd.Jruz.Platnost platnost)
+        public static Platnost FromEHealthJruzType(this EHealth.Xsd.SocialnePoistenie.Platnost platnost)
         {
             // Returns null for a missing validity period, so callers can pass optional elements
             // straight through.
@@ -116,7 +116,7 @@ namespace SelroLor.EHealth.Extensions
             };
         }
 
-        public static IdSubjektu FromEHealthJruzType(this EHealth.Xsd.Jruz.ID id)
+        public static IdSubjektu FromEHealthJruzType(this EHealth.Xsd.SocialnePoistenie.ID id)
         {
             if (id == null)
                 return null;
@@ -226,7 +226,7 @@ namespace SelroLor.EHealth.Extensions
             };
         }
 
-        public static PribuznaOsoba FromEHealthJruzType(this EHealth.Xsd.Jruz.RelatedPerson relative)
+        public static PribuznaOsoba FromEHealthJruzType(this EHealth.Xsd.SocialnePoistenie.RelatedPerson relative)
         {
             if (relative == null)
                 return null;

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Xsd.Notifikacie;
+using ACV = SelroLor.EHealth.Xsd.Vysetrenia.ACV;
+using Strankovanie_Metadata = SelroLor.EHealth.Xsd.Vysetrenia.Strankovanie_Metadata;
 
 namespace SelroLor.EHealth.Extensions
 {

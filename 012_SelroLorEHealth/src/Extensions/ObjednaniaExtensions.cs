@@ -4,6 +4,7 @@ using System.Linq;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Xsd.Objednania;
+using Selrolor.ServisModul.Api;
 
 namespace SelroLor.EHealth.Extensions
 {

@@ -5,6 +5,8 @@ using SelroLor.EHealth.Xsd.Ockovanie;
 
 using IdPolozkaCiselnika = SelroLor.EHealth.Xsd.Ockovanie.IdPolozkaCiselnika;
 using OID1 = SelroLor.EHealth.Xsd.Ockovanie.OID;
+using ACV = SelroLor.EHealth.Xsd.Vysetrenia.ACV;
+using Strankovanie_Metadata = SelroLor.EHealth.Xsd.Vysetrenia.Strankovanie_Metadata;
 
 namespace SelroLor.EHealth.Extensions
 {

@@ -28,7 +28,7 @@ namespace SelroLor.EHealth.Factories
 			var callerParams = requestDbPoco.CallerParams.DecryptObject(hpro.HealthProfessional.Value);
 			// Optional parameters are decrypted to a known type, while request and caller
 			// parameters come back as objects and are cast per case below.
-			var optionalParams = requestDbPoco.OptionalParams.DecryptObject<RequestOptionalParams>(hpro.HealthProfessional.Value);
+			var optionalParams = CryptoManager.DecryptObject<RequestOptionalParams>(requestDbPoco.OptionalParams, hpro.HealthProfessional.Value);
 
 			// Every case below either assigns this or throws, so it is always set after the
 			// switch.

@@ -23,6 +23,33 @@ namespace SelroLor.EHealth.Helpers
         public const string RestrikcnyZaznamArchetypeRozsahPrisupu = "at0001";
 
         private const string AccessPolicyArchetypeName = "CEN-EN13606-COMPOSITION.access_policy.v1/";
+
+        // Archetype names of the records, entries and clusters built and parsed here.
+        private const string VYSETRENIE_ARCHETYPE_NAME = ArchetypeRootConstants.ZaznamOOdbornomVysetreniEntryV7;
+        private const string ODBORNE_VYSETRENIE_ARCHETYPE_NAME = ArchetypeRootConstants.ZaznamOOdbornomVysetreniEntryV7;
+        private const string LEKARSKA_PREPUSTACIA_SPRAVA_ARCHETYPE_NAME = ArchetypeRootConstants.LekarskaPrepustaciaSpravaEntryV6;
+        private const string ZOBRAZOVACIE_VYSETRENIE_ARCHETYPE_NAME = ArchetypeRootConstants.ZaznamOZobrazovacomVysetreniEntryV5;
+        private const string HLAVICKA_ZAZNAMU_O_VYSETRENI_ARCHETYPE_NAME = ArchetypeRootConstants.ZaznamOVysetreniHlavickaV1;
+        private const string MEDIKACNY_ZAZNAM_ARCHETYPE_NAME = ArchetypeRootConstants.MedikacnyZaznamCompositionV1;
+        private const string OCKOVANIE_ARCHETYPE_NAME = ArchetypeRootConstants.OckovaciZaznamSectionV1;
+        private const string LIEKOVA_ANAMNEZA_ARCHETYPE_NAME = ArchetypeRootConstants.LiekovaAnamnezaEntryV1;
+        private const string CHIRURGICKY_VYKON_ARCHETYPE_NAME = ArchetypeRootConstants.ChirurgickyVykonEntryV2;
+        private const string TERAPEUTICKE_ODPORUCANIE_ARCHETYPE_NAME = ArchetypeRootConstants.TerapeutickeOdporucanieEntryV2;
+        private const string ZDRAVOTNE_OBMEDZENIE_ARCHETYPE_NAME = ArchetypeRootConstants.ZdravotneObmedzenieEntryV2;
+        private const string PORODNICKA_ANAMNEZA_ARCHETYPE_NAME = ArchetypeRootConstants.PorodnickaAnamnezaEntryV2;
+        private const string ABUZY_ZIVOTOSPRAVY_ARCHETYPE_NAME = ArchetypeRootConstants.AbuzyZivotospravyEntryV2;
+        private const string NEZIADUCA_REAKCIA_ARCHETYPE_NAME = ArchetypeRootConstants.NeziaducaReakciaEntryV2;
+        private const string KRVNA_SKUPINA_ARCHETYPE_NAME = ArchetypeRootConstants.KrvnaSkupinaEntryV2;
+        private const string KRVNY_TLAK_ARCHETYPE_NAME = ArchetypeRootConstants.KrvnyTlakEntryV2;
+        private const string VITALNE_ANTROPOMETRICKE_HODNOTY_ARCHETYPE_NAME = ArchetypeRootConstants.VitalneAAntropometrickeHodnotyEntryV2;
+        private const string POUZIVANA_ZDRAVOTNICKA_POMOCKA_ARCHETYPE_NAME = ArchetypeRootConstants.PouzivanaZdravotnickaPomockaEntryV2;
+        private const string ZDRAVOTNY_PROBLEM_ARCHETYPE_NAME = ArchetypeRootConstants.ZdravotnyProblemEntryV2;
+        private const string DIAGNOZA_ARCHETYPE_NAME = ArchetypeRootConstants.DiagnozaClusterV1;
+        private const string ZDRAVOTNICKY_PRACOVNIK_ODBORNEHO_UTVARU_ARCHETYPE_NAME = ArchetypeRootConstants.ZdravotnickyPracovnikOdbornehoUtvaruClusterV1;
+        private const string ODPORUCANIE_NA_VYSETRENIE_ARCHETYPE_NAME = ArchetypeRootConstants.OdporucanieNaVysetrenieClusterV3;
+        private const string POPIS_ARCHETYPE_NAME = ArchetypeRootConstants.TextovyPopisClusterV1;
+        private const string REGISTROVANY_LIEK_ARCHETYPE_NAME = ArchetypeRootConstants.RegistrovanyLiekClusterV1;
+        private const string POTVRDENIE_PRE_PRISPEVOK_PRI_NARODENI_ARCHETYPE_NAME = ArchetypeRootConstants.PrispevokPriNarodeniV1;
         private const string RestrikciaArchetypeName = "CEN-EN13606-ENTRY.Restrikcia.v1/";
         private const string PotvrdenieDocasnejPraceneschopnostiArchetypeName = "CEN-EN13606-ENTRY.PotvrdenieDocasnejPraceneschopnosti.v1/";
 
@@ -1375,7 +1402,7 @@ namespace SelroLor.EHealth.Helpers
         /// Copies composition-level metadata (sensitivity, id, commit time, state, composer) onto a
         /// record and returns the same instance.
         /// </summary>
-        internal static T UpdateEhrMetadata<T>(T record, COMPOSITION composition)
+        internal static T UpdateEhrMetadata<T>(this T record, COMPOSITION composition)
             where T : HealthRecord
         {
             // An empty sensitivity keeps the record's current value. A non-numeric one makes
@@ -1439,7 +1466,7 @@ namespace SelroLor.EHealth.Helpers
         /// Entry-level counterpart that reads feeder_audit and info_provider instead of committal
         /// and composer.
         /// </summary>
-        internal static T UpdateEhrMetadata<T>(T record, ENTRY content)
+        internal static T UpdateEhrMetadata<T>(this T record, ENTRY content)
             where T : HealthRecord
         {
             if (!string.IsNullOrWhiteSpace(content.sensitivity))

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NLog;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Utils.Xml;
 using SelroLor.EHealth.Adl;
 using SelroLor.EHealth.Xsd.EhrExtract;
 using SelroLor.Utils.Extensions;
@@ -770,7 +769,7 @@ namespace SelroLor.EHealth.Helpers
 		/// a part of any other type throws InvalidCastException instead of being logged. Parts
 		/// whose value is not a CV, or whose codeValue is blank, are skipped silently.
 		/// </summary>
-		private static IEnumerable<Alergen> ParseAlergenyCluster(CLUSTER alergenyCluster)
+		internal static IEnumerable<Alergen> ParseAlergenyCluster(CLUSTER alergenyCluster)
 		{
 			ICollection<Alergen> alergeny = new List<Alergen>();
 
@@ -873,7 +872,7 @@ namespace SelroLor.EHealth.Helpers
 		/// part only logs and moves on to the next part, so the other fields are still read. Fields
 		/// whose parts are missing keep their defaults.
 		/// </summary>
-		private static DiagnostickyZaver ParseDiagnostickyZaverCluster(CLUSTER diagnostickyZaverCluster)
+		internal static DiagnostickyZaver ParseDiagnostickyZaverCluster(CLUSTER diagnostickyZaverCluster)
 		{
 			var diagnostickyZaver = new DiagnostickyZaver();
 
@@ -1028,7 +1027,7 @@ namespace SelroLor.EHealth.Helpers
 		/// one wins. Druh requires a non-blank codeValue, and int.Parse on codingSchemeVersion
 		/// throws for text that is not numeric.
 		/// </summary>
-		private static ImplantovanaZdravotnickaPomocka ParseImplantovanaZdravotnickaPomockaCluster(CLUSTER implantovanaZdravotnickaPomockaCluster)
+		internal static ImplantovanaZdravotnickaPomocka ParseImplantovanaZdravotnickaPomockaCluster(CLUSTER implantovanaZdravotnickaPomockaCluster)
 		{
 			var implantovanaZdravotnickaPomocka = new ImplantovanaZdravotnickaPomocka();
 
@@ -1137,7 +1136,7 @@ namespace SelroLor.EHealth.Helpers
 		/// Builds one medication from its parts. The record reference needs an II with a non-blank
 		/// extension; the description accepts any SIMPLE_TEXT.
 		/// </summary>
-		private static Medikacia ParseMedikaciaCluster(CLUSTER medikaciaCluster)
+		internal static Medikacia ParseMedikaciaCluster(CLUSTER medikaciaCluster)
 		{
 			var medikacia = new Medikacia();
 

@@ -6,7 +6,7 @@ using NLog;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Extensions;
 using SelroLor.EHealth.Xsd.EhrExtract;
-using SelroLor.Utils.Extensions.ListExtensions;
+using SelroLor.Utils.Extensions;
 
 namespace SelroLor.EHealth.Helpers
 {

@@ -4,7 +4,7 @@ using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Adl;
 using SelroLor.EHealth.Extensions;
 using SelroLor.EHealth.Xsd.EhrExtract;
-using SelroLor.Utils.Extensions.ListExtensions;
+using SelroLor.Utils.Extensions;
 
 namespace SelroLor.EHealth.Helpers
 {

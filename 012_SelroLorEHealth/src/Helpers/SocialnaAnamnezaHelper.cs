@@ -10,7 +10,6 @@ using CV = SelroLor.EHealth.Xsd.EhrExtract.CV;
 using DATE = SelroLor.EHealth.Xsd.EhrExtract.DATE;
 using ELEMENT = SelroLor.EHealth.Xsd.EhrExtract.ELEMENT;
 using ENTRY = SelroLor.EHealth.Xsd.EhrExtract.ENTRY;
-using EVENT = SelroLor.EHealth.Xsd.EhrExtract.EVENT;
 using ITEM = SelroLor.EHealth.Xsd.EhrExtract.ITEM;
 using PQ = SelroLor.EHealth.Xsd.EhrExtract.PQ;
 using SIMPLE_TEXT = SelroLor.EHealth.Xsd.EhrExtract.SIMPLE_TEXT;
@@ -113,12 +112,10 @@ namespace SelroLor.EHealth.Helpers
 
                         abuzus.TypAbuz = new JruzCodingSchemeEntry(
                             oid: cv.codingScheme.oid,
-                            code: cv.codeValue,
-                            name: cv.displayName,
+                            value: cv.codeValue,
+                            displayName: cv.displayName,
                             version: int.Parse(cv.codingSchemeVersion),
-                            codingSchemeName: cv.codingSchemeName,
-                            codingSchemaGuid: null,
-                            extendedData: null);
+                            schemeName: cv.codingSchemeName);
                     }
                 }
                 else if (item.archetype_id.EndsWith(IdAbuzusPoznamka))
@@ -159,14 +156,12 @@ namespace SelroLor.EHealth.Helpers
                     // come back as null and its version as 0.
                     abuzus.Mnozstvo = new Mnozstvo(
                         hodnota: pq.value,
-                        jednotkaMer: new JruzCodingSchemeEntry(
+                        jednotka: new JruzCodingSchemeEntry(
                             oid: pq.units.codingScheme.oid,
-                            code: pq.units.codeValue,
-                            name: null,
+                            value: pq.units.codeValue,
+                            displayName: null,
                             version: 0,
-                            codingSchemeName: null,
-                            codingSchemaGuid: null,
-                            extendedData: null));
+                            schemeName: null));
                 }
                 else if (item.archetype_id.EndsWith(IdAbuzusObdobie))
                 {

@@ -6,7 +6,7 @@ using SelroLor.EHealth.Adl;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Extensions;
 using SelroLor.EHealth.Xsd.EhrExtract;
-using SelroLor.Utils.Extensions.ListExtensions;
+using SelroLor.Utils.Extensions;
 using ELEMENT = SelroLor.EHealth.Xsd.EhrExtract.ELEMENT;
 
 namespace SelroLor.EHealth.Helpers

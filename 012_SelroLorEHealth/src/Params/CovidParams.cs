@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Converters;
-using SelroLor.EHealth.Responses;
 using System;
 
 namespace SelroLor.EHealth.Params

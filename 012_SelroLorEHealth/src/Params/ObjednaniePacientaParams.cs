@@ -1,6 +1,7 @@
 using SelroLor.EHealth.Api;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace SelroLor.EHealth.Params
 {

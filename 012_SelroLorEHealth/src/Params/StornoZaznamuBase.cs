@@ -1,7 +1,6 @@
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Helpers;
 using SelroLor.EHealth.Modules.SmartCard;
-using SelroLor.EHealth.Requests.Core;
 using JruzExtId = SelroLor.EHealth.Api.JruzExtId;
 
 namespace SelroLor.EHealth.Params

@@ -1,5 +1,4 @@
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Api.Responses;
 using System.Collections.Generic;
 using System;
 

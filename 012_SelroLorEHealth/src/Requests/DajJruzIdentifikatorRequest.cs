@@ -5,8 +5,8 @@ using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Helpers;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Requests.Core;
 using SelroLor.EHealth.Xsd.Jruz;
+using IdPolozkaCiselnikaIdentifierType = SelroLor.EHealth.Xsd.SocialnePoistenie.IdPolozkaCiselnikaIdentifierType;
 using SelroLor.Utils.Xml;
 
 namespace SelroLor.EHealth.Requests

@@ -8,7 +8,6 @@ using SelroLor.EHealth.Service;
 using SelroLor.EHealth.Xsd.Common;
 using SelroLor.EHealth.Xsd.Dpn;
 using SelroLor.EHealth.Xsd.EhrExtract;
-using SelroLor.EHealth.Xsd.EhrExtractSchema;
 using OID = SelroLor.EHealth.Xsd.Dpn.OID;
 using SelroLor.Utils.Xml;
 using SelroLor.EHealth.Extensions;
@@ -76,7 +75,7 @@ namespace SelroLor.EHealth.Requests
                     var sds = SerializerHelper.DeserializeXmlToObject<SDSEnvelopeV2>(xml);
                     // The payload sits inside the SDS envelope's Data element and is deserialized
                     // from its outer XML.
-                    var pobyt = SerializerHelper.DeserializeXmlToObject<PobytVCasePraceneschopnosti>(sds.Data.OuterXml);
+                    var pobyt = SerializerHelper.DeserializeXmlToObject<Xsd.Dpn.PobytVCasePraceneschopnosti>(sds.Data.OuterXml);
                     potvrdenieDocasnejPraceneschopnosti.PobytVCasePraceneschopnosti = pobyt.FromEHealthDpnType();
                 }
             }
@@ -93,7 +92,7 @@ namespace SelroLor.EHealth.Requests
                 {
                     String xml = EpzpManager.DecryptPatientExtension(potvrdenieDocasnejPraceneschopnosti.TelefonSdsEnvelope);
                     var sds = SerializerHelper.DeserializeXmlToObject<SDSEnvelopeV2>(xml);
-                    var tel = SerializerHelper.DeserializeXmlToObject<Kontakt>(sds.Data.OuterXml);
+                    var tel = SerializerHelper.DeserializeXmlToObject<Xsd.Dpn.Kontakt>(sds.Data.OuterXml);
                     potvrdenieDocasnejPraceneschopnosti.Telefon = tel.FromEHealthDpnType();
                 }
             }

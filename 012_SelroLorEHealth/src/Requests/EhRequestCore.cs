@@ -7,7 +7,6 @@ using NLog;
 using ServiceStack;
 using SelroLor.EHealth.Xsd.EhrExtract;
 using SelroLor.EHealth.Xsd.Vysetrenia;
-using SelroLor.EHealth.Xsd.Lom;
 
 namespace SelroLor.EHealth.Requests
 {

@@ -346,7 +346,7 @@ namespace SelroLor.EHealth.Requests
 
             ResponseParams = new DajZdravotnuPoistovnuPrZsVystup
             {
-                ZdravotnePoistovne = response.ZP_PrZS?.Select(zp => new ZdravotnaPoistovna
+                ZdravotnePoistovne = response.ZP_PrZS?.Select(zp => new Api.ZdravotnaPoistovna
                 {
                     Platnost = zp.Platnost?.FromEHealthJruzType(),
                     IdZp = zp.IdZP.JruzEntityFromEHealthJruzType()
@@ -392,7 +392,7 @@ namespace SelroLor.EHealth.Requests
                 IdZPr = new IdZPr
                 {
                     extension = RequestParams.IdZPr.Value,
-                    root = new OID
+                    root = new Xsd.Jruz.OID
                     {
                         oid = RequestParams.IdZPr.Oid
                     }

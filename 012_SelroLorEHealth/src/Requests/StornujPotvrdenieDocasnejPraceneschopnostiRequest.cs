@@ -9,7 +9,6 @@ using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Xsd.Common;
 using SelroLor.EHealth.Xsd.Dpn;
 using SelroLor.EHealth.Xsd.EhrExtract;
-using SelroLor.EHealth.Xsd.EhrExtractSchema;
 using SelroLor.Utils.Xml;
 
 namespace SelroLor.EHealth.Requests

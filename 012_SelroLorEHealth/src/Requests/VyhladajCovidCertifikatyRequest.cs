@@ -10,7 +10,6 @@ using SelroLor.EHealth.Xsd.Common;
 using SelroLor.EHealth.Xsd.CovidCertifikat;
 using SelroLor.EHealth.Xsd.Dpn;
 using SelroLor.EHealth.Xsd.EhrExtract;
-using SelroLor.EHealth.Xsd.EhrExtractSchema;
 using SelroLor.Utils.Xml;
 
 namespace SelroLor.EHealth.Requests

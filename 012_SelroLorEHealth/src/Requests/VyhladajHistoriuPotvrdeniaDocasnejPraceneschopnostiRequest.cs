@@ -9,7 +9,6 @@ using SelroLor.EHealth.Service;
 using SelroLor.EHealth.Xsd.Common;
 using SelroLor.EHealth.Xsd.Dpn;
 using SelroLor.EHealth.Xsd.EhrExtract;
-using SelroLor.EHealth.Xsd.EhrExtractSchema;
 using OID = SelroLor.EHealth.Xsd.Dpn.OID;
 using SelroLor.Utils.Xml;
 

@@ -46,7 +46,7 @@ namespace SelroLor.EHealth.Requests
                 Pacient = new IdPrjZS
                 {
                     extension = pacient,
-                    root = new OID { oid = "1.3.158.00165387.100.40.110" }
+                    root = new Xsd.Vysetrenia.OID { oid = "1.3.158.00165387.100.40.110" }
                 },
                 DatumRestrikcie = RequestParams.DatumRestrikcie.GetValueOrDefault(),
                 DatumRestrikcieSpecified = RequestParams.DatumRestrikcie != null,

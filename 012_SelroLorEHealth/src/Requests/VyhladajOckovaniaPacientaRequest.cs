@@ -36,7 +36,7 @@ namespace SelroLor.EHealth.Requests
                 Pacient = new IdPrjZS
                 {
                     extension = pacient,
-                    root = new OID { oid = "1.3.158.00165387.100.40.110" }
+                    root = new Xsd.Ockovanie.OID { oid = "1.3.158.00165387.100.40.110" }
                 },
                 AtcSkupina = RequestParams.AtcSkupina?.ToEhealthOckovaniaACV(),
                 DruhOckovania = RequestParams.DruhOckovania?.ToEhealthOckovaniaACV(),

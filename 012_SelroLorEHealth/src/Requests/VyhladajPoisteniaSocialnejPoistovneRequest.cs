@@ -5,6 +5,7 @@ using SelroLor.EHealth.Extensions;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Xsd.SocialnePoistenie;
+using OID = SelroLor.EHealth.Xsd.Jruz.OID;
 using SelroLor.Utils.Xml;
 
 #pragma warning disable 1591

@@ -4,7 +4,6 @@ using SelroLor.EHealth.Extensions;
 using SelroLor.EHealth.Helpers;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Requests.Core;
 using SelroLor.EHealth.Xsd.EhrExtract;
 using SelroLor.Utils.Xml;
 using System;

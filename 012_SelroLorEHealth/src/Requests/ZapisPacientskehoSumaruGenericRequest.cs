@@ -4,12 +4,11 @@ using System.Linq;
 using System.Xml;
 
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Error;
-using SelroLor.EHealth.Exceptions;
 using SelroLor.EHealth.Helpers;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Xsd.EhrExtract;
+using COMPOSITION = SelroLor.EHealth.Xsd.EhrExtract.COMPOSITION;
 using SelroLor.EHealth.Xsd.PacientskySumar;
 using SelroLor.Utils.Xml;
 

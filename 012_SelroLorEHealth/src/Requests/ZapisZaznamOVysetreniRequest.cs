@@ -7,7 +7,6 @@ using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Helpers;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Requests.Core;
 using SelroLor.EHealth.Xsd.EhrExtract;
 using SelroLor.Utils.Xml;
 using OdborneVysetrenie = SelroLor.EHealth.Api.OdborneVysetrenie;

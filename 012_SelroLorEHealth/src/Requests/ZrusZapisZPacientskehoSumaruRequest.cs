@@ -8,6 +8,7 @@ using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Xsd.PacientskySumar;
 using SelroLor.Utils.Xml;
 using SelroLor.EHealth.Xsd.EhrExtract;
+using COMPOSITION = SelroLor.EHealth.Xsd.EhrExtract.COMPOSITION;
 using SelroLor.EHealth.Modules.SmartCard;
 
 namespace SelroLor.EHealth.Requests

@@ -1,5 +1,5 @@
 using System;
-using Devart.Data.MySql;
+using MySql.Data.MySqlClient;
 using ServiceStack.Data;
 using ServiceStack.OrmLite;
 

@@ -14,7 +14,7 @@ using ServiceStack.DataAnnotations;
 using ServiceStack.OrmLite;
 using SelroLor.EHealth.Database;
 using SelroLor.Utils;
-using static SelroLor.EHealth.Data.EHealthClient;
+using static SelroLor.EHealth.EHealthClient;
 using RequestState = SelroLor.EHealth.Api.RequestState;
 
 namespace SelroLor.EHealth.Data.Providers
@@ -60,7 +60,7 @@ namespace SelroLor.EHealth.Data.Providers
 			var upgrader =
 				UpgradeEngineBuilder
 					.WithScriptsEmbeddedInAssembly(Assembly.GetExecutingAssembly(), s => s.StartsWith(UpgradeScriptPrefix))
-					.LogToAutodetectedLog()
+					.LogToTrace()
 					.Build();
 
 			if (upgrader.IsUpgradeRequired())

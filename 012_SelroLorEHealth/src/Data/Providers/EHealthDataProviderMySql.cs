@@ -3,13 +3,12 @@ using DbUp;
 using NLog;
 using ServiceStack.OrmLite;
 using SelroLor.EHealth.Api;
-using static SelroLor.EHealth.Data.EHealthClient;
+using static SelroLor.EHealth.EHealthClient;
 
 namespace SelroLor.EHealth.Data.Providers
 {
 	/// <summary>
-	/// The same schema scripts as SQLite, found by the SQLite prefix, run against MySQL through
-	/// DbUp.
+	/// The MySQL schema scripts, found by their prefix, run against MySQL through DbUp.
 	/// </summary>
 	public class EHealthDataProviderMySql : EHealthDataProviderBase
 	{
@@ -21,7 +20,7 @@ namespace SelroLor.EHealth.Data.Providers
 				// share one lock.
 				DbName = connectionString;
 				ConnectionString = connectionString;
-				UpgradeScriptPrefix = "SelroLor.EHealth.Data.Scripts.Sqlite";
+				UpgradeScriptPrefix = "SelroLor.EHealth.Data.Scripts.MySql";
 				UpgradeEngineBuilder = DeployChanges.To.MySqlDatabase(ConnectionString);
 
 				ConnectionFactory = new OrmLiteConnectionFactory(connectionString, MySqlDialect.Provider);

@@ -6,7 +6,7 @@ using NLog;
 using ServiceStack.OrmLite;
 using ServiceStack.OrmLite.Sqlite;
 using SelroLor.EHealth.Database;
-using static SelroLor.EHealth.Data.EHealthClient;
+using static SelroLor.EHealth.EHealthClient;
 using SelroLor.Utils;
 using SelroLor.Utils.Database;
 using RequestState = SelroLor.EHealth.Api.RequestState;
@@ -33,13 +33,12 @@ namespace SelroLor.EHealth.Data.Providers
 				// throws and ends as EHC-60101.
 				DbName = EnvironmentConfiguration.EHealthSqliteName[EnvironmentConfiguration.Environment];
 
-				// Path is joined with a backslash, so it works only with Windows paths. Delete
-				// journal mode leaves no journal files once a transaction ends.
-				var builder = new SQLiteConnectionStringBuilder { DataSource = databasePath + @"\" + DbName, Version = 3, JournalMode = SQLiteJournalModeEnum.Delete };
+				// Delete journal mode leaves no journal files once a transaction ends.
+				var builder = new SQLiteConnectionStringBuilder { DataSource = Path.Combine(databasePath, DbName), Version = 3, JournalMode = SQLiteJournalModeEnum.Delete };
 
 				ConnectionString = builder.ToString();
 				UpgradeScriptPrefix = "SelroLor.EHealth.Data.Scripts.Sqlite";
-				UpgradeEngineBuilder = DeployChanges.To.SQLiteDatabase(ConnectionString);
+				UpgradeEngineBuilder = DeployChanges.To.SqliteDatabase(new DbUp.Sqlite.Helpers.SharedConnection(new SQLiteConnection(ConnectionString)));
 
 				// This throw is caught below and wrapped a second time, so callers get an
 				// EhException whose inner exception is the first one.

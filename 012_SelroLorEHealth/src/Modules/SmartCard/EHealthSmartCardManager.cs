@@ -407,10 +407,7 @@ namespace SelroLor.EHealth.Modules.SmartCard
                     continue;
                 }
 
-                if (smartCard.ATR != EidAttribute)
-                {
-                    await RegisterSmartCard(smartCard).ConfigureAwait(false);
-                }
+                await RegisterSmartCard(smartCard).ConfigureAwait(false);
             }
         }
 
@@ -802,11 +799,10 @@ namespace SelroLor.EHealth.Modules.SmartCard
                     }
                     catch (Exception e)
                     {
+                        // An async void handler must not throw: an unreadable card is logged only.
                         var error = EhErrorManager.GetErrorFromCode("EHC-10505", args.ReaderName);
 
                         Logger?.Error(e, error.Message);
-
-                        throw new EhException(error, e);
                     }
 
                     break;

@@ -483,7 +483,7 @@ namespace SelroLor.EHealth.Xsd.Dpn {
         
         private bool koniecPlatnostiDoFieldSpecified;
         
-        private VyhladajPotvrdenieDPN_EZKO_RequestStav stavField;
+        private string stavField;
         
         private bool stavFieldSpecified;
         
@@ -561,7 +561,7 @@ namespace SelroLor.EHealth.Xsd.Dpn {
             }
         }
         
-        public VyhladajPotvrdenieDPN_EZKO_RequestStav Stav {
+        public string Stav {
             get {
                 return this.stavField;
             }

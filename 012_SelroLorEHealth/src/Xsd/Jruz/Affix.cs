@@ -9,18 +9,18 @@ namespace SelroLor.EHealth.Xsd.Jruz {
    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://eHealth.gov.sk/JRUZ/v1", IsNullable=false)]
    public class Affix {
       
-      private EnumAffixType typeField;
+      private string typeField;
       
       private bool typeFieldSpecified;
       
-      private EnumPosition positionField;
+      private string positionField;
       
       private bool positionFieldSpecified;
       
       private string valueField;
 
       [System.Xml.Serialization.XmlAttributeAttribute()]
-      public EnumAffixType type {
+      public string type {
          get {
             return this.typeField;
          }
@@ -40,7 +40,7 @@ namespace SelroLor.EHealth.Xsd.Jruz {
       }
 
       [System.Xml.Serialization.XmlAttributeAttribute()]
-      public EnumPosition position {
+      public string position {
          get {
             return this.positionField;
          }

@@ -1,5 +1,6 @@
 namespace SelroLor.EHealth.Xsd.Jruz
 {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
@@ -131,7 +132,7 @@ namespace SelroLor.EHealth.Xsd.Jruz
         
         private int maxPocetnostField;
         
-        private EnumTypDoplAtributu typField;
+        private string typField;
         
         private OID codingSchemeField;
         
@@ -188,7 +189,7 @@ namespace SelroLor.EHealth.Xsd.Jruz
         }
         
         /// <remarks/>
-        public EnumTypDoplAtributu Typ
+        public string Typ
         {
             get
             {

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace SelroLor.EHealth.Xsd.Jruz {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
     using System.Xml.Serialization;
 
     /// <remarks/>

@@ -1,5 +1,6 @@
 namespace SelroLor.EHealth.Xsd.Jruz
 {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
    using System.Xml.Serialization;
 
    [System.SerializableAttribute()]

@@ -3,6 +3,7 @@ using System.Xml.Serialization;
 
 namespace SelroLor.EHealth.Xsd.Jruz
 {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]

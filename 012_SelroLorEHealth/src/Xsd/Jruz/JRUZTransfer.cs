@@ -1,4 +1,5 @@
 namespace SelroLor.EHealth.Xsd.Jruz {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
     using System.Xml.Serialization;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
@@ -384,7 +385,7 @@ namespace SelroLor.EHealth.Xsd.Jruz {
         
         private OID codingSchemeField;
         
-        private EnumTypDoplAtributu typField;
+        private string typField;
 
         public int IdAtributu {
             get {
@@ -431,7 +432,7 @@ namespace SelroLor.EHealth.Xsd.Jruz {
             }
         }
 
-        public EnumTypDoplAtributu Typ {
+        public string Typ {
             get {
                 return this.typField;
             }

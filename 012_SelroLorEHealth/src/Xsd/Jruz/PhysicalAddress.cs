@@ -1,5 +1,6 @@
 namespace SelroLor.EHealth.Xsd.Jruz
 {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
    using System.Xml.Serialization;
 
    [System.SerializableAttribute()]
@@ -25,7 +26,7 @@ namespace SelroLor.EHealth.Xsd.Jruz
       private string buildingIndexField;
       private AddressPoint addressPointField;
       private DeliveryAddress deliveryAddressField;
-      private EnumAddressType typeField;
+      private string typeField;
       private bool typeFieldSpecified;
 
       public IdPolozkaCiselnikaTypAdresy TypAdresy
@@ -180,7 +181,7 @@ namespace SelroLor.EHealth.Xsd.Jruz
       }
 
       [System.Xml.Serialization.XmlAttributeAttribute()]
-      public EnumAddressType type
+      public string type
       {
          get {
             return this.typeField;

@@ -4,6 +4,7 @@ using SelroLor.EHealth.Xsd;
 
 namespace SelroLor.EHealth.Xsd.Jruz
 {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]

@@ -1,4 +1,5 @@
 namespace SelroLor.EHealth.Xsd.Jruz {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

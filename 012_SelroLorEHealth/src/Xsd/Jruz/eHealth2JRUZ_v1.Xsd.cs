@@ -1,4 +1,5 @@
 namespace SelroLor.EHealth.Xsd.Jruz {
+    using SelroLor.EHealth.Xsd.SocialnePoistenie;
     using System.Xml.Serialization;
 
     /// <remarks/>

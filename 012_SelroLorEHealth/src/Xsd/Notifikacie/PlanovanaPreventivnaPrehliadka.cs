@@ -25,7 +25,7 @@ namespace SelroLor.EHealth.Xsd.Notifikacie {
         
         private int predstihPripomienkyField;
         
-        private TypPreventivnejAPlanovanejPrehliadkyEnum typPrehliadkyField;
+        private string typPrehliadkyField;
 
         [System.Xml.Serialization.XmlElementAttribute(DataType = "date")]
         public System.DateTime DatumPlanovanejPrehliadky {
@@ -101,7 +101,7 @@ namespace SelroLor.EHealth.Xsd.Notifikacie {
             }
         }
         
-        public TypPreventivnejAPlanovanejPrehliadkyEnum TypPrehliadky {
+        public string TypPrehliadky {
             get {
                 return this.typPrehliadkyField;
             }

@@ -16,7 +16,7 @@ namespace SelroLor.EHealth.Xsd.Notifikacie {
 
         private int predstihPripomienkyField;
 
-        private TypPreventivnejAPlanovanejPrehliadkyEnum typPrehliadkyField;
+        private string typPrehliadkyField;
 
         private IdPrjZS pacientField;
 
@@ -57,7 +57,7 @@ namespace SelroLor.EHealth.Xsd.Notifikacie {
             }
         }
         
-        public TypPreventivnejAPlanovanejPrehliadkyEnum TypPrehliadky {
+        public string TypPrehliadky {
             get {
                 return this.typPrehliadkyField;
             }

@@ -1,4 +1,5 @@
 namespace SelroLor.EHealth.Xsd.Notifikacie {
+    using Strankovanie_Metadata = SelroLor.EHealth.Xsd.Vysetrenia.Strankovanie_Metadata;
     using System.Xml.Serialization;
 
     /// <remarks/>

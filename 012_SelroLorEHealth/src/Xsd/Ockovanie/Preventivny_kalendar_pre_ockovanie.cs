@@ -1,4 +1,5 @@
 namespace SelroLor.EHealth.Xsd.Ockovanie {
+    using ACV = SelroLor.EHealth.Xsd.Vysetrenia.ACV;
     using System.Xml.Serialization;
 
     /// <remarks/>

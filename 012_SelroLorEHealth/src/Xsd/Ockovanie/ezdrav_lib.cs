@@ -1,5 +1,7 @@
 namespace SelroLor.EHealth.Xsd.Ockovanie
 {
+    using ACV = SelroLor.EHealth.Xsd.Vysetrenia.ACV;
+    using Strankovanie_Metadata = SelroLor.EHealth.Xsd.Vysetrenia.Strankovanie_Metadata;
     using System.Xml.Serialization;
 
     /// <remarks/>
@@ -956,7 +958,7 @@ namespace SelroLor.EHealth.Xsd.Ockovanie
 
         private string idOckovaciehoZaznamuField;
 
-        private StavPlanovanehoOckovania stavVykonaniaOckovaniaField;
+        private string stavVykonaniaOckovaniaField;
 
         private IdPolozkaCiselnika[] druhOckovaniaField;
 
@@ -1086,7 +1088,7 @@ namespace SelroLor.EHealth.Xsd.Ockovanie
         }
 
         /// <remarks/>
-        public StavPlanovanehoOckovania StavVykonaniaOckovania
+        public string StavVykonaniaOckovania
         {
             get
             {

@@ -1,5 +1,6 @@
 namespace SelroLor.EHealth.Xsd.SocialnePoistenie
 {
+    using SelroLor.EHealth.Xsd.Jruz;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
     [System.SerializableAttribute()]
@@ -17,7 +18,7 @@ namespace SelroLor.EHealth.Xsd.SocialnePoistenie
 
         private int maxPocetnostField;
 
-        private EnumTypDoplAtributu typField;
+        private string typField;
 
         private OID codingSchemeField;
 
@@ -57,7 +58,7 @@ namespace SelroLor.EHealth.Xsd.SocialnePoistenie
             }
         }
 
-        public EnumTypDoplAtributu Typ {
+        public string Typ {
             get {
                 return this.typField;
             }

@@ -9,7 +9,7 @@ namespace SelroLor.EHealth.Xsd.SocialnePoistenie
     [System.Xml.Serialization.XmlRootAttribute(Namespace = "http://eHealth.gov.sk/JRUZ/v1", IsNullable = false)]
     public class FamilyName {
 
-        private EnumPrimary primaryField;
+        private string primaryField;
 
         private bool primaryFieldSpecified;
 
@@ -18,7 +18,7 @@ namespace SelroLor.EHealth.Xsd.SocialnePoistenie
         private string valueField;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public EnumPrimary primary {
+        public string primary {
             get {
                 return this.primaryField;
             }

@@ -1,4 +1,5 @@
 namespace SelroLor.EHealth.Xsd.SocialnePoistenie {
+    using SelroLor.EHealth.Xsd.Jruz;
     using System.Xml.Serialization;
 
     /// <remarks/>

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 
 namespace SelroLor.EHealth.Xsd.SocialnePoistenie
 {
+    using SelroLor.EHealth.Xsd.Jruz;
 
     /// <remarks/>
     [Serializable]

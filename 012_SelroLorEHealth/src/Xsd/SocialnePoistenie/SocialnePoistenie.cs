@@ -1,4 +1,5 @@
 namespace SelroLor.EHealth.Xsd.SocialnePoistenie {
+    using SelroLor.EHealth.Xsd.Jruz;
     
     
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://eHealth.gov.sk/JRUZ/v1")]

@@ -1,5 +1,6 @@
 namespace SelroLor.EHealth.Xsd.SocialnePoistenie
 {
+    using SelroLor.EHealth.Xsd.Jruz;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
     [System.SerializableAttribute()]

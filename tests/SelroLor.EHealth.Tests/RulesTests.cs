@@ -1,0 +1,52 @@
+using System;
+using System.Linq;
+using SelroLor.EHealth.Api;
+using Xunit;
+
+namespace SelroLor.EHealth.Tests
+{
+    /// <summary>The rules the jobs rest on: birth numbers, the OID maps, error messages.</summary>
+    public class RulesTests
+    {
+        [Theory]
+        [InlineData("900101/1239", 1990, 1, 1)]    // ten digits: 1900s from 54, 2000s below
+        [InlineData("905101/1233", 1990, 1, 1)]    // a woman: month + 50
+        [InlineData("052101/1238", 2005, 1, 1)]    // issued after 2004: month + 20
+        [InlineData("057101/1232", 2005, 1, 1)]    // a woman, after 2004: month + 70
+        [InlineData("530101/123", 1953, 1, 1)]     // nine digits: before 1954
+        public void BirthNumberGivesTheBirthDate(string value, int year, int month, int day)
+        {
+            var birthNumber = new BirthNumber(value);
+            Assert.Equal(new DateTime(year, month, day), birthNumber.BirthDate);
+            Assert.Equal(value.Replace("/", ""), birthNumber.NormalizedValue);
+        }
+
+        [Fact]
+        public void BirthNumberChecks()
+        {
+            Assert.Equal("EHC-10103", Assert.Throws<EhException>(() => new BirthNumber("12ab")).EhError.Code);
+            Assert.Equal("EHC-10104", new BirthNumber("9001011235", checkValidity: true).Error.Code);
+            Assert.True(new BirthNumber("9001011239", checkValidity: true).IsValid);
+            Assert.Equal("900101/1239", new BirthNumber("9001011239").Value);
+        }
+
+        [Fact]
+        public void EveryOidMapsBackToItsType()
+        {
+            // Two types may share one OID; every OID the client writes must still be read back.
+            foreach (var pair in OidConstants.OidFromJruzType.Where(p => p.Key != JruzType.Unspecified))
+                Assert.NotEqual(JruzType.Unspecified, OidConstants.GetJruzTypeFromOid(pair.Value));
+            Assert.Equal(JruzType.DovodPravocnejNeschopnosti, OidConstants.GetJruzTypeFromOid("1.3.158.00165387.100.10.265"));
+        }
+
+        [Fact]
+        public void ErrorMessagesAreFormattedFromTheirCode()
+        {
+            var error = EhErrorManager.GetErrorFromCode("EHC-30403", "E100001", "Pacient neexistuje");
+            Assert.Equal("Odpoveď zo servera NCZI sa vrátila s chybou s kódom E100001. Podrobnosti: Pacient neexistuje", error.Message);
+            Assert.Contains("{0}", EhErrorManager.GetErrorFromCode("EHC-30403").Message);
+            Assert.Equal("EHC-30105", EhErrorCode.MissingArgument);
+            Assert.Equal(EhErrorManager.GetErrorMessage("unknown"), EhErrorManager.GetErrorFromCode("EHC-00000").Message);
+        }
+    }
+}
