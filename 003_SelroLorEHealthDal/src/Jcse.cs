@@ -27,8 +27,6 @@ public class Jcse : IEquatable<Jcse>
         {
             var hashCode = Oid != null ? Oid.GetHashCode() : 0;
             hashCode = (hashCode * 397) ^ (Value != null ? Value.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ (DisplayName != null ? DisplayName.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ Version;
             return hashCode;
         }
     }

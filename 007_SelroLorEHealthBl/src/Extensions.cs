@@ -66,15 +66,15 @@ namespace SelroLor.EHealth.Bl
             {
                 case StavZaznamu.Draft:
                     return EHealthRecordState.Draft;
-                case StavZaznamu.Ulozeny:
-                    return EHealthRecordState.Stored;
+                case StavZaznamu.Platny:
+                    return EHealthRecordState.Valid;
                 case StavZaznamu.Zneplatneny:
                     return EHealthRecordState.Invalidated;
                 case StavZaznamu.Stornovany:
-                    return EHealthRecordState.Cancelled;
+                    return EHealthRecordState.Canceled;
                 default:
                     // Any unlisted state is treated as Stored.
-                    return EHealthRecordState.Stored;
+                    return EHealthRecordState.Valid;
             }
         }
 
@@ -83,10 +83,10 @@ namespace SelroLor.EHealth.Bl
             // Error states are checked in priority order: queued wins over runs-from-queue, and
             // only an error that is neither gives SendingError.
             return !e.HasError
-                ? EHealthSendState.SentOk
+                ? EHealthSendState.Ok
                 : e.IsQueued
-                    ? EHealthSendState.Enqueued
-                    : e.RunsFromQueue ? EHealthSendState.QueueError : EHealthSendState.SendingError;
+                    ? EHealthSendState.Queued
+                    : e.RunsFromQueue ? EHealthSendState.Expired : EHealthSendState.Error;
         }
 
         public static TInfoData GetRequestInfoData<T, TInfoData>(this RequestCompletedEventArgs<T> e,
@@ -133,7 +133,7 @@ namespace SelroLor.EHealth.Bl
             return requestInfo;
         }
 
-        public static string GetSendStateMessage(EHealthSendState sendState, EHealthRecordState? recordState,
+        public static string GetSendStateMessage(this EHealthSendState sendState, EHealthRecordState? recordState,
             bool shallIncludeSaveToDbMessage)
         {
             string successMessage;
@@ -147,10 +147,10 @@ namespace SelroLor.EHealth.Bl
                     case EHealthRecordState.Draft:
                         successMessage = "Draft odoslaný do NZIS";
                         break;
-                    case EHealthRecordState.Stored:
+                    case EHealthRecordState.Valid:
                         successMessage = "Odoslaný do NZIS";
                         break;
-                    case EHealthRecordState.Cancelled:
+                    case EHealthRecordState.Canceled:
                         successMessage = "Stornovaný v NZIS";
                         break;
                     case EHealthRecordState.Invalidated:
@@ -166,10 +166,10 @@ namespace SelroLor.EHealth.Bl
                     case EHealthRecordState.Draft:
                         failureMessage = "Nepodarilo sa odoslať draft do NZIS";
                         break;
-                    case EHealthRecordState.Stored:
+                    case EHealthRecordState.Valid:
                         failureMessage = "Nepodarilo sa odoslať do NZIS";
                         break;
-                    case EHealthRecordState.Cancelled:
+                    case EHealthRecordState.Canceled:
                         failureMessage = "Nepodarilo sa stornovať v NZIS";
                         break;
                     case EHealthRecordState.Invalidated:
@@ -188,21 +188,21 @@ namespace SelroLor.EHealth.Bl
             string innerMessage;
             switch (sendState)
             {
-                case EHealthSendState.SendingError:
+                case EHealthSendState.Error:
                     innerMessage = failureMessage;
                     break;
-                case EHealthSendState.SentOk:
+                case EHealthSendState.Ok:
                     innerMessage = successMessage;
                     break;
-                case EHealthSendState.Enqueued:
+                case EHealthSendState.Queued:
                     // Enqueued uses the failure text, since the send failed and was put in the
                     // queue.
                     innerMessage = failureMessage + " a čaká vo fronte";
                     break;
-                case EHealthSendState.QueueError:
+                case EHealthSendState.Expired:
                     innerMessage = failureMessage;
                     break;
-                case EHealthSendState.NotSent:
+                case EHealthSendState.Unknown:
                     innerMessage = "Zatiaľ neposielané do NZIS";
                     break;
                 case EHealthSendState.Sending:
@@ -217,7 +217,7 @@ namespace SelroLor.EHealth.Bl
             return innerMessage + (shallIncludeSaveToDbMessage ? ", ukladám do databázy..." : string.Empty);
         }
 
-        public static void RequestCompleted<T>(this Logger logger, RequestCompletedEventArgs<T> e, string procName)
+        public static void RequestCompleted<T>(this Logger logger, RequestCompletedEventArgs<T> e, [CallerMemberName] string procName = "")
         {
             // Logging is skipped silently when there is no logger or event.
             if (logger == null || e == null)

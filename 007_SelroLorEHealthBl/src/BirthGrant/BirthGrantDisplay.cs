@@ -20,13 +20,13 @@ namespace SelroLor.EHealth.Bl.BirthGrant
         public int ExamId { get;  set; }
 
         /// <summary>
-        /// Depends on Id, which the LoadProperty override below never stores, so Id keeps its
-        /// default and this reads false.
+        /// True when the record carries a non-zero database Id.
         /// </summary>
         public bool IsLocalRecord => Id != 0;
 
         /// <summary>
-        /// Every property load except Id is passed to the base; loads into IdProperty are dropped.
+        /// Untyped loads (by IPropertyInfo) are passed to the base except those into Id; the
+        /// typed LoadProperty of the setters does not come here.
         /// </summary>
         protected override void LoadProperty(IPropertyInfo propertyInfo, object newValue)
         {

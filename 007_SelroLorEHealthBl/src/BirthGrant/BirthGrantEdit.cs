@@ -220,6 +220,7 @@ namespace SelroLor.EHealth.Bl.BirthGrant
         public class IsEditableRule : Csla.Rules.BusinessRule
         {
             public IsEditableRule(Csla.Core.IPropertyInfo primaryProperty, Csla.Core.IPropertyInfo firstProperty, Csla.Core.IPropertyInfo secondProperty)
+                : base(primaryProperty)
             {
                 InputProperties = new List<Csla.Core.IPropertyInfo> { primaryProperty, firstProperty, secondProperty };
                 AffectedProperties.Add(EditableProperty);
@@ -239,8 +240,8 @@ namespace SelroLor.EHealth.Bl.BirthGrant
                 {
                     // && binds tighter than ||, so the NetworkFail condition applies only to
                     // Cancelled and not to Stored.
-                    if (recordState == SelroLor.EHealth.Dal.EHealthRecordState.Stored
-                        || recordState == SelroLor.EHealth.Dal.EHealthRecordState.Cancelled && sendState == EHealthSendState.NetworkFail)
+                    if (recordState == SelroLor.EHealth.Dal.EHealthRecordState.Valid
+                        || recordState == SelroLor.EHealth.Dal.EHealthRecordState.Canceled && sendState == EHealthSendState.Error)
                     {
                         editable = true;
                     }
@@ -248,7 +249,6 @@ namespace SelroLor.EHealth.Bl.BirthGrant
                     {
                         switch (sendState)
                         {
-                            case EHealthSendState.No:
                             case EHealthSendState.Unknown:
                                 editable = true;
                                 break;
@@ -347,8 +347,8 @@ namespace SelroLor.EHealth.Bl.BirthGrant
                 bool bolStates = sendState == EHealthSendState.Error || sendState == EHealthSendState.Unknown;
 
                 if (context.ExecuteContext.HasFlag(Csla.Rules.RuleContextModes.PropertyChanged)
-                    && (!bolStates || recordState != SelroLor.EHealth.Dal.EHealthRecordState.Error))
-                    context.AddOutValue(EHealthSendStateProperty, EHealthSendState.No);
+                    && (!bolStates || recordState != SelroLor.EHealth.Dal.EHealthRecordState.Invalidated))
+                    context.AddOutValue(EHealthSendStateProperty, EHealthSendState.Unknown);
             }
         }
 

@@ -32,10 +32,6 @@ namespace SelroLor.EHealth.Bl.BirthGrant
             return b.BirthGrant;
         }
 
-        /// <summary>
-        /// No Fetch overload takes a BirthGrantDisplay, so the data portal has no matching method
-        /// for this call.
-        /// </summary>
         public static async Task<BirthGrantEdit> GetExistingAsync(BirthGrantDisplay displayItem)
         {
             var b = await DataPortal.FetchAsync<BirthGrantEditGetter>(displayItem);
@@ -63,6 +59,12 @@ namespace SelroLor.EHealth.Bl.BirthGrant
         private async Task FetchAsync(int id)
         {
             BirthGrant = await BirthGrantEdit.GetExistingAsync(id);
+        }
+
+        [Fetch]
+        private async Task FetchAsync(BirthGrantDisplay displayItem)
+        {
+            BirthGrant = await BirthGrantEdit.GetExistingAsync(displayItem.ToDto());
         }
 
         [Fetch]

@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.CallTokens;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Bl.Utils;

@@ -2,8 +2,6 @@ using System;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Bl.Common;
 using SelroLor.EHealth.Bl.Exam;
-using SelroLor.EHealth.Dal.DataContracts;
-using SelroLor.EHealth.Dal.Mappers;
 using SelroLor.EHealth.Dal;
 
 namespace SelroLor.EHealth.Bl.Exam

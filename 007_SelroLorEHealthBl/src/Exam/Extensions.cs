@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Bl.EHealthApi;
 using SelroLor.EHealth.Params;
 
 namespace SelroLor.EHealth.Bl.Exam
@@ -72,7 +71,7 @@ namespace SelroLor.EHealth.Bl.Exam
                 Popis = !string.IsNullOrWhiteSpace(item.Description) ? new Popis
                 {
                     Text = item.Description,
-                    Typ = PopisTyp.Plain,
+                    Typ = PopisTyp.PlainText,
                 } : null,
                 PredpokladanyDatumPorodu = item.EstimatedDeliveryDate,
             };

@@ -1,4 +1,3 @@
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Dal;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Bl.Utils;
 using SelroLor.EHealth.Events;

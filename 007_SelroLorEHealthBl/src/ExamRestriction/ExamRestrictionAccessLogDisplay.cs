@@ -1,6 +1,5 @@
 using Csla;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using System;
 using System.Threading.Tasks;
 

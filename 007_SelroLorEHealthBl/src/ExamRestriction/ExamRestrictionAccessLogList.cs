@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using NLog;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Bl.EHealthApi;
 using Csla;
 
 namespace SelroLor.EHealth.Bl.ExamRestriction

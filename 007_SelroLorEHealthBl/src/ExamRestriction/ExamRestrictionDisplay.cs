@@ -1,17 +1,10 @@
 using System;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Bl.AccessLog;
 using SelroLor.EHealth.Bl.Common;
-using SelroLor.EHealth.Bl.HealthRecord;
-using SelroLor.EHealth.Bl.Reports.ExamReport;
-using SelroLor.EHealth.Client;
-using SelroLor.EHealth.Common;
-using SelroLor.EHealth.Context;
 using SelroLor.EHealth.Dal;
 using SelroLor.EHealth.Database;
 using Csla;
-using SelroLor.EHealth.Dal.Exam;
 using SelroLor.EHealth.Dal.ExamRestriction;
 
 namespace SelroLor.EHealth.Bl.ExamRestriction
@@ -151,7 +144,8 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
         #endregion
 
         /// <summary>
-        /// Id values passed here are not stored; every other property goes through the base loader.
+        /// Untyped loads of Id are not stored; every other property goes through the base loader.
+        /// The typed LoadProperty of the setters does not come here.
         /// </summary>
         protected override void LoadProperty(Csla.Core.IPropertyInfo propertyInfo, object newValue)
         {
@@ -237,14 +231,14 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
             // An item returned by the service has been sent, so the send state is always
             // SendSucceeded here.
             EHealthRecordState = ehApiItem.StavZaznamu.ToStavZaznamu();
-            EHealthSendState = EHealthSendState.SendSucceeded;
+            EHealthSendState = EHealthSendState.Ok;
 
             // Ak v zázname chýba externý identifikátor existuje možnosť, že ETL proces neprebehol a položky vyšetrenia
             // majú nasataveny stav EXTERN_ID_EMPTY, ukáže sa chyba rovnako ako ak pri načítaní zoznamu vyšetrení
-            ExamEHealthRecordState = EHealthRecordState.WaitingForProcessing;
+            ExamEHealthRecordState = Dal.EHealthRecordState.Draft;
             // The referenced exam is also known to the service, so its send state is set the same
             // way.
-            ExamEHealthSendState = EHealthSendState.SendSucceeded;
+            ExamEHealthSendState = EHealthSendState.Ok;
 
             // Reference zápisu, na ktorý odkazuje
             ExamExtId = ehApiItem.IdZaznamu;

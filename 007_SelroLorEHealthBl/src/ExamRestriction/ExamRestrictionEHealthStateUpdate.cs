@@ -86,7 +86,10 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
     [Update]
     private async Task UpdateAsync([Inject] IExamRestrictionDal dal)
     {
-      await dal.UpdateEHealthStatesAsync(ExamId, ExtIdValue, EHealthSendState, EHealthRecordState, MustExist);
+      // The DAL updates by the restriction's own id; the caller knows the exam, so the
+      // restriction of that exam is looked up first (0 when there is none).
+      var restriction = await dal.FetchByExamIdAsync(ExamId);
+      await dal.UpdateEHealthStatesAsync(restriction?.Id ?? 0, ExtIdValue, EHealthSendState, EHealthRecordState, MustExist);
 
       return;
     }

@@ -10,7 +10,6 @@ using Csla.Rules;
 using NLog;
 using ServiceStack;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Bl.Client;
 using SelroLor.EHealth.Dal;
 using SelroLor.EHealth.Dal.ExamRestriction;
 
@@ -110,17 +109,17 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
         /// A restriction can be sent by itself only when its exam has an external id, was sent and
         /// is Final, and this record is NotSent, Failed or RepeatSend.
         /// </summary>
-        public bool CanSendToEHealthSeparately => IsValid && !ExamExtIdValue.IsNullOrEmpty() && ExamEHealthSendState == EHealthSendState.Sent && 
-                                                  ExamEHealthRecordState == EHealthRecordState.Final && 
-                                                  (EHealthSendState == EHealthSendState.NotSent || EHealthSendState == EHealthSendState.Failed ||
-                                                   EHealthSendState == EHealthSendState.RepeatSend);
+        public bool CanSendToEHealthSeparately => IsValid && !ExamExtIdValue.IsNullOrEmpty() && ExamEHealthSendState == EHealthSendState.Ok && 
+                                                  ExamEHealthRecordState == Dal.EHealthRecordState.Valid && 
+                                                  (EHealthSendState == EHealthSendState.Unknown || EHealthSendState == EHealthSendState.Error ||
+                                                   EHealthSendState == EHealthSendState.Expired);
 
         public static readonly PropertyInfo<bool> CanSendToEHealthWithExamProperty = RegisterProperty<bool>(nameof(CanSendToEHealthWithExam));
         /// <summary>
         /// Otherwise it goes together with the exam. That is the case when the exam has no external
         /// id or was not sent, or when the exam record is not Final.
         /// </summary>
-        public bool CanSendToEHealthWithExam => IsValid && (!(!ExamExtIdValue.IsNullOrEmpty() && ExamEHealthSendState == EHealthSendState.Sent) || ExamEHealthRecordState != EHealthRecordState.Final);
+        public bool CanSendToEHealthWithExam => IsValid && (!(!ExamExtIdValue.IsNullOrEmpty() && ExamEHealthSendState == EHealthSendState.Ok) || ExamEHealthRecordState != Dal.EHealthRecordState.Valid);
 
 
         public static readonly PropertyInfo<bool> IsEHealthSendVisibleProperty = RegisterProperty<bool>(nameof(IsEHealthSendVisible));
@@ -128,7 +127,7 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
         /// The separate send control is shown under the same exam conditions as
         /// CanSendToEHealthSeparately, whether or not this record is valid.
         /// </summary>
-        public bool IsEHealthSendVisible => (!ExamExtIdValue.IsNullOrEmpty() && ExamEHealthSendState == EHealthSendState.Sent && ExamEHealthRecordState == EHealthRecordState.Final); 
+        public bool IsEHealthSendVisible => (!ExamExtIdValue.IsNullOrEmpty() && ExamEHealthSendState == EHealthSendState.Ok && ExamEHealthRecordState == Dal.EHealthRecordState.Valid); 
 
         public static readonly PropertyInfo<bool> IsSaveVisibleProperty = RegisterProperty<bool>(nameof(IsSaveVisible));
         public bool IsSaveVisible => true;
@@ -138,7 +137,7 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
         /// While a send is Sending or Undecided the result is not yet known, so the record is
         /// locked against edits.
         /// </summary>
-        public bool Editable => EHealthSendState != EHealthSendState.Sending && EHealthSendState != EHealthSendState.Undecided;
+        public bool Editable => EHealthSendState != EHealthSendState.Sending && EHealthSendState != EHealthSendState.Sending;
         
 
         public static readonly PropertyInfo<bool> SentToEHealthProperty = RegisterProperty<bool>(nameof(SentToEHealth));
@@ -146,8 +145,8 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
         /// Undecided counts as sent, but only once an external id has been assigned.
         /// </summary>
         public bool SentToEHealth => !ExtIdValue.IsNullOrEmpty() && 
-                                     (EHealthSendState == EHealthSendState.Sent || EHealthSendState == EHealthSendState.Sending ||
-                                     EHealthSendState == EHealthSendState.Undecided);
+                                     (EHealthSendState == EHealthSendState.Ok || EHealthSendState == EHealthSendState.Sending ||
+                                     EHealthSendState == EHealthSendState.Sending);
 
         public static readonly PropertyInfo<ItemSource> ItemSourceProperty = RegisterProperty<ItemSource>(nameof(ItemSource));
         public ItemSource ItemSource { get => GetProperty(ItemSourceProperty); private set => LoadProperty(ItemSourceProperty, value); }
@@ -158,7 +157,7 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
         /// </summary>
         public void UpdateForEhSend()
         {
-            SetEHealthStates(EHealthSendState.Sending, EHealthRecordState.Final);
+            SetEHealthStates(EHealthSendState.Sending, Dal.EHealthRecordState.Valid);
             ExtIdValue = JruzExtId.RestrikcnyZaznam().Value;
         }
         
@@ -228,14 +227,14 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
                 // and EHealthRecordStateProperty.
                 var sendState = (EHealthSendState)context.InputPropertyValues[EHealthSendStateProperty];
                 var recordState = (EHealthRecordState?)context.InputPropertyValues[EHealthRecordStateProperty];
-                var wasFailed = sendState == EHealthSendState.Failed || sendState == EHealthSendState.RepeatSend;
+                var wasFailed = sendState == EHealthSendState.Error || sendState == EHealthSendState.Expired;
                 // Editing either date resets the send state to NotSent so the record gets sent
                 // again. The one exception is a Final record whose last send was Failed or
                 // RepeatSend: that state is kept so the repeat-send path stays open. Rule runs
                 // triggered only as an affected property are ignored so the reset does not
                 // cascade.
-                if (context.ExecuteContext.HasFlag(RuleContextModes.PropertyChanged) && (!wasFailed || recordState != EHealthRecordState.Final))
-                    context.AddOutValue(EHealthSendStateProperty, EHealthSendState.NotSent);
+                if (context.ExecuteContext.HasFlag(RuleContextModes.PropertyChanged) && (!wasFailed || recordState != Dal.EHealthRecordState.Valid))
+                    context.AddOutValue(EHealthSendStateProperty, EHealthSendState.Unknown);
             }
 
         }
@@ -473,6 +472,12 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
             if (dto == null)
                 return;
             await FetchFromDtoAsync(dto, client);
+        }
+
+        [Fetch]
+        private async Task FetchAsync(ExamRestrictionDto dto)
+        {
+            await FetchFromDtoAsync(dto, null);
         }
 
         private async Task FetchFromDtoAsync(ExamRestrictionDto dto, EHealthClient client)

@@ -1,7 +1,6 @@
 using Csla;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Bl.ExamRestriction;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Dal.ExamRestriction;
 using System;
 using System.Threading.Tasks;
@@ -112,6 +111,12 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
     }
 
     [Fetch]
+    private async Task FetchAsync(int id)
+    {
+      Restriction = await ExamRestrictionEdit.GetExistingAsync(id, null);
+    }
+
+    [Fetch]
     private async Task FetchAsync(ExamRestrictionDisplay display, EHealthClient client)
     {
       Restriction = await ExamRestrictionEdit.GetExistingAsync(display, client);
@@ -127,11 +132,15 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
       {
         Restriction = await ExamRestrictionEdit.GetExistingAsync(dto);
       }
-      else
+      else if (dto != null)
       {
-        // Reached also when dto is null, where dto.ExamId throws NullReferenceException.
         Restriction = await ExamRestrictionEdit.CreateNewForExamAsync(dto.ExamId, client);
       }
+      else
+      {
+        Restriction = await ExamRestrictionEdit.CreateNewAsync();
+      }
+      await LoadCodingSchemesAsync(client);
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using Csla;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Dal.ExamRestriction;
 using System;
 using System.Collections.Generic;

@@ -50,9 +50,10 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
       }
 
       RestrictionDate = input.DatumRestrikcie;
-      // Only ForDate or All come back from the API input; ForExtId and ForCurrentExam are never
-      // set here.
-      SearchType = input.DatumRestrikcie.HasValue ? ExamRestrictionSearchType.ForDate : ExamRestrictionSearchType.All;
+      // An exam id or a restriction id in the input selects that filter, so ToEhApi sends it
+      // again; the date is sent with every search type.
+      SearchType = input.IdZaznamuZVysetrenia.HasValue ? ExamRestrictionSearchType.ForCurrentExam
+        : input.IdRestrikcnehoZaznamu.HasValue ? ExamRestrictionSearchType.ForExtId : ExamRestrictionSearchType.AllForCurrentPatient;
       // Throws when input.Pacient is null.
       PatientJruzIdValue = input.Pacient.Value;
       ExtIdValue = input.IdRestrikcnehoZaznamu?.Value ?? null;

@@ -1,5 +1,3 @@
-using SelroLor.EHealth.Client;
-using SelroLor.EHealth.Client.Http;
 
 namespace SelroLor.EHealth.Bl.SickNote
 {

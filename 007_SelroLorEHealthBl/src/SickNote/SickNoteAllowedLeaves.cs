@@ -169,6 +169,11 @@ namespace SelroLor.EHealth.Bl.SickNote
         {
             using (this.LoadListMode)
             {
+                if (list == null)
+                {
+                    return;
+                }
+
                 // Deleted source items are replayed through add and remove so that they reach this
                 // list's DeletedList; this runs before the empty check.
                 foreach (var toDelete in list.DeletedList)

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Dal;
 using SelroLor.EHealth.Dal.SickNote;
 
@@ -25,7 +24,7 @@ namespace SelroLor.EHealth.Bl.SickNote
         /// <summary>
         /// Finished means the record is local in state, sent, and has a fit-for-work date.
         /// </summary>
-        public bool IsFinished { get { return this.EHealthRecordState == SelroLor.EHealth.Dal.EHealthRecordState.Local && this.SchopnyPraceOd != null && this.EHealthSendState == EHealthSendState.Sent; } }
+        public bool IsFinished { get { return this.EHealthRecordState == SelroLor.EHealth.Dal.EHealthRecordState.Valid && this.SchopnyPraceOd != null && this.EHealthSendState == EHealthSendState.Ok; } }
 
         public static readonly Csla.PropertyInfo<bool> CanCreateContinuedProperty = RegisterProperty<bool>(c => c.CanCreateContinued);
         public bool CanCreateContinued
@@ -384,8 +383,7 @@ namespace SelroLor.EHealth.Bl.SickNote
             private set { LoadProperty(ItemSourceProperty, value); }
         }
         /// <summary>
-        /// This is true only when Id is nonzero. Because the LoadProperty override drops every Id
-        /// load, this stays false for objects created through the fetch methods shown.
+        /// This is true only when Id is nonzero, i.e. a local row was found.
         /// </summary>
         public bool IsLocalRecord { get { return Id != 0; } }
 
@@ -393,11 +391,9 @@ namespace SelroLor.EHealth.Bl.SickNote
 
         protected override void LoadProperty(Csla.Core.IPropertyInfo propertyInfo, object newValue)
         {
-            // Id is never loaded by this override. Every assignment to Id, in both fetch methods,
-            // goes through the private setter into this method and is dropped. As a result, Id
-            // keeps its default of 0, and IsLocalRecord is false for every instance built here.
-            // Any later call to LoadProperty with IdProperty is ignored the same way, and so are
-            // any other loads keyed by the name "Id".
+            // Untyped loads (by IPropertyInfo) of Id, or of any property named "Id", are
+            // dropped. The setters use the typed LoadProperty, which does not come here, so the
+            // fetch methods do store Id.
             if (propertyInfo.Name == SickNoteDisplay.IdProperty.Name)
             {
                 return;
@@ -462,14 +458,14 @@ namespace SelroLor.EHealth.Bl.SickNote
         public bool IsCanceled
         {
             // Cancelled means the record state is Deleted and it was sent.
-            get { return this.EHealthRecordState == SelroLor.EHealth.Dal.EHealthRecordState.Deleted && this.EHealthSendState == EHealthSendState.Sent; }
+            get { return this.EHealthRecordState == SelroLor.EHealth.Dal.EHealthRecordState.Canceled && this.EHealthSendState == EHealthSendState.Ok; }
         }
 
         public bool IsLive
         {
             // Live means sent, local in state, and with no fit-for-work date yet. A note can
             // therefore never be both live and finished.
-            get { return this.SchopnyPraceOd == null && this.EHealthRecordState == SelroLor.EHealth.Dal.EHealthRecordState.Local && this.EHealthSendState == EHealthSendState.Sent; }
+            get { return this.SchopnyPraceOd == null && this.EHealthRecordState == SelroLor.EHealth.Dal.EHealthRecordState.Valid && this.EHealthSendState == EHealthSendState.Ok; }
         }
 
         public bool IsDiagnoseValidityDifferentFromSickFrom
@@ -541,15 +537,14 @@ namespace SelroLor.EHealth.Bl.SickNote
             // The main diagnose is recomputed from the diagnosis code's abbreviation. The stored
             // dto.WaMainDiagnose is not read.
             this.WaMainDiagnose = dto.DiagnozaKod?.Abbreviation;
-            // This substring test on the ";"-joined list has the same overlap. For example, "14;"
-            // alone yields WaParagraphs4 = true and WaParagraphs14 = true. A null list yields all
-            // false.
-            this.WaParagraphs3 = dto.WaParagraphs?.Contains("3;") ?? false;
-            this.WaParagraphs4 = dto.WaParagraphs?.Contains("4;") ?? false;
-            this.WaParagraphs9IsContinued = dto.WaParagraphs?.Contains("9;") ?? false;
-            this.WaParagraphs1011 = dto.WaParagraphs?.Contains("10;") ?? false;
-            this.WaParagraphs14 = dto.WaParagraphs?.Contains("14;") ?? false;
-            this.WaParagraphs15 = dto.WaParagraphs?.Contains("15;") ?? false;
+            // The ";"-terminated tokens are compared whole, so "14;" sets only WaParagraphs14. A
+            // null list yields all false.
+            this.WaParagraphs3 = dto.WaParagraphs?.Split(';').Contains("3") ?? false;
+            this.WaParagraphs4 = dto.WaParagraphs?.Split(';').Contains("4") ?? false;
+            this.WaParagraphs9IsContinued = dto.WaParagraphs?.Split(';').Contains("9") ?? false;
+            this.WaParagraphs1011 = dto.WaParagraphs?.Split(';').Contains("10") ?? false;
+            this.WaParagraphs14 = dto.WaParagraphs?.Split(';').Contains("14") ?? false;
+            this.WaParagraphs15 = dto.WaParagraphs?.Split(';').Contains("15") ?? false;
             this.WaPatientBirthNumber = dto.WaPatientBirthNumber;
             this.WaPatientFirstName = dto.WaPatientFirstName;
             this.WaPatientInsurerCode = dto.WaPatientInsurerCode;
@@ -560,8 +555,7 @@ namespace SelroLor.EHealth.Bl.SickNote
             this.WaSpatneUznanie = dto.WaSpatneUznanie;
             this.WaUraz = dto.WaUraz;
             this.WaZavinenieInouOsobou = dto.WaZavinenieInouOsobou;
-            // Child lists are fetched by this.Id. With the override above, that is the unloaded
-            // default rather than dto.Id, so both child fetches receive 0.
+            // Child lists are fetched by this.Id, which was just loaded from dto.Id.
             this.AllowedLeaves = await Csla.DataPortal.FetchChildAsync<SickNoteAllowedLeaves>(this.Id);
             this.SocialInsuranceExceptions = await Csla.DataPortal.FetchChildAsync<SickNoteSocialInsuranceExceptions>(this.Id);
         }
@@ -617,17 +611,14 @@ namespace SelroLor.EHealth.Bl.SickNote
                     // It is set before DiagnozaKod is replaced from eHealth further down, so it
                     // can differ from the displayed diagnosis.
                     this.WaMainDiagnose = dto.DiagnozaKod?.Abbreviation;
-                    // This is a substring test on the ";"-terminated list written by
-                    // SerializeWaParagraphs. "4;" also matches inside "14;", so a stored "14;"
-                    // sets both WaParagraphs4 and WaParagraphs14. Likewise "10;" contains no other
-                    // token, but "15;" does not match "5;"-style tokens because no such token
-                    // exists.
-                    this.WaParagraphs3 = dto.WaParagraphs?.Contains("3;") ?? false;
-                    this.WaParagraphs4 = dto.WaParagraphs?.Contains("4;") ?? false;
-                    this.WaParagraphs9IsContinued = dto.WaParagraphs?.Contains("9;") ?? false;
-                    this.WaParagraphs1011 = dto.WaParagraphs?.Contains("10;") ?? false;
-                    this.WaParagraphs14 = dto.WaParagraphs?.Contains("14;") ?? false;
-                    this.WaParagraphs15 = dto.WaParagraphs?.Contains("15;") ?? false;
+                    // The ";"-terminated tokens written by SerializeWaParagraphs are compared
+                    // whole, so a stored "14;" sets only WaParagraphs14.
+                    this.WaParagraphs3 = dto.WaParagraphs?.Split(';').Contains("3") ?? false;
+                    this.WaParagraphs4 = dto.WaParagraphs?.Split(';').Contains("4") ?? false;
+                    this.WaParagraphs9IsContinued = dto.WaParagraphs?.Split(';').Contains("9") ?? false;
+                    this.WaParagraphs1011 = dto.WaParagraphs?.Split(';').Contains("10") ?? false;
+                    this.WaParagraphs14 = dto.WaParagraphs?.Split(';').Contains("14") ?? false;
+                    this.WaParagraphs15 = dto.WaParagraphs?.Split(';').Contains("15") ?? false;
                     this.WaPatientBirthNumber = dto.WaPatientBirthNumber;
                     this.WaPatientFirstName = dto.WaPatientFirstName;
                     this.WaPatientInsurerCode = dto.WaPatientInsurerCode;
@@ -682,7 +673,7 @@ namespace SelroLor.EHealth.Bl.SickNote
             }
             this.EHealthRecordState = ehItem.StavZaznamu.ToStavZaznamu();
             // Anything read from the eHealth service is treated as already sent.
-            this.EHealthSendState = EHealth.Dal.EHealthSendState.Sent;
+            this.EHealthSendState = EHealth.Dal.EHealthSendState.Ok;
             // ExtIdValue is always the item's own id. The database lookup above may instead have
             // used IdPovodnehoZaznamu.
             this.ExtIdValue = ehItem.Id.Value; // in eh this may be PotvrdenieDocasnejPraceneschopnostiId or IdPovodnehoZaznamu i.e. some other pdf

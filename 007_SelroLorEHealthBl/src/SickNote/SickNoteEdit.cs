@@ -160,7 +160,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
         private void SetExtIdsForSend() {
             if (String.IsNullOrWhiteSpace(ExtIdValue))
                 ExtIdValue = PotvrdenieDocasnejPraceneschopnosti().Value;
-            else if (EHealthSendState == EHealthSendState.OK || EHealthSendState == EHealthSendState.ReadyToSend || ExtIdValue == UpdatedRecordExtIdValue) {
+            else if (EHealthSendState == EHealthSendState.Ok || EHealthSendState == EHealthSendState.Unknown || ExtIdValue == UpdatedRecordExtIdValue) {
                 UpdatedRecordExtIdValue = ExtIdValue;
                 // The original-record id is written only once, so it always points to the first
                 // version of the chain, whatever number of updates follow.
@@ -172,10 +172,10 @@ namespace SelroLor.EHealth.Bl.SickNote {
         public void UpdateForEhCancel() {
             // A failed send of an Active record has already moved ExtIdValue to an unsent id. The
             // cancel is aimed at the last accepted version instead.
-            if ((EHealthSendState == EHealthSendState.NOK || EHealthSendState == EHealthSendState.ErrorOccurred) && EHealthRecordState == Dal.EHealthRecordState.Active)
+            if ((EHealthSendState == EHealthSendState.Error || EHealthSendState == EHealthSendState.Expired) && EHealthRecordState == Dal.EHealthRecordState.Valid)
                 ExtIdValue = UpdatedRecordExtIdValue;
 
-            SetEHealthStates(EHealthSendState.Sending, Dal.EHealthRecordState.Storno);
+            SetEHealthStates(EHealthSendState.Sending, Dal.EHealthRecordState.Canceled);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
 
             TemporaryFixAllowedLeavesDateFrom();
             SetExtIdsForSend();
-            SetEHealthStates(EHealthSendState.Sending, Dal.EHealthRecordState.Active);
+            SetEHealthStates(EHealthSendState.Sending, Dal.EHealthRecordState.Valid);
         }
 
         private string _patientJruzIdValue;
@@ -705,9 +705,9 @@ namespace SelroLor.EHealth.Bl.SickNote {
         public bool CanSendToEHealth =>
             IsValid &&
             (IsEhNew || (IsEditation &&
-                         (EHealthSendState == EHealthSendState.ReadyToSend ||
-                          EHealthSendState == EHealthSendState.NOK ||
-                          EHealthSendState == EHealthSendState.ErrorOccurred))) &&
+                         (EHealthSendState == EHealthSendState.Unknown ||
+                          EHealthSendState == EHealthSendState.Error ||
+                          EHealthSendState == EHealthSendState.Expired))) &&
             String.IsNullOrWhiteSpace(WaSickNoteNumber);
 
         public static readonly PropertyInfo<bool> CanShowHistoryProperty =
@@ -758,7 +758,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
             ExtIdValue = null;
             OriginalRecordExtIdValue = null;
             UpdatedRecordExtIdValue = null;
-            EHealthSendState = EHealthSendState.ReadyToSend;
+            EHealthSendState = EHealthSendState.Unknown;
             EHealthRecordState = null;
             Id = 0;
             // The continuation flag exempts the start date from the -3/+1 day window and makes the
@@ -1079,9 +1079,9 @@ namespace SelroLor.EHealth.Bl.SickNote {
                 Debug.WriteLine($"DatumPredpokladanehoUkonceniaVMinulosti_{PrimaryProperty.Name}");
 
                 if (!States.Contains((StateEnum) context.InputPropertyValues[StateProperty])) return;
-                if ((EHealthSendState) context.InputPropertyValues[EHealthSendStateProperty] != Dal.EHealthSendState.ReadyToSend &&
-                    (EHealthSendState) context.InputPropertyValues[EHealthSendStateProperty] != Dal.EHealthSendState.NOK &&
-                    (EHealthSendState) context.InputPropertyValues[EHealthSendStateProperty] != Dal.EHealthSendState.ErrorOccurred) return;
+                if ((EHealthSendState) context.InputPropertyValues[EHealthSendStateProperty] != Dal.EHealthSendState.Unknown &&
+                    (EHealthSendState) context.InputPropertyValues[EHealthSendStateProperty] != Dal.EHealthSendState.Error &&
+                    (EHealthSendState) context.InputPropertyValues[EHealthSendStateProperty] != Dal.EHealthSendState.Expired) return;
 
                 var datumPredpokladanehoUkonceniaNeschopnosti = (DateTime?) context.InputPropertyValues[TrvaniePraceneschopnostiDatumPredpokladanehoUkonceniaProperty];
 
@@ -1447,15 +1447,15 @@ namespace SelroLor.EHealth.Bl.SickNote {
                 // value must be handled in this switch before it can be stored.
                 switch (sendState) {
                     case EHealthSendState.Sending:
-                    case EHealthSendState.Queue:
+                    case EHealthSendState.Queued:
                         self.LoadProperty(StateProperty, StateEnum.Readonly);
                         break;
-                    case EHealthSendState.NOK:
-                    case EHealthSendState.ErrorOccurred:
+                    case EHealthSendState.Error:
+                    case EHealthSendState.Expired:
                         // A failed cancel keeps the Storno record state. If the note has a
                         // fit-for-work date and the current id differs from the updated-record id,
                         // it is shown as Closed; otherwise it goes back to Editation.
-                        if (recordState == Dal.EHealthRecordState.Storno) {
+                        if (recordState == Dal.EHealthRecordState.Canceled) {
                             if (schopnyPraceOd != null && currentId != updatedId) {
                                 self.LoadProperty(StateProperty, StateEnum.Closed);
                             }
@@ -1472,11 +1472,11 @@ namespace SelroLor.EHealth.Bl.SickNote {
                         }
 
                         break;
-                    case EHealthSendState.ReadyToSend:
+                    case EHealthSendState.Unknown:
                         // ReadyToSend means New only while there is no original-record id and the
                         // registry has not reported the record as Active. Otherwise the pending
                         // change is an update of an existing record.
-                        if (string.IsNullOrEmpty(outId) && recordState != Dal.EHealthRecordState.Active) {
+                        if (string.IsNullOrEmpty(outId) && recordState != Dal.EHealthRecordState.Valid) {
                             self.LoadProperty(StateProperty, StateEnum.New);
                         }
                         else {
@@ -1484,11 +1484,11 @@ namespace SelroLor.EHealth.Bl.SickNote {
                         }
 
                         break;
-                    case EHealthSendState.OK:
+                    case EHealthSendState.Ok:
                         // After a successful exchange, Storno wins over everything else. A
                         // fit-for-work date then means Closed, and no date means the note is still
                         // open for editing.
-                        if (recordState == Dal.EHealthRecordState.Storno) {
+                        if (recordState == Dal.EHealthRecordState.Canceled) {
                             self.LoadProperty(StateProperty, StateEnum.Canceled);
                         }
                         else if (schopnyPraceOd.HasValue) {
@@ -1526,17 +1526,17 @@ namespace SelroLor.EHealth.Bl.SickNote {
                 var sendState = (EHealthSendState) context.InputPropertyValues[EHealthSendStateProperty];
                 var recordState = (Dal.EHealthRecordState?) context.InputPropertyValues[EHealthRecordStateProperty];
 
-                var isFailedState = sendState == EHealthSendState.NOK ||
-                                    sendState == EHealthSendState.ErrorOccurred;
+                var isFailedState = sendState == EHealthSendState.Error ||
+                                    sendState == EHealthSendState.Expired;
 
                 // Only a real property change marks the note as a draft again. A failed send of a
                 // record that is already Active keeps NOK or ErrorOccurred, so the failure stays
                 // visible and the note can be resent as an update.
                 var setDraftState = context.ExecuteContext.HasFlag(RuleContextModes.PropertyChanged) &&
-                                    (!isFailedState || recordState != Dal.EHealthRecordState.Active);
+                                    (!isFailedState || recordState != Dal.EHealthRecordState.Valid);
                 
                 if (setDraftState) {
-                    context.AddOutValue(EHealthSendStateProperty, EHealthSendState.ReadyToSend);
+                    context.AddOutValue(EHealthSendStateProperty, EHealthSendState.Unknown);
                 }
             }
         }
@@ -1884,14 +1884,14 @@ namespace SelroLor.EHealth.Bl.SickNote {
                 var entry = await codingSchemeDataProvider
                     .GetConversionRowAsync(dto.DiagnozaKod == null ? default(JruzCodingSchemeEntry) : dto.DiagnozaKod.ToEhApi());
                 WaMainDiagnose = entry?.IsPzsSkratka;
-                // The paragraphs are stored as "n;" tokens. Contains("4;") would also match a
-                // "14;" token, so a stored "14;" sets both WaParagraphs4 and WaParagraphs14.
-                WaParagraphs3 = dto.WaParagraphs?.Contains("3;") ?? false;
-                WaParagraphs4 = dto.WaParagraphs?.Contains("4;") ?? false;
-                WaParagraphs9IsContinued = dto.WaParagraphs?.Contains("9;") ?? false;
-                WaParagraphs1011 = dto.WaParagraphs?.Contains("10;") ?? false;
-                WaParagraphs14 = dto.WaParagraphs?.Contains("14;") ?? false;
-                WaParagraphs15 = dto.WaParagraphs?.Contains("15;") ?? false;
+                // The paragraphs are stored as "n;" tokens and compared whole, so "14;" does not
+                // also set WaParagraphs4.
+                WaParagraphs3 = dto.WaParagraphs?.Split(';').Contains("3") ?? false;
+                WaParagraphs4 = dto.WaParagraphs?.Split(';').Contains("4") ?? false;
+                WaParagraphs9IsContinued = dto.WaParagraphs?.Split(';').Contains("9") ?? false;
+                WaParagraphs1011 = dto.WaParagraphs?.Split(';').Contains("10") ?? false;
+                WaParagraphs14 = dto.WaParagraphs?.Split(';').Contains("14") ?? false;
+                WaParagraphs15 = dto.WaParagraphs?.Split(';').Contains("15") ?? false;
                 WaPatientBirthNumber = dto.WaPatientBirthNumber;
                 WaPatientFirstName = dto.WaPatientFirstName;
                 WaPatientInsurerCode = dto.WaPatientInsurerCode;
@@ -1911,7 +1911,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
             Logger?.Debug($"{nameof(UpdateFromEhItemAsync)} {nameof(State)}={State}");
             // While a send is in progress or queued, local data is not overwritten by what the
             // registry returns, so the result of that send cannot be lost.
-            if (EHealthSendState == EHealthSendState.Sending || EHealthSendState == EHealthSendState.Queue) {
+            if (EHealthSendState == EHealthSendState.Sending || EHealthSendState == EHealthSendState.Queued) {
                 Logger?.Debug($"{nameof(UpdateFromEhItemAsync)} {nameof(EHealthSendState)}={EHealthSendState}: " +
                               $"Ak sa zaznam odosiela alebo je vo fronte, neaktualizujeme ho.");
                 Logger?.Trace("UpdateFromEhItemAsync END");
@@ -1935,7 +1935,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
                     DatumVystavenia = ehItem.DatumVystavenia;
 
                     if (ehItem.Diagnoza != null) {
-                        var ispzsId = await codingSchemeDataProvider.GetIsPzsIdAsync(ehItem.Diagnoza.Kod);
+                        var ispzsId = await codingSchemeDataProvider.GetIsPzsIdAsync(ehItem.Diagnoza.Kod, true);
                         var ehJcse = await codingSchemeDataProvider
                             .GetJruzCodingSchemeEntryAsync(
                                 "1.3.158.00165387.100.10.25", ispzsId);
@@ -1959,8 +1959,8 @@ namespace SelroLor.EHealth.Bl.SickNote {
                     // for a record that is locally Active and was sent OK. This is how a note
                     // closed outside this application gets stored.
                     if (SchopnyPraceOd != ehItem.SchopnyPraceOd &&
-                        (EHealthRecordState == Dal.EHealthRecordState.Active &&
-                         EHealthSendState == Dal.EHealthSendState.OK) &&
+                        (EHealthRecordState == Dal.EHealthRecordState.Valid &&
+                         EHealthSendState == Dal.EHealthSendState.Ok) &&
                         ehItem.SchopnyPraceOd != null) {
                         shouldSave = true;
                     }
@@ -2012,9 +2012,9 @@ namespace SelroLor.EHealth.Bl.SickNote {
 
                 // A cancellation that the registry reports but that was not yet stored as a
                 // confirmed Storno also forces a save.
-                if ((EHealthRecordState != Dal.EHealthRecordState.Storno ||
-                     EHealthSendState != Dal.EHealthSendState.OK) &&
-                    ehItem.StavZaznamu.ToStavZaznamu() == Dal.EHealthRecordState.Storno) {
+                if ((EHealthRecordState != Dal.EHealthRecordState.Canceled ||
+                     EHealthSendState != Dal.EHealthSendState.Ok) &&
+                    ehItem.StavZaznamu.ToStavZaznamu() == Dal.EHealthRecordState.Canceled) {
                     shouldSave = true;
                 }
 
@@ -2025,10 +2025,10 @@ namespace SelroLor.EHealth.Bl.SickNote {
                 // Ak je in progress tak uplata len ExtIdValue a dalsie info, ale state je stale Editation a ak chce pacient tak tu moze zadat datum konca a prepisat timestepm
                 // Neodporuca sa lebo by z toho bol Both!!! Preto sa to tak nedela.
                 // Resp. in progress updatujeme aby videl zoznam
-                if (EHealthRecordState == Dal.EHealthRecordState.Active && ehItem.SchopnyPraceOd == null && !isCompleteUpdate)
+                if (EHealthRecordState == Dal.EHealthRecordState.Valid && ehItem.SchopnyPraceOd == null && !isCompleteUpdate)
                     EHealthSendState = sendStateBackup;
                 else
-                    EHealthSendState = Dal.EHealthSendState.OK;
+                    EHealthSendState = Dal.EHealthSendState.Ok;
             }
 
             // All properties were set while property checks were bypassed, so bound views are told

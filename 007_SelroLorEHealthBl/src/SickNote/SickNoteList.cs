@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Csla;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Dal.SickNote;
 
 namespace SelroLor.EHealth.Bl.SickNote

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Csla;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Dal.SickNote;
-using Utils.Csla;
 
 namespace SelroLor.EHealth.Bl.SickNote
 {
@@ -335,6 +334,28 @@ namespace SelroLor.EHealth.Bl.SickNote
                 Id = dto.Id;
                 TimeStamp = dto.TimeStamp;
             }
+        }
+
+        [UpdateChild]
+        private async Task UpdateChildAsync(SickNoteEdit sickNote,
+            [Inject] ISickNoteSocialInsuranceExceptionDal dal)
+        {
+            await UpdateChildAsync(sickNote.Id, dal);
+        }
+
+        /// <summary>
+        /// The DAL keeps no update for exceptions, so a changed item replaces its row: the old row
+        /// is deleted and the item is inserted again with a new Id.
+        /// </summary>
+        [UpdateChild]
+        private async Task UpdateChildAsync(int sickNoteId,
+            [Inject] ISickNoteSocialInsuranceExceptionDal dal)
+        {
+            using (BypassPropertyChecks)
+            {
+                await dal.DeleteAsync(Id);
+            }
+            await InsertChildAsync(sickNoteId, dal);
         }
 
         /// <summary>

@@ -177,6 +177,11 @@ namespace SelroLor.EHealth.Bl.SickNote
         {
             using (this.LoadListMode)
             {
+                if (list == null)
+                {
+                    return;
+                }
+
                 // Each item deleted in the source is fetched, added and then removed, so it ends
                 // up in this list's DeletedList and is deleted on save. This happens before the
                 // empty check, so a source with only deletions still carries them over.

@@ -30,26 +30,13 @@ namespace SelroLor.EHealth.Bl.Utils
         {
             // Create a TaskCompletionSource to represent the operation
             var handler = default(TEventHandler);
-            // The handler is assigned first so the closure can remove itself after completion.
-            handler = eventHandlerFactory((sender, e) =>
+            // Completions raised while the call is still starting (before its message id is
+            // known) are kept here and matched once the call returns.
+            var early = new List<RequestCompletedEventArgs<TResult>>();
+            var started = false;
+
+            void Complete(RequestCompletedEventArgs<TResult> e, TaskCompletionSource<TResult> tcs)
             {
-                // Extract the message id and ensure that it matches the task
-                // we created
-
-                if (!(e is RequestCompletedEventArgs<TResult> checkCast))
-                {
-                    return;
-                }
-
-                var messageId = checkCast.MessageId;
-                // Completions for other message ids, including calls made by other handlers
-                // attached to the same event, are ignored here.
-                if (!_ehTasks.ContainsKey(messageId))
-                {
-                    return;
-                }
-
-                var tcs = _ehTasks[messageId];
                 try
                 {
                     // Set the result of success/failure/reraiseFail
@@ -71,12 +58,45 @@ namespace SelroLor.EHealth.Bl.Utils
                 }
                 finally
                 {
-                    // Cleanup
-                    _ehTasks.Remove(messageId);
                     // Handler removal runs even when resultSelector throws, so the handler never
                     // stays attached after its message completes.
                     removeEventHandler(client, handler);
                 }
+            }
+
+            // The handler is assigned first so the closure can remove itself after completion.
+            handler = eventHandlerFactory((sender, e) =>
+            {
+                // Extract the message id and ensure that it matches the task
+                // we created
+
+                if (!(e is RequestCompletedEventArgs<TResult> checkCast))
+                {
+                    return;
+                }
+
+                var messageId = checkCast.MessageId;
+                TaskCompletionSource<TResult> tcs;
+                lock (_ehTasks)
+                {
+                    if (!started)
+                    {
+                        early.Add(checkCast);
+                        return;
+                    }
+
+                    // Completions for other message ids, including calls made by other handlers
+                    // attached to the same event, are ignored here.
+                    if (!_ehTasks.TryGetValue(messageId, out tcs))
+                    {
+                        return;
+                    }
+
+                    // Cleanup
+                    _ehTasks.Remove(messageId);
+                }
+
+                Complete(checkCast, tcs);
             });
             // The handler is attached before the call starts so no completion event is missed.
             addEventHandler(client, handler);
@@ -84,11 +104,22 @@ namespace SelroLor.EHealth.Bl.Utils
             // Start the async operation.
             var messageId1 = clientCall(client, userData);
             var tcs1 = new TaskCompletionSource<TResult>();
+            RequestCompletedEventArgs<TResult> completedEarly;
+            lock (_ehTasks)
+            {
+                started = true;
+                completedEarly = early.Find(x => x.MessageId == messageId1);
+                if (completedEarly == null)
+                {
+                    _ehTasks[messageId1] = tcs1;
+                }
+            }
 
-            // The task source is registered only after clientCall returns; an event raised
-            // synchronously inside the call finds no entry and is dropped, leaving the task
-            // pending.
-            _ehTasks[messageId1] = tcs1;
+            if (completedEarly != null)
+            {
+                Complete(completedEarly, tcs1);
+            }
+
             return tcs1.Task;
         }
 
@@ -100,19 +131,11 @@ namespace SelroLor.EHealth.Bl.Utils
             object userData = null)
         {
             var handler = default(TEventHandler);
-            handler = eventHandlerFactory((sender, e) =>
-            {
-                // Extract the item and ensure that it matches the task
-                // we created
-                var messageId = e.MessageId;
-                // Errors are not turned into faulted tasks here; the caller inspects the returned
-                // event args, including queue flags.
-                if (!_ehQueueableTasks.ContainsKey(messageId))
-                {
-                    return;
-                }
+            var early = new List<RequestCompletedEventArgs<TResult>>();
+            var started = false;
 
-                var queueableCompletionSource = _ehQueueableTasks[messageId];
+            void Complete(RequestCompletedEventArgs<TResult> e, TaskCompletionSource<RequestCompletedEventArgs<TResult>> queueableCompletionSource)
+            {
                 try
                 {
                     // Set the result of success/failure/reraiseFail
@@ -127,17 +150,60 @@ namespace SelroLor.EHealth.Bl.Utils
                 }
                 finally
                 {
-                    // Cleanup
-                    _ehQueueableTasks.Remove(messageId);
                     removeEventHandler(client, handler);
                 }
+            }
+
+            handler = eventHandlerFactory((sender, e) =>
+            {
+                // Extract the item and ensure that it matches the task
+                // we created
+                var messageId = e.MessageId;
+                TaskCompletionSource<RequestCompletedEventArgs<TResult>> queueableCompletionSource;
+                lock (_ehQueueableTasks)
+                {
+                    // A completion raised before the call returned its message id is kept until
+                    // the id is known.
+                    if (!started)
+                    {
+                        early.Add(e);
+                        return;
+                    }
+
+                    // Errors are not turned into faulted tasks here; the caller inspects the
+                    // returned event args, including queue flags.
+                    if (!_ehQueueableTasks.TryGetValue(messageId, out queueableCompletionSource))
+                    {
+                        return;
+                    }
+
+                    // Cleanup
+                    _ehQueueableTasks.Remove(messageId);
+                }
+
+                Complete(e, queueableCompletionSource);
             });
             addEventHandler(client, handler);
 
             // Start the async operation.
             var messageId1 = clientCall(client, userData);
             var queueableTaskComplection = new TaskCompletionSource<RequestCompletedEventArgs<TResult>>();
-            _ehQueueableTasks[messageId1] = queueableTaskComplection;
+            RequestCompletedEventArgs<TResult> completedEarly;
+            lock (_ehQueueableTasks)
+            {
+                started = true;
+                completedEarly = early.Find(x => x.MessageId == messageId1);
+                if (completedEarly == null)
+                {
+                    _ehQueueableTasks[messageId1] = queueableTaskComplection;
+                }
+            }
+
+            if (completedEarly != null)
+            {
+                Complete(completedEarly, queueableTaskComplection);
+            }
+
             return queueableTaskComplection.Task;
         }
     }

@@ -10,7 +10,7 @@ namespace SelroLor.EHealth.Bl.Common.CslaNet
     /// broken; T is the concrete subclass.
     /// </summary>
     [Serializable]
-    public abstract class CustomBusinessBase<T> : BusinessBase<CustomBusinessBase<T>> 
+    public abstract class CustomBusinessBase<T> : BusinessBase<T> 
         where T : CustomBusinessBase<T>
     {
         /// <summary>
@@ -23,7 +23,7 @@ namespace SelroLor.EHealth.Bl.Common.CslaNet
         /// Same checks and order as the CSLA save, except the validity check also honours
         /// ShallSaveInvalid.
         /// </summary>
-        protected override async Task<CustomBusinessBase<T>> SaveAsync(bool forceUpdate, object userState,
+        protected override async Task<T> SaveAsync(bool forceUpdate, object userState,
             bool isSync)
         {
             // Turning a new object into an old dirty one makes the data portal run an update
@@ -36,7 +36,7 @@ namespace SelroLor.EHealth.Bl.Common.CslaNet
                 MarkDirty(true);
             }
 
-            CustomBusinessBase<T> result = null;
+            T result = null;
             if (base.IsChild)
             {
                 throw new InvalidOperationException(Csla.Properties.Resources.NoSaveChildException);
@@ -61,7 +61,7 @@ namespace SelroLor.EHealth.Bl.Common.CslaNet
             {
                 if (isSync)
                 {
-                    result = (CustomBusinessBase<T>)DataPortal.Update<CustomBusinessBase<T>>(this);
+                    result = DataPortal.Update((T)this);
                 }
                 else
                 {
@@ -71,7 +71,7 @@ namespace SelroLor.EHealth.Bl.Common.CslaNet
                         MarkBusy();
                     try
                     {
-                        result = (CustomBusinessBase<T>)await DataPortal.UpdateAsync<CustomBusinessBase<T>>(this);
+                        result = await DataPortal.UpdateAsync((T)this);
                     }
                     finally
                     {
@@ -87,7 +87,7 @@ namespace SelroLor.EHealth.Bl.Common.CslaNet
             }
             else
             {
-                result = this;
+                result = (T)this;
             }
 
             // Saved is raised with the returned object, which may be a new instance rather than

@@ -25,9 +25,9 @@ namespace SelroLor.EHealth.Bl.Common.EHealth
         /// </summary>
         public virtual bool CanSendToEHealth
         {
-            get { return IsValid && (EHealthSendState == EHealthSendState.NotSend ||
-                                                               EHealthSendState == EHealthSendState.SendFailed ||
-                                                               EHealthSendState == EHealthSendState.SendSucceeded); }
+            get { return IsValid && (EHealthSendState == EHealthSendState.Unknown ||
+                                                               EHealthSendState == EHealthSendState.Error ||
+                                                               EHealthSendState == EHealthSendState.Ok); }
         }
 
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Csla.Core;
 using Csla.Rules;
-using SelroLor.EHealth.Context;
 
 namespace SelroLor.EHealth.Bl.Common.Rules
 {
