@@ -125,7 +125,8 @@ namespace SelroLor.Utils
                         else
                         {
                             _logger?.Debug("Synchronization Adding new task to synchronization collection.");
-                            TaskScheduler.SendOrInvoke(c => _syncCollection.Add(task), null, _syncContext);
+                            // Checked again in the callback: ScheduleTaskAsync may have added it since.
+                            TaskScheduler.SendOrInvoke(c => { lock (_syncCollection) if (_syncCollection.All(t => t.TaskId != task.TaskId)) _syncCollection.Add(task); }, null, _syncContext);
                         }
                     }
 

@@ -205,8 +205,8 @@ namespace SelroLor.Utils
 				}
 				else
 				{
-					// or add new syncItem
-					SendOrInvoke(o => Tasks.Add(databaseTask), null, SynchronizationContext);
+					// or add new syncItem, unless ScheduleTaskAsync added it since the check above
+					SendOrInvoke(o => { lock (Tasks) if (Tasks.All(t => t.TaskId != databaseTask.TaskId)) Tasks.Add(databaseTask); }, null, SynchronizationContext);
 				}
 			}
 
@@ -486,9 +486,9 @@ namespace SelroLor.Utils
 				if (Tasks.All(innerTask => innerTask.TaskId != scheduledTask.TaskId))
 				{
 					// Post queues the work and returns at once, so the list can change before this
-					// runs. The else branch looks the task up again inside its own callback for
-					// the same reason.
-					PostOrBeginInvoke(_ => Tasks.Add(scheduledTask), null, SynchronizationContext);
+					// runs (a synchronization may list the task meanwhile). Both branches look the
+					// task up again inside their callback for that reason.
+					PostOrBeginInvoke(_ => { lock (Tasks) if (Tasks.All(t => t.TaskId != scheduledTask.TaskId)) Tasks.Add(scheduledTask); }, null, SynchronizationContext);
 				}
 				else
 				{

@@ -219,6 +219,41 @@ namespace SelroLor.EHealth
             }
         }
 
+        public Guid ZapisOdmietnutiaMedikaciaAsync(ZapisOdmietnutiaMedikaciaVstup vstup, object callerParams = null)
+        {
+            Authenticate();
+
+            var request = new ZapisOdmietnutiaMedikaciaRequest(HealthProfessionalInformations.Department, HealthProfessionalInformations.HealthProfessionalSpecialization, vstup)
+            {
+                CallerParams = callerParams
+            };
+
+            DispatchRequest(request);
+
+            return request.MessageId;
+        }
+
+        public event ZapisOdmietnutiaMedikaciaCompletedHandler ZapisOdmietnutiaMedikaciaCompleted;
+
+        protected virtual void InvokeZapisOdmietnutiaMedikaciaCompleted(RequestCompletedEventArgs<ZapisOdmietnutiaMedikaciaVystup> e)
+        {
+            var handler = ZapisOdmietnutiaMedikaciaCompleted;
+            if (handler == null) return;
+            foreach (Delegate invocation in handler.GetInvocationList())
+            {
+                var typedHandler = invocation as ZapisOdmietnutiaMedikaciaCompletedHandler;
+                try
+                {
+                    if (typedHandler != null)
+                        typedHandler(this, e);
+                }
+                catch (Exception ex)
+                {
+                    Logger?.Error(ex, $"Nastala exception pri invokovaní eventu {ZapisOdmietnutiaMedikaciaCompleted}.");
+                }
+            }
+        }
+
         #endregion
 
         #region OUPZS

@@ -154,6 +154,10 @@ namespace SelroLor.EHealth
 					InvokeStornujMedikacnyZaznamCompleted(CreateRequestCompletedEventArgs(stornujMedikacnyZaznamRequest,
 						stornujMedikacnyZaznamRequest.ResponseParams, isReraised));
 					break;
+				case ZapisOdmietnutiaMedikaciaRequest zapisOdmietnutiaMedikaciaRequest:
+					InvokeZapisOdmietnutiaMedikaciaCompleted(CreateRequestCompletedEventArgs(zapisOdmietnutiaMedikaciaRequest,
+						zapisOdmietnutiaMedikaciaRequest.ResponseParams, isReraised));
+					break;
 				case ZapisRegistraciuOupzsRequest zapisRegistraciuOupzsRequest:
 					InvokeZapisRegistraciuOupzsCompleted(CreateRequestCompletedEventArgs(zapisRegistraciuOupzsRequest,
 						zapisRegistraciuOupzsRequest.ResponseParams, isReraised));

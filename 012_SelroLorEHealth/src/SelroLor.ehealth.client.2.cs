@@ -679,6 +679,8 @@ namespace SelroLor.EHealth
         
         ZneplatniMedikacnyZaznam = 303,
         
+        ZapisOdmietnutiaMedikacie = 304,
+        
         DajPacientskySumarEds = 400,
         
         DajPacientskySumar = 401,

@@ -96,6 +96,7 @@ namespace SelroLor.EHealth
         public delegate void VyhladajZaznamyOVysetreniachCompletedHandler(EHealthClient sender, RequestCompletedEventArgs<VyhladajZaznamyOVysetreniachVystup> e);
         public delegate void ZapisKalendarCompletedHandler(EHealthClient sender, RequestCompletedEventArgs<ZapisKalendarVystup> e);
         public delegate void ZapisMedikacnyZaznamCompletedHandler(EHealthClient sender, RequestCompletedEventArgs<ZapisMedikacnyZaznamVystup> e);
+        public delegate void ZapisOdmietnutiaMedikaciaCompletedHandler(EHealthClient sender, RequestCompletedEventArgs<ZapisOdmietnutiaMedikaciaVystup> e);
         public delegate void ZapisPacientskehoSumaruKontaktneUdajeCompletedHandler(EHealthClient sender, RequestCompletedEventArgs<ZapisPacientskehoSumaruKontaktneUdajeVystup> e);
         /// <summary>
         /// The patient summary write variants all share ZapisPacientskehoSumaruVystup as their

@@ -163,6 +163,32 @@ namespace SelroLor.EHealth.Tests
         }
 
         [Fact]
+        public async Task Job5_DeclinedMedicationIsRecorded()
+        {
+            var patient = JruzEntity.PrZs("1234567890");
+            var vstup = new ZapisOdmietnutiaMedikaciaVstup
+            {
+                IdPacienta = patient, IdPrZs = patient, OdmietnutaMedikacia = JruzEntity.Liek("5402C"),
+                Organizacia = Env.Department, PredpisajuciLekar = Env.Doctor, PoznamkaLekara = "Pacient liek odmietol."
+            };
+            var (messageClass, body) = Sent(new ZapisOdmietnutiaMedikaciaRequest(Env.Department, Env.Specialization, vstup));
+            Assert.Equal("ZapisOdmietnutiaMedikacia_v4", messageClass);
+            Assert.Contains("5402C", body);
+            // The token's assertion goes inside the body.
+            Assert.Contains("Assertion", body);
+
+            var client = await Env.SignedInClientAsync();
+            client.AddMockResponseXmlString(RequestType.ZapisOdmietnutiaMedikacie, Env.Answer(Env.Xml(new Xsd.Medikacie.ZapisOdmietnutiaMedikaciaVystup_v4
+            {
+                OdmietnutaMedikacia = new Xsd.Medikacie.II { extension = "OM-1", root = new Xsd.Medikacie.OID { oid = JruzExtId.MedikacnyZaznam().Oid } }
+            })));
+            var written = await Answered<ZapisOdmietnutiaMedikaciaVystup>(h => client.ZapisOdmietnutiaMedikaciaCompleted += (s, e) => h(e),
+                () => client.ZapisOdmietnutiaMedikaciaAsync(vstup));
+            Assert.Null(written.Error);
+            Assert.Equal(JruzExtId.MedikacnyZaznam("OM-1"), written.Response.IdOdmietnutejMedikacie.Id);
+        }
+
+        [Fact]
         public async Task Job6_VaccinationsAreSearchedAndWritten()
         {
             var (messageClass, body) = Sent(new VyhladajOckovaniaPacientaRequest(Env.Department, Env.Specialization,

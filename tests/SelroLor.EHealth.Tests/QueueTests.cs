@@ -83,9 +83,6 @@ namespace SelroLor.EHealth.Tests
             var schedulerConnection = type == DbConnectionType.Sqlite ? "Data Source=" + Path.Combine(directory, "scheduler.sqlite") : storeConnection;
             var scheduler = new RecordingScheduler(new TaskScheduler(schedulerConnection, type, new SynchronizationContext()));
             client.TaskScheduler = scheduler;
-            // Joining the scheduler starts its first synchronization; let it finish, or 006's
-            // TaskScheduler may list the new task twice (its sync and ScheduleTaskAsync race).
-            await Task.Delay(1000);
 
             // Queueable, and no mock answer for it: it goes through the queue to the bus, which
             // is not there, so it ends with an error.

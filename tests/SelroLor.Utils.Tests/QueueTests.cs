@@ -131,5 +131,33 @@ namespace SelroLor.Utils.Tests
             for (var i = 0; i < 100 && mirror.Tasks.Count < 2; i++) await Task.Delay(100);
             Assert.Equal(new[] { frozen.TaskId, postponed.TaskId }.OrderBy(x => x), mirror.Tasks.Select(x => x.TaskId).OrderBy(x => x));
         }
+
+        /// <summary>A context whose posts wait until released, as a busy UI thread's do; sends run at once.</summary>
+        private sealed class HeldPostsContext : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<Action> _held = new ConcurrentQueue<Action>();
+            public override void Post(SendOrPostCallback d, object state) => _held.Enqueue(() => d(state));
+            public void Release() { while (_held.TryDequeue(out var action)) action(); }
+        }
+
+        [Fact]
+        public async Task TaskScheduledWhileSynchronizingIsListedOnceAndRemoved()
+        {
+            var context = new HeldPostsContext();
+            var scheduler = new TaskScheduler(ConnectionString(DbConnectionType.Sqlite), DbConnectionType.Sqlite, context);
+            var client = new Client();
+            scheduler.AddClient(client);
+            var task = NewTask(client);
+
+            // The scheduler's own add is posted and waits; a synchronization lists the task meanwhile.
+            Assert.True(await scheduler.ScheduleTaskAsync(task, 0));
+            scheduler.ScheduleSynchronization();
+            for (var i = 0; i < 100 && scheduler.Tasks.Count == 0; i++) await Task.Delay(50);
+            context.Release();
+
+            Assert.Equal(new[] { task.TaskId }, scheduler.Tasks.Select(x => x.TaskId));
+            Assert.True(await scheduler.RemoveTaskAsync(task.TaskId));
+            Assert.Empty(scheduler.Tasks);
+        }
     }
 }

@@ -101,7 +101,7 @@ namespace SelroLor.EHealth.Extensions
             return new JruzEntity(ii.root.oid, ii.extension, null, null);
         }
 
-        private static JruzExtId JruzExtIdFromEHealthMedikacieType(this xsdMedikacie.II ii)
+        public static JruzExtId JruzExtIdFromEHealthMedikacieType(this xsdMedikacie.II ii)
         {
             return new JruzExtId(ii.root.oid, ii.extension);
         }

@@ -97,6 +97,13 @@ namespace SelroLor.EHealth.Factories
 					};
 					break;
 
+				case RequestType.ZapisOdmietnutiaMedikacie:
+					request = new ZapisOdmietnutiaMedikaciaRequest(hpro.Department, hpro.HealthProfessionalSpecialization, (ZapisOdmietnutiaMedikaciaVstup)requestParams, new Guid(requestDbPoco.RequestId))
+					{
+						CallerParams = callerParams
+					};
+					break;
+
 				case RequestType.ZapisPacientskehoSumaruKontaktneUdaje:
 					request = new ZapisPacientskehoSumaruKontaktneUdajeRequest(hpro.Department, hpro.HealthProfessionalSpecialization, (ZapisPacientskehoSumaruKontaktneUdajeVstup)requestParams, new Guid(requestDbPoco.RequestId))
 					{

@@ -227,5 +227,41 @@ namespace SelroLor.EHealth.Params
         [Description("Hodnota určujúca či zneplatnenie prebehlo úspešne")]
         public bool ZneplatnenieUspesne { get; internal set; }
     }
+
+    /// <summary>
+    /// Records that the patient declined a medication: the product by its identifier or as free
+    /// text, with the prescribing doctor, the organisation and the doctor's note.
+    /// </summary>
+    [Description("Vstupné parametre metódy pre zapísanie odmietnutia medikácie (ZapisOdmietnutiaMedikacia_v4)")]
+    public class ZapisOdmietnutiaMedikaciaVstup : EHealthRequestParamsBase
+    {
+        [Description("Identifikátor pacienta")]
+        public JruzEntity IdPacienta { get; set; }
+
+        [Description("Identifikátor prijímateľa zdravotnej starostlivosti, autora záznamu")]
+        public JruzEntity IdPrZs { get; set; }
+
+        [Description("Identifikátor odmietnutého lieku")]
+        public JruzEntity OdmietnutaMedikacia { get; set; }
+
+        [Description("Odmietnutý medikament ako text")]
+        public string OdmietnutyMedikamentText { get; set; }
+
+        [Description("Organizácia")]
+        public JruzEntity? Organizacia { get; set; }
+
+        [Description("Poznámka lekára")]
+        public string PoznamkaLekara { get; set; }
+
+        [Description("Predpisujúci lekár")]
+        public JruzEntity PredpisajuciLekar { get; set; }
+    }
+
+    [Description("Výstupné parametre metódy pre zapísanie odmietnutia medikácie (ZapisOdmietnutiaMedikacia_v4)")]
+    public class ZapisOdmietnutiaMedikaciaVystup : EHealthResponseParamsBase
+    {
+        [Description("Identifikátor zapísaného odmietnutia medikácie")]
+        public IdOdmietnutejMedikacie IdOdmietnutejMedikacie { get; set; }
+    }
     #endregion
 }

@@ -38,14 +38,14 @@ namespace SelroLor.EHealth.Requests
 			var sprava = new ZapisOdmietnutiaMedikaciaVstup_v4
 			{
 				id = uniqueId.ToString("D"),
-				Pacient = RequestParams.IdPacienta.ToEHealthMedikacieType(),
-				IdAutoraZaznamu = RequestParams.IdPrZs.ToEHealthMedikacieType(),
-				IdAutoraZaznamuPridany = RequestParams.IdPrZs.ToEHealthMedikacieType(),
-				OdmietnutaMedikacia = RequestParams.OdmietnutaMedikacia.ToEHealthMedikacieOdmietnutaMedikaciaType(),
+				Pacient = RequestParams.IdPacienta.ToEhealthMedikacieII(),
+				IdAutoraZaznamu = RequestParams.IdPrZs.ToEhealthMedikacieII(),
+				IdAutoraZaznamuPridany = RequestParams.IdPrZs.ToEhealthMedikacieII(),
+				OdmietnutaMedikacia = RequestParams.OdmietnutaMedikacia.ToEhealthMedikacieII<IdLiek>(),
 				OdmietnutyMedikamentText = RequestParams.OdmietnutyMedikamentText,
-				Organizacia = ((JruzEntity) RequestParams.Organizacia).ToEHealthMedikacieType(),
+				Organizacia = ((JruzEntity) RequestParams.Organizacia).ToEhealthMedikacieII(),
 				PoznamkaLekara = RequestParams.PoznamkaLekara,
-				PredpisajuciLekar = RequestParams.PredpisajuciLekar.ToEHealthMedikacieType(),
+				PredpisajuciLekar = RequestParams.PredpisajuciLekar.ToEhealthMedikacieII(),
 				IdPrZsSamlAssertion = SamlToken
 			};
 
@@ -67,7 +67,7 @@ namespace SelroLor.EHealth.Requests
 			var odpoved = ResponseBodyXml.DeserializeXmlToObject<Xsd.Medikacie.ZapisOdmietnutiaMedikaciaVystup_v4>();
 			this.ResponseParams = new ZapisOdmietnutiaMedikaciaVystup
 			{
-				IdOdmietnutejMedikacie = new IdOdmietnutejMedikacie(odpoved.OdmietnutaMedikacia.ToMedikacieExtId())
+				IdOdmietnutejMedikacie = new IdOdmietnutejMedikacie(odpoved.OdmietnutaMedikacia.JruzExtIdFromEHealthMedikacieType())
 			};
 		}
 	}
