@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.Common;
-using FenmeraTlacZiadanka;
 
 namespace ziadanky
 {
@@ -721,7 +720,7 @@ namespace ziadanky
                         command.Parameters.Add(Param(command,pziadanka.udaje.poznamky, "poznamky"));
 
                         command.Parameters.Add(Param(command,Ret(pziadanka.udaje.verzia,20), "verzia"));
-                        command.Parameters.Add(Param(command,Ret(pziadanka.udaje.ident,16), "ident"));
+                        command.Parameters.Add(Param(command,Ret(pziadanka.pacient.identifikacia,16), "ident"));
                         if (uspesne_odoslanie)
                         {
                             command.Parameters.Add(Param(command,DateTime.Now, "odoslane"));

@@ -41,8 +41,8 @@ namespace ziadanky
         }
 
         /// <summary>
-        /// The database itself is never created here; only missing tables are. Always returns -1,
-        /// even when the tables were created.
+        /// The database itself is never created here; only missing tables are. Returns the result
+        /// of VytvorTabulky when tables were missing, otherwise -1.
         /// </summary>
         public override int VytvorDB(Exception ex1)
         {
@@ -55,7 +55,7 @@ namespace ziadanky
             }
             else if (ex1.Message.Contains("Invalid object name"))
             {
-                VytvorTabulky(connection);
+                return VytvorTabulky(connection);
             }
             return -1;
         }
@@ -87,9 +87,6 @@ namespace ziadanky
 
         public override DataTable Query(string pSql, bool pTestNaDB=false)
         {
-            // Overwrites the argument, so on this backend the error box is always shown, even for
-            // test queries.
-            pTestNaDB = false;
             sql_vynimka = null;
             try
             {

@@ -106,10 +106,6 @@ namespace ziadanky
                                     }
                                     else
                                     {
-                                        // trans is still null on this path, because it is only
-                                        // created in the other branch.
-                                        trans.Rollback();
-
                                         MessageBox.Show("Databázu sa nepodarilo nainštalovať", "Inicializácia modulu Laboratórne žiadanky", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                         connection.Close();
                                         return -1;

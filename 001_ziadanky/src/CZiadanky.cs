@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using ziadanky.ServiceReference1;
 using System.ServiceModel;
 using System.Xml;
+using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
-using BarcodeLib;
 
 using System.Data;
 using System.IO;
@@ -21,7 +21,11 @@ namespace ziadanky
     /// Entry point of the lab request module. ZoznamZiadaniek must run first: it fills the doctor,
     /// patient, data, lab and IO fields that the other methods read.
     /// </summary>
-    public class CZiadanky
+    [ComVisible(true)]
+    [Guid("5C3E2B71-9A4F-4D86-8E1B-2F7A0C6D9B13")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ProgId("ziadanky.CZiadanky")]
+    public class CZiadanky : IAxlab_ziadanky_com_v2
     {
         public string offline_adresar = "";
         public CData data;
@@ -36,6 +40,22 @@ namespace ziadanky
         public bool biele_pozadie = false;
         public string subor_io_am;
         public List<SIO> io;
+
+        /// <summary>
+        /// The component version (the assembly version).
+        /// </summary>
+        public string Verzia()
+        {
+            return typeof(CZiadanky).Assembly.GetName().Version.ToString();
+        }
+
+        /// <summary>
+        /// COM entry for a new request of form pid; the archive is opened by ZobrazZiadankuArchiv.
+        /// </summary>
+        string IAxlab_ziadanky_com_v2.ZobrazZiadanku(int pid)
+        {
+            return ZobrazZiadanku(pid);
+        }
 
         /// <summary>
         /// Builds the WCF client in code rather than from a config file. The binding sends plain
@@ -72,7 +92,7 @@ namespace ziadanky
             quotas.MaxBytesPerRead = int.MaxValue;
             quotas.MaxNameTableCharCount = int.MaxValue;
             ciframacieska.ReaderQuotas = quotas;
-            EndpointAddress address = new EndpointAddress("http://ziadanky-server.example/ziadanky/export/index.php");
+            EndpointAddress address = new EndpointAddress(Properties.Settings.Default.ZiadankyServer);
             c = new Minenia_LiekyPortTypeClient(ciframacieska, address);
         }
 
@@ -113,9 +133,9 @@ namespace ziadanky
                 try
                 {
                     SLabZiadanka Z;
-                    // Settings are reloaded from the database for each form, not taken from the
-                    // nastavenia field.
-                    SNastavenia nastavenia = data.NacitajNastavenia();
+                    // Settings are reloaded from the database for each form into the nastavenia
+                    // field.
+                    nastavenia = data.NacitajNastavenia();
 
                     Z = new SLabZiadanka(lekar, pacient, null, nastavenia);
 
@@ -148,10 +168,6 @@ namespace ziadanky
                             }
                         }
 
-                        // The id element holds the highest autoid0 at the moment of the query. On
-                        // an empty table max gives DBNull, which becomes an empty string.
-                        DataTable poczisloziadanky = data.Query("SELECT max(autoid0) as poslednecislo from ziadanky_odoslane_s", false);
-
                         XmlDocument doc = new XmlDocument();
                         doc.CreateXmlDeclaration("1.0", "UTF-8", null);
 
@@ -162,8 +178,9 @@ namespace ziadanky
 
                         XmlNode productsNode = doc.CreateElement("vystup");
 
+                        // The id element holds the autoid0 the form stored the request under.
                         XmlNode id0 = doc.CreateElement("id");
-                        id0.InnerText = poczisloziadanky.Rows[0]["poslednecislo"].ToString();
+                        id0.InnerText = Z.udaje.idziadanky_odoslane_s.ToString();
                         productsNode.AppendChild(id0);
 
                         XmlNode materialNode = doc.CreateElement("material");

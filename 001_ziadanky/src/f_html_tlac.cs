@@ -216,9 +216,8 @@ namespace ziadanky
                 try
                 {
                     bl.Encode(BarcodeLib.TYPE.CODE128, nc);
-                    // The path is relative to the working directory, while the HTML points the
-                    // image at Application.StartupPath; the two agree only when they are the same
-                    // folder.
+                    // The path is relative to the working directory, where the HTML points the
+                    // image.
                     bl.SaveImage("TEMP\\" + name + ".jpg", BarcodeLib.SaveTypes.JPG);
                 }
                 catch (Exception v)
@@ -240,23 +239,23 @@ namespace ziadanky
                 {
 					// left and right already hold the <p> tags they need, so they are inserted
 					// without encoding again.
-					htmlkod += "<tr><td>" + left + "<td>" + right + "<td>" + WebUtility.HtmlEncode(poistovna) + "<td>" + diagnozy + "<td>" + vsetky + "<td>" + WebUtility.HtmlEncode(dt.Rows[i]["poznamky"].ToString()) + "<td>"+extra+"<td>" + "<img src=\"" + Application.StartupPath + "\\TEMP\\" + name + ".jpg\">" ;
+					htmlkod += "<tr><td>" + left + "<td>" + right + "<td>" + WebUtility.HtmlEncode(poistovna) + "<td>" + diagnozy + "<td>" + vsetky + "<td>" + WebUtility.HtmlEncode(dt.Rows[i]["poznamky"].ToString()) + "<td>"+extra+"<td>" + "<img src=\"" + Directory.GetCurrentDirectory() + "\\TEMP\\" + name + ".jpg\">" ;
 				}
                 else
                 {
-                    htmlkod += "<tr><td><img src=\"" + Application.StartupPath + "\\TEMP\\" + name + ".jpg\">"  + "<td>" + right + "<td>" + WebUtility.HtmlEncode(poistovna) + "<td>" + diagnozy + "<td>" + vsetky + "<td>" + WebUtility.HtmlEncode(dt.Rows[i]["poznamky"].ToString()) + "<td>" + extra + "<td>" + left;
+                    htmlkod += "<tr><td><img src=\"" + Directory.GetCurrentDirectory() + "\\TEMP\\" + name + ".jpg\">"  + "<td>" + right + "<td>" + WebUtility.HtmlEncode(poistovna) + "<td>" + diagnozy + "<td>" + vsetky + "<td>" + WebUtility.HtmlEncode(dt.Rows[i]["poznamky"].ToString()) + "<td>" + extra + "<td>" + left;
 				}
             }
             // The header row is put in front only after the loop, because the rows are built
             // first.
             htmlkod = "<left><strong> Žiadanky - sumár za deň: " + pdatum.ToString() + " </ strong> -  <strong>" + WebUtility.HtmlEncode(pLab) + "</ strong></ left><table width = 100 % style = font-size:11><tr><td> Lekár / ID <td> Pacient <td> Poisť.<td> Diag.<td> Testy <td> Pozn.<td> Klin.info <td> Lekár / ID" + htmlkod + "</table>";
             htmlkod = (ziadanky.Properties.Resources.hlavickahtml) + htmlkod;
-            htmlkod = (ziadanky.Properties.Resources.hlavickahtml) + htmlkod;
             webBrowser1.DocumentText = htmlkod;
 
             // Each opening writes a new file with a random name into TEMP, and the barcode images
             // stay there as well.
-            File.WriteAllText("TEMP\\\\" + Guid.NewGuid().ToString("n") + ".html", htmlkod);
+            // One backslash: Mono's MONO_IOMAP maps a single backslash to '/', not a doubled one.
+            File.WriteAllText("TEMP\\" + Guid.NewGuid().ToString("n") + ".html", htmlkod);
         }
 
         /// <summary>

@@ -39,6 +39,9 @@ namespace ziadanky
             InitializeComponent();
 
             pozadovaneKI = ppozadovaneKI;
+            // Mono raises CellValueChanged inside Rows.Add, before the row's other cells hold
+            // their values; the handler is attached again once the rows are in.
+            dataGridView1.CellValueChanged -= new DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
             if (pki_kody!=null)
             {
 				for (int i = 0; i < pki_kody.Count; i++)
@@ -57,6 +60,7 @@ namespace ziadanky
 
 				}
 			}
+            dataGridView1.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
 
             for (int i = 0; i < dataGridView1.Rows.Count; i++)
             {

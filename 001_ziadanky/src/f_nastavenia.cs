@@ -209,6 +209,7 @@ namespace ziadanky
 
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            dataGridView1.CellEnter -= new DataGridViewCellEventHandler(myDataGrid_CellEnter);
             dataGridView1.CellEnter += new DataGridViewCellEventHandler(myDataGrid_CellEnter);
         }
 

@@ -12,5 +12,14 @@ namespace ziadanky.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8733/ziadanky/export/index.php")]
+        public string ZiadankyServer {
+            get {
+                return ((string)(this["ZiadankyServer"]));
+            }
+        }
     }
 }
