@@ -68,9 +68,32 @@ namespace ziadanky
 
 
         }
+        /// <summary>
+        /// Writes the module's tables, with their schema, into one XML file at pCesta. Returns false
+        /// when a table can't be read (Query has shown why) or the file can't be written.
+        /// </summary>
         public bool BackUp(string pCesta)
         {
-            return false;
+            string[] tabulky = { "ziadanky_laboratorium", "ziadanky_prihlasovacie_udaje", "ziadanky_ziadanka", "ziadanky_sablona", "ziadanky_sablona_test", "ziadanky_odoslane_s", "ziadanky_testy", "ziadanky_testy_volitelne", "ziadanky_material", "ziadanky_klin" };
+            DataSet zaloha = new DataSet("ziadanky");
+            foreach (string tabulka in tabulky)
+            {
+                DataTable dt = Query("SELECT * FROM " + tabulka);
+                if (dt == null)
+                    return false;
+                dt.TableName = tabulka;
+                zaloha.Tables.Add(dt);
+            }
+            try
+            {
+                zaloha.WriteXml(pCesta, XmlWriteMode.WriteSchema);
+                return true;
+            }
+            catch (Exception ax)
+            {
+                MessageBox.Show("Zálohu sa nepodarilo zapísať: " + ax.Message, "UPOZORNENIE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return false;
+            }
         }
 
         /// <summary>

@@ -48,10 +48,10 @@ namespace SelroLor.Utils
                         string.Format($"DATE_ADD(NOW(), INTERVAL {addMinutes} MINUTE), ") +
                         "NOW(), NOW(), " +
                         (scheduledTask.ExpiresInMinutes > 0 ? $"DATE_ADD(NOW(), INTERVAL {scheduledTask.ExpiresInMinutes} MINUTE), " : "NULL, ") +
-                        dialect.GetQuotedValue(scheduledTask.DisplayName ?? "NULL") + ", " + dialect.GetQuotedValue(scheduledTask.ServiceName ?? "NULL") + ", " + (scheduledTask.UserData == null ? "NULL" : dialect.GetQuotedValue(scheduledTask.UserData)) + ") " +
+                        dialect.GetQuotedValue(scheduledTask.DisplayName ?? "NULL") + ", " + dialect.GetQuotedValue(scheduledTask.ServiceName ?? "NULL") + ", @UserData) " +
                         "ON DUPLICATE KEY UPDATE " + string.Format($"`Tries`={scheduledTask.Tries},") + string.Format($"`Scheduled`=DATE_ADD(NOW(), INTERVAL {addMinutes} MINUTE)");
 
-                    int pInsertedRows = dbConnection.ExecuteSql(sql);
+                    int pInsertedRows = dbConnection.ExecuteSql(sql, new { scheduledTask.UserData });
 
                     return pInsertedRows > 0;
                 }

@@ -28,7 +28,6 @@ namespace LekarOnlineRest
         public static Boolean OdmietnutVerziu { get; set; } = false;
 
         #endregion Pridelene Externe
-        // ApiRestParametreInit(...) and ApiRestParametreInit(), User, Login, Heslo and LogujWS are held by ApiRestParametre.2.cs.
 
         #region Pridelene Interne
 

@@ -418,18 +418,12 @@ namespace SelroLor.EHealth {
                                    Author = author,
                                    DisplayName = request.ReadableName,
                                    ServiceName = Name,
-                                   ExpiresInMinutes = QueuedRequestExpiresInMinutes,
                                    UserData = Newtonsoft.Json.JsonConvert.SerializeObject(requestDto)
                                 };
 
             await TaskScheduler.ScheduleTaskAsync(scheduledTask).ConfigureAwait(false);
          }
       }
-
-      /// <summary>
-      /// A queued request waits at most a week for the service to come back online.
-      /// </summary>
-      private const int QueuedRequestExpiresInMinutes = 7 * 24 * 60;
 
       private async Task UnscheduleRequestAsync(EhRequestCore request) {
          if (TaskScheduler != null) {

@@ -32,7 +32,6 @@ namespace BspConsulting.Security.SmartCards
 
     public class X509SmartCardCertificate2 : X509Certificate2
     {
-        public X509SmartCardCertificate2(byte[] rawData) : base(rawData) { }
     }
 
     public class SmartCardReader

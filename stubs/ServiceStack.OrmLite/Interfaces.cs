@@ -37,15 +37,7 @@ namespace ServiceStack.Caching
     {
         T Get<T>(string key);
 
-        bool Set<T>(string key, T value);
-
         bool Set<T>(string key, T value, TimeSpan expiresIn);
-
-        bool Set<T>(string key, T value, DateTime expiresAt);
-
-        bool Remove(string key);
-
-        void FlushAll();
     }
 
     /// <summary>Process-local cache: a value is returned until its expiry passes, then the default of T.</summary>
@@ -66,15 +58,7 @@ namespace ServiceStack.Caching
             return entry.Item1 is T value ? value : default(T);
         }
 
-        public bool Set<T>(string key, T value) => Store(key, value, null);
-
         public bool Set<T>(string key, T value, TimeSpan expiresIn) => Store(key, value, DateTime.UtcNow + expiresIn);
-
-        public bool Set<T>(string key, T value, DateTime expiresAt) => Store(key, value, expiresAt.ToUniversalTime());
-
-        public bool Remove(string key) => _entries.TryRemove(key, out _);
-
-        public void FlushAll() => _entries.Clear();
 
         public void Dispose() => _entries.Clear();
 

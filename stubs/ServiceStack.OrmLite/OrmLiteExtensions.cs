@@ -31,9 +31,6 @@ namespace ServiceStack.OrmLite
 
         public static int ExecuteSql(this IDbConnection dbConn, string sql, object dbParams) => dbConn.Execute(sql, dbParams, Tx(dbConn));
 
-        public static Task<int> ExecuteSqlAsync(this IDbConnection dbConn, string sql, object dbParams = null) =>
-            dbConn.ExecuteAsync(sql, dbParams, Tx(dbConn));
-
         // ---- tables
 
         public static bool TableExists<T>(this IDbConnection dbConn)
@@ -48,18 +45,6 @@ namespace ServiceStack.OrmLite
             if (dbConn.TableExists<T>()) return false;
             dbConn.ExecuteSql(dbConn.GetDialectProvider().ToCreateTableStatement(typeof(T)));
             return true;
-        }
-
-        public static void CreateTable<T>(this IDbConnection dbConn, bool overwrite = false)
-        {
-            if (overwrite) dbConn.DropTable<T>();
-            dbConn.ExecuteSql(dbConn.GetDialectProvider().ToCreateTableStatement(typeof(T)));
-        }
-
-        public static void DropTable<T>(this IDbConnection dbConn)
-        {
-            var dialect = dbConn.GetDialectProvider();
-            if (dbConn.TableExists<T>()) dbConn.ExecuteSql("DROP TABLE " + dialect.GetQuotedTableName(ModelDefinition.For(typeof(T))));
         }
 
         // ---- reads
@@ -98,8 +83,6 @@ namespace ServiceStack.OrmLite
 
         public static async Task<T> SingleAsync<T>(this IDbConnection dbConn, SqlExpression<T> expression, CancellationToken token = default(CancellationToken)) =>
             (await dbConn.SelectAsync(expression, token).ConfigureAwait(false)).FirstOrDefault();
-
-        public static T SingleById<T>(this IDbConnection dbConn, object idValue) => dbConn.Select(ByPrimaryKey<T>(dbConn, idValue)).FirstOrDefault();
 
         public static async Task<T> SingleByIdAsync<T>(this IDbConnection dbConn, object idValue, CancellationToken token = default(CancellationToken)) =>
             (await dbConn.SelectAsync(ByPrimaryKey<T>(dbConn, idValue), token).ConfigureAwait(false)).FirstOrDefault();
@@ -145,11 +128,6 @@ namespace ServiceStack.OrmLite
 
         public static Task<long> InsertAsync<T>(this IDbConnection dbConn, T obj, bool selectIdentity = false) =>
             Task.FromResult(dbConn.Insert(obj, selectIdentity));
-
-        public static void InsertAll<T>(this IDbConnection dbConn, IEnumerable<T> objs)
-        {
-            foreach (var obj in objs) dbConn.Insert(obj);
-        }
 
         /// <summary>Inserts a new row (reading back an auto-increment id) or updates the row with the same key; true when inserted.</summary>
         public static bool Save<T>(this IDbConnection dbConn, T obj)
@@ -219,9 +197,6 @@ namespace ServiceStack.OrmLite
             return dbConn.Execute(sql, expression.Params.Parameters, Tx(dbConn));
         }
 
-        public static Task<int> UpdateOnlyAsync<T>(this IDbConnection dbConn, Expression<Func<T>> updateFields, Expression<Func<T, bool>> where = null) =>
-            Task.FromResult(dbConn.UpdateOnly(updateFields, where));
-
         public static int Delete<T>(this IDbConnection dbConn, Expression<Func<T, bool>> where)
         {
             var expression = dbConn.From<T>().Where(where);
@@ -242,13 +217,6 @@ namespace ServiceStack.OrmLite
                     : dialect.GetQuotedColumnName(f) + " = " + expression.Params.Add(dialect, value);
             }));
             return dbConn.Execute("DELETE FROM " + dialect.GetQuotedTableName(expression.ModelDef) + " " + expression.WhereExpression,
-                expression.Params.Parameters, Tx(dbConn));
-        }
-
-        public static int DeleteById<T>(this IDbConnection dbConn, object id)
-        {
-            var expression = ByPrimaryKey<T>(dbConn, id);
-            return dbConn.Execute("DELETE FROM " + expression.DialectProvider.GetQuotedTableName(expression.ModelDef) + " " + expression.WhereExpression,
                 expression.Params.Parameters, Tx(dbConn));
         }
 

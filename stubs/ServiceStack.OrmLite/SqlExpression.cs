@@ -57,20 +57,9 @@ namespace ServiceStack.OrmLite
             return this;
         }
 
-        public SqlExpression<T> Or(Expression<Func<T, bool>> predicate)
-        {
-            var sql = new PredicateVisitor(DialectProvider, ModelDef, predicate.Parameters[0], Params).Predicate(predicate.Body);
-            WhereExpression = string.IsNullOrWhiteSpace(WhereExpression) ? "WHERE " + sql : WhereExpression + " OR " + sql;
-            return this;
-        }
-
         public SqlExpression<T> OrderBy<TKey>(Expression<Func<T, TKey>> keySelector) => SetOrder(keySelector, string.Empty, false);
 
         public SqlExpression<T> OrderByDescending<TKey>(Expression<Func<T, TKey>> keySelector) => SetOrder(keySelector, " DESC", false);
-
-        public SqlExpression<T> ThenBy<TKey>(Expression<Func<T, TKey>> keySelector) => SetOrder(keySelector, string.Empty, true);
-
-        public SqlExpression<T> ThenByDescending<TKey>(Expression<Func<T, TKey>> keySelector) => SetOrder(keySelector, " DESC", true);
 
         private SqlExpression<T> SetOrder(LambdaExpression keySelector, string direction, bool append)
         {

@@ -21,14 +21,10 @@ namespace WindowsFirewallHelper
     public sealed class FirewallProtocol
     {
         public static readonly FirewallProtocol TCP = new FirewallProtocol(6);
-        public static readonly FirewallProtocol UDP = new FirewallProtocol(17);
-        public static readonly FirewallProtocol Any = new FirewallProtocol(256);
 
         public FirewallProtocol(int protocolNumber) { ProtocolNumber = protocolNumber; }
 
         public int ProtocolNumber { get; }
-
-        public override string ToString() => this == TCP ? "TCP" : this == UDP ? "UDP" : ProtocolNumber.ToString();
     }
 
     public interface IFirewallRule
@@ -94,6 +90,5 @@ namespace WindowsFirewallHelper.Addresses
     /// <summary>Any address of the local subnet.</summary>
     public class LocalSubnet : IAddress
     {
-        public override string ToString() => "LocalSubnet";
     }
 }

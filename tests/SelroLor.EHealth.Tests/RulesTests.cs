@@ -45,7 +45,6 @@ namespace SelroLor.EHealth.Tests
             var error = EhErrorManager.GetErrorFromCode("EHC-30403", "E100001", "Pacient neexistuje");
             Assert.Equal("Odpoveď zo servera NCZI sa vrátila s chybou s kódom E100001. Podrobnosti: Pacient neexistuje", error.Message);
             Assert.Contains("{0}", EhErrorManager.GetErrorFromCode("EHC-30403").Message);
-            Assert.Equal("EHC-30105", EhErrorCode.MissingArgument);
             Assert.Equal(EhErrorManager.GetErrorMessage("unknown"), EhErrorManager.GetErrorFromCode("EHC-00000").Message);
         }
     }

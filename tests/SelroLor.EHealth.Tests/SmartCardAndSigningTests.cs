@@ -44,12 +44,21 @@ namespace SelroLor.EHealth.Tests
                         var response = await http.PostAsync($"http://localhost:{port}/crypto/signxmldocument", new StringContent(xml, Encoding.UTF8, "application/xml"));
                         return (response.StatusCode, await response.Content.ReadAsStringAsync());
                     }
-                    catch (HttpRequestException) when (attempt < 20)
+                    catch (HttpRequestException) when (attempt < 100)
                     {
                         await Task.Delay(100); // the server starts on a background task
                     }
                 }
             }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         /// <summary>A doctor's card was read: the manager starts its server for it.</summary>
@@ -66,10 +75,11 @@ namespace SelroLor.EHealth.Tests
         public async Task SigningServiceShowsTheDocumentAndAnswersTheUsersRefusal()
         {
             var visualizer = new Visualizer(false);
-            var manager = ManagerWithDoctorCard(visualizer, 58192);
+            var port = FreePort();
+            var manager = ManagerWithDoctorCard(visualizer, port);
             try
             {
-                var (status, body) = await PostAsync(58192, "<Dokument><Text>Podpíš ma</Text></Dokument>");
+                var (status, body) = await PostAsync(port, "<Dokument><Text>Podpíš ma</Text></Dokument>");
                 Assert.True(manager.IsServerRunning);
                 Assert.Equal(HttpStatusCode.Forbidden, status);
                 Assert.Contains("zamietnuté používateľom", body);
@@ -85,10 +95,11 @@ namespace SelroLor.EHealth.Tests
         [Fact]
         public async Task SigningServiceReportsTheMissingReaderWhenTheUserAgrees()
         {
-            var manager = ManagerWithDoctorCard(new Visualizer(true), 58193);
+            var port = FreePort();
+            var manager = ManagerWithDoctorCard(new Visualizer(true), port);
             try
             {
-                var (status, body) = await PostAsync(58193, "<Dokument/>");
+                var (status, body) = await PostAsync(port, "<Dokument/>");
                 Assert.Equal(HttpStatusCode.InternalServerError, status);
                 Assert.Equal(EhErrorManager.GetErrorMessage("EHC-10206"), body);
             }

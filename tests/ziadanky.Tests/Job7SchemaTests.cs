@@ -66,16 +66,22 @@ namespace ziadanky.Tests
         }
 
         [Fact]
-        public void DumpNeverBacksUp()
+        public void DumpWritesTheTablesAndKeepsAnExistingFile()
         {
-            using (Databaza d = new Databaza("postgresql"))
-            using (Inicializacia init = new Inicializacia("postgresql", d.db))
+            using (Databaza d = new Databaza("mysql"))
+            using (Inicializacia init = new Inicializacia("mysql", d.db))
             {
                 CZiadanky z = new CZiadanky();
                 z.ZoznamZiadaniek(init.xml, true);
-                Assert.False(z.Dump(Path.Combine(init.adresar, "zaloha.sql")));
+                string zaloha = Path.Combine(init.adresar, "zaloha.xml");
                 using (Pouzivatel u = new Pouzivatel())
                 {
+                    z.data.NacitajNastavenia();
+                    Assert.True(z.Dump(zaloha), string.Join(" | ", u.Spravy));
+                    System.Data.DataSet ds = new System.Data.DataSet();
+                    ds.ReadXml(zaloha);
+                    Assert.Equal(10, ds.Tables.Count);
+                    Assert.NotNull(ds.Tables["ziadanky_ziadanka"]);
                     Assert.False(z.Dump(init.xml));
                     Assert.Contains(u.Spravy, m => m.Contains("súbor už existuje"));
                 }

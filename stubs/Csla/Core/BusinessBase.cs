@@ -54,7 +54,6 @@ namespace Csla.Core
         [Browsable(false)] public virtual bool IsDirty => _isDirty || Children.Any(c => c.IsDirty);
         [Browsable(false)] public bool IsSelfValid => _businessRules.IsValid;
         [Browsable(false)] public virtual bool IsValid => IsSelfValid && Children.All(c => c.IsValid);
-        [Browsable(false)] public bool IsSelfBusy => _isBusy;
         [Browsable(false)] public virtual bool IsBusy => _isBusy || Children.Any(c => c.IsBusy);
         [Browsable(false)] public virtual bool IsSavable => IsDirty && IsValid && !IsBusy;
 
@@ -273,7 +272,6 @@ namespace Csla.Core
         internal void SetStateAfterDelete() => MarkNew();
         internal void SetNewForPortal() => MarkNew();
         internal void SetOldForPortal() => MarkOld();
-        internal void SetChildForPortal() => MarkAsChild();
 
         #endregion
 
