@@ -122,6 +122,8 @@ namespace Csla
         }
 
         void IEditableChild.SetParent(IParent parent) => _parent = parent;
+
+        void IParent.RemoveChild(object child) => Remove((C)child);
         void IEditableChild.MarkAsChildInternal() => _isChild = true;
         void IEditableChild.MarkNewInternal() { }
         void IEditableChild.MarkOldInternal() { }

@@ -220,6 +220,24 @@ namespace ServiceStack.OrmLite
                 expression.Params.Parameters, Tx(dbConn));
         }
 
+        /// <summary>Deletes the rows equal to the filter in each of the filter's properties.</summary>
+        public static int Delete<T>(this IDbConnection dbConn, object anonFilter)
+        {
+            if (anonFilter is T item) return dbConn.Delete(item);
+            var dialect = dbConn.GetDialectProvider();
+            var expression = dbConn.From<T>();
+            expression.WhereExpression = "WHERE " + string.Join(" AND ", anonFilter.GetType().GetProperties().Select(p =>
+            {
+                var field = expression.ModelDef.FieldDefinitions.First(f => f.Name == p.Name);
+                var value = p.GetValue(anonFilter);
+                return value == null
+                    ? dialect.GetQuotedColumnName(field) + " IS NULL"
+                    : dialect.GetQuotedColumnName(field) + " = " + expression.Params.Add(dialect, value);
+            }));
+            return dbConn.Execute("DELETE FROM " + dialect.GetQuotedTableName(expression.ModelDef) + " " + expression.WhereExpression,
+                expression.Params.Parameters, Tx(dbConn));
+        }
+
         // ---- helpers
 
         private static SqlExpression<T> ByPrimaryKey<T>(IDbConnection dbConn, object id)

@@ -24,10 +24,10 @@ namespace SelroLor.EHealth.Ui.Model
         public DateTime TermDate { get; set; }
 
         /// <summary>
-        /// A new appointment starts with FIXNI_INTERVAL unless the caller sets another interval
+        /// A new appointment starts with OrdinacneHodiny unless the caller sets another interval
         /// type.
         /// </summary>
-        public TypCasovehoIntervalu IntervalType { get; set; } = TypCasovehoIntervalu.FIXNI_INTERVAL;
+        public TypCasovehoIntervalu IntervalType { get; set; } = TypCasovehoIntervalu.OrdinacneHodiny;
 
         public int IsPzsId { get; set; }
 

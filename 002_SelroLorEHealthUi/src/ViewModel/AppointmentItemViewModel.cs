@@ -139,7 +139,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
           ExtId = null;
           IsooId = 0;
           IsPzsId = 0;
-          IntervalType = TypCasovehoIntervalu.S_PAUZOU;
+          IntervalType = TypCasovehoIntervalu.DoplnkoveOrdinacneHodiny;
           Note = null;
           Number = null;
           OupzsJruzId = null;
@@ -382,8 +382,8 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
     public TypCasovehoIntervalu IntervalType
     {
-      // S_PAUZOU is the interval type used whenever no model is present.
-      get => PropertyHelper.Get(Model?.IntervalType ?? TypCasovehoIntervalu.S_PAUZOU);
+      // DoplnkoveOrdinacneHodiny is the interval type used whenever no model is present.
+      get => PropertyHelper.Get(Model?.IntervalType ?? TypCasovehoIntervalu.DoplnkoveOrdinacneHodiny);
       set
       {
         PropertyHelper.Set(value);
@@ -630,7 +630,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
     /// <summary>
     /// The interval type can be edited only for a confirmed appointment.
     /// </summary>
-    public bool IsIntervalTypeReadOnly => PropertyHelper.Calculated(() => Status != StavObjednavky.POTVRDENE);
+    public bool IsIntervalTypeReadOnly => PropertyHelper.Calculated(() => Status != StavObjednavky.Potvrdena);
 
     public bool IsSelected
     {
@@ -650,14 +650,14 @@ namespace SelroLor.EHealth.Ui.ViewModel
     /// </summary>
     public bool IsClosingAppointment => PropertyHelper.Calculated(() =>
       Action == AppointmentAction.Close ||
-      !IsNew && Status == StavObjednavky.K_OBJEDNANIU &&
+      !IsNew && Status == StavObjednavky.Nova &&
       (SendState == EHealthSendState.Error || SendState == EHealthSendState.Unknown || SendState == EHealthSendState.Ok)
       && Model != null && OriginalModel != null
       && Model.TermDate == OriginalModel.TermDate);
 
     public bool IsConfirmingAppointment => PropertyHelper.Calculated(() =>
       Action == AppointmentAction.Change ||
-      !IsNew && Status == StavObjednavky.POTVRDENE && Model != null && OriginalModel != null
+      !IsNew && Status == StavObjednavky.Potvrdena && Model != null && OriginalModel != null
       && Model.TermDate == OriginalModel.TermDate);
 
     /// <summary>
@@ -676,7 +676,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
     /// </summary>
     public bool IsChangingAppointment => PropertyHelper.Calculated(() =>
       Action == AppointmentAction.Change ||
-      !IsNew && (Status == StavObjednavky.POTVRDENE || Status == StavObjednavky.K_OBJEDNANIU) &&
+      !IsNew && (Status == StavObjednavky.Potvrdena || Status == StavObjednavky.Nova) &&
       Model != null && OriginalModel != null &&
       (Model.TermDate != OriginalModel.TermDate || Model.CalendarId != OriginalModel.CalendarId));
 
@@ -728,7 +728,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
       AppointmentAction appointmentAction = AppointmentAction.None;
       switch (Status)
       {
-        case StavObjednavky.POTVRDENE:
+        case StavObjednavky.Potvrdena:
           // An unchanged term on a confirmed appointment means nothing needs to be sent (Confirm).
           if (Model.TermDate == OriginalModel.TermDate)
             appointmentAction = AppointmentAction.Confirm;
@@ -736,13 +736,13 @@ namespace SelroLor.EHealth.Ui.ViewModel
             appointmentAction = AppointmentAction.Change;
           break;
 
-        case StavObjednavky.K_OBJEDNANIU:
+        case StavObjednavky.Nova:
           if (NewStatus.HasValue)
           {
             // These three target statuses end the appointment. Any other target status is sent as
             // a change.
-            if (NewStatus == StavObjednavky.NEPODSTUPENE || NewStatus == StavObjednavky.NEPOTVRDENE ||
-                     NewStatus == StavObjednavky.K_VYSETRENIU)
+            if (NewStatus == StavObjednavky.PacientSaNedostavil || NewStatus == StavObjednavky.Zrusena ||
+                     NewStatus == StavObjednavky.Realizovana)
               appointmentAction = AppointmentAction.Close;
             else
               appointmentAction = AppointmentAction.Change;
@@ -826,7 +826,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
     private bool CanExecuteCloseAppointment(StavObjednavky status)
     {
       // An appointment cannot be closed as examined or as not attended before its term has passed.
-      if ((status == StavObjednavky.K_VYSETRENIU || status == StavObjednavky.NEPODSTUPENE) && TermDate > DateTime.Now)
+      if ((status == StavObjednavky.Realizovana || status == StavObjednavky.PacientSaNedostavil) && TermDate > DateTime.Now)
         return false;
 
       return CanCloseAppointment;

@@ -14,6 +14,10 @@ namespace SelroLor.EHealth.Events
 		public Guid MessageId { get; internal set; }
 
 		public T Response { get; internal set; }
+		// The UI part reads the response under these names.
+		public T Result => Response;
+		public T Output => Response;
+		public T Vysledok => Response;
 		/// <summary>
 		/// A completed call can have neither a response nor an error, so callers should check both
 		/// flags.

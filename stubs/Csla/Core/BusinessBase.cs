@@ -65,7 +65,7 @@ namespace Csla.Core
         /// <summary>
         /// The parent object or list; null for a root object.
         /// </summary>
-        [Browsable(false)] protected IParent Parent => _parent;
+        [Browsable(false)] public IParent Parent => _parent;
 
         private IEnumerable<ITrackStatus> Children => FieldManager.Values.OfType<IEditableChild>();
 

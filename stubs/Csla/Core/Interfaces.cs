@@ -26,6 +26,7 @@ namespace Csla.Core
     /// </summary>
     public interface IParent
     {
+        void RemoveChild(object child);
     }
 
     /// <summary>

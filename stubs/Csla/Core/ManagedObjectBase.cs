@@ -88,6 +88,9 @@ namespace Csla.Core
 
         protected FieldDataManager FieldManager => _fieldManager ?? (_fieldManager = new FieldDataManager(this));
 
+        /// <summary>A child held in a property is replaced by setting the property, not removed.</summary>
+        void IParent.RemoveChild(object child) => throw new NotSupportedException();
+
         [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 

@@ -36,6 +36,10 @@ namespace Csla.Xaml
 
         public bool CanSave => Model is ITrackStatus status && status.IsSavable;
 
+        public bool CanCancel => IsDirty;
+
+        public bool IsBusy => Model is ITrackStatus status && status.IsBusy;
+
         protected virtual void OnModelChanged(T oldValue, T newValue)
         {
             if (oldValue is INotifyPropertyChanged oldNpc) oldNpc.PropertyChanged -= Model_PropertyChanged;
