@@ -10,9 +10,11 @@ namespace SelroLor.EHealth.Ui
     /// <typeparam name="TResult">The type of result</typeparam>
     public static class EapToTap<TResult>
     {
+        private static readonly object _sync = new object();
+
         /// <summary>
         /// Pending tasks keyed by the Guid the client returns per request; static per TResult and
-        /// not locked, so access is expected from one thread.
+        /// guarded by _sync, because completions arrive on other threads.
         /// </summary>
         private static readonly IDictionary<Guid, TaskCompletionSource<TResult>> _ehTasks
             = new Dictionary<Guid, TaskCompletionSource<TResult>>();
@@ -43,57 +45,87 @@ namespace SelroLor.EHealth.Ui
             object userData = null) //userData is a paramater for call client method in this case
         {
             TEventHandler handler = default(TEventHandler);
+            var tcs = new TaskCompletionSource<TResult>();
+            // The completion can arrive (on another thread) before clientCall has returned the id;
+            // such completions are kept here until this call knows its id.
+            var early = new List<Events.RequestCompletedEventArgs<TResult>>();
+            var registered = false;
 
-            Action<EHealthClient, Events.RequestCompletedEventArgs<TResult>> completed
-              = (sender, e) =>
+            Action<Events.RequestCompletedEventArgs<TResult>> complete
+              = e =>
               {
-                  var id = (Guid)e.MessageId;
-                  // Completions for requests not started through this wrapper, or already
-                  // finished, are ignored.
-                  if (!_ehTasks.ContainsKey(id))
+                  TaskCompletionSource<TResult> pending;
+                  lock (_sync)
                   {
-                      return;
+                      // Completions for requests not started through this wrapper, or already
+                      // finished, are ignored.
+                      if (!_ehTasks.TryGetValue(e.MessageId, out pending))
+                      {
+                          return;
+                      }
+                      _ehTasks.Remove(e.MessageId);
                   }
-                  var tcs = _ehTasks[id];
 
                   try
                   {
+                      // Error takes precedence over Cancelled when both are set.
                       if (e.HasError)
                       {
-                          // Error takes precedence over Cancelled when both are set.
-                          tcs.SetException(e.Error);
+                          pending.TrySetException(e.Error);
                       }
                       else
                       if (e.Cancelled)
                       {
-                          tcs.SetCanceled();
+                          pending.TrySetCanceled();
                       }
                       else
                       {
                           var result = resultSelector.Invoke(e);
-                          tcs.SetResult(result);
+                          pending.TrySetResult(result);
                       }
+                  }
+                  catch (Exception ex)
+                  {
+                      // A failing result selector fails the task instead of leaving it pending.
+                      pending.TrySetException(ex);
                   }
                   finally
                   {
-                      // Cleanup runs even if resultSelector throws, but such an exception escapes
-                      // the event handler and the task never completes.
-                      _ehTasks.Remove(id);
                       // Each call registers its own handler, which removes itself on its request's
                       // completion; handlers for other ids stay attached.
                       removeEventHandler(client, handler);
                   }
+              };
 
+            Action<EHealthClient, Events.RequestCompletedEventArgs<TResult>> completed
+              = (sender, e) =>
+              {
+                  lock (_sync)
+                  {
+                      if (!registered)
+                      {
+                          early.Add(e);
+                          return;
+                      }
+                  }
+                  complete(e);
               };
 
             handler = eventHandlerFactory(completed);
             addEventHandler(client, handler);
 
-            // The task is registered only after clientCall returns its id, so a completion raised
-            // synchronously inside clientCall finds no entry and the task never completes.
             var clientCallResult = clientCall(client, userData);
-            var tcs = new TaskCompletionSource<TResult>();
-            _ehTasks[clientCallResult] = tcs;
+            Events.RequestCompletedEventArgs<TResult> earlyCompletion;
+            lock (_sync)
+            {
+                _ehTasks[clientCallResult] = tcs;
+                registered = true;
+                earlyCompletion = early.Find(x => x.MessageId == clientCallResult);
+            }
+            if (earlyCompletion != null)
+            {
+                complete(earlyCompletion);
+            }
 
             return tcs.Task;
         }
@@ -123,40 +155,68 @@ namespace SelroLor.EHealth.Ui
             object userData = null) //userData is a paramater for call client method in this case
         {
             TEventHandler handler = default(TEventHandler);
+            var tcs = new TaskCompletionSource<Events.RequestCompletedEventArgs<TResult>>();
+            // As in EhCallAsync: completions that arrive before the id is known are kept here.
+            var early = new List<Events.RequestCompletedEventArgs<TResult>>();
+            var registered = false;
 
-            Action<EHealthClient, Events.RequestCompletedEventArgs<TResult>> completed
-              = (sender, e) =>
+            Action<Events.RequestCompletedEventArgs<TResult>> complete
+              = e =>
               {
-                  var id = (Guid)e.MessageId;
-                  if (!_ehQueueableTasks.ContainsKey(id))
+                  TaskCompletionSource<Events.RequestCompletedEventArgs<TResult>> pending;
+                  lock (_sync)
                   {
-                      return;
+                      if (!_ehQueueableTasks.TryGetValue(e.MessageId, out pending))
+                      {
+                          return;
+                      }
+                      _ehQueueableTasks.Remove(e.MessageId);
                   }
-                  var tcs = _ehQueueableTasks[id];
 
                   try
                   {
                       // Errors are not turned into faults here; the event args are passed on whole
                       // so the consumer inspects HasError itself.
                       if (e.Cancelled)
-                      { tcs.SetCanceled(); }
+                      { pending.TrySetCanceled(); }
                       else
-                      { tcs.SetResult(e); }
+                      { pending.TrySetResult(e); }
                   }
                   finally
                   {
-                      _ehQueueableTasks.Remove(id);
                       removeEventHandler(client, handler);
                   }
+              };
 
+            Action<EHealthClient, Events.RequestCompletedEventArgs<TResult>> completed
+              = (sender, e) =>
+              {
+                  lock (_sync)
+                  {
+                      if (!registered)
+                      {
+                          early.Add(e);
+                          return;
+                      }
+                  }
+                  complete(e);
               };
 
             handler = eventHandlerFactory(completed);
             addEventHandler(client, handler);
 
             var clientCallResult = clientCall(client, userData);
-            var tcs = new TaskCompletionSource<Events.RequestCompletedEventArgs<TResult>>();
-            _ehQueueableTasks[clientCallResult] = tcs;
+            Events.RequestCompletedEventArgs<TResult> earlyCompletion;
+            lock (_sync)
+            {
+                _ehQueueableTasks[clientCallResult] = tcs;
+                registered = true;
+                earlyCompletion = early.Find(x => x.MessageId == clientCallResult);
+            }
+            if (earlyCompletion != null)
+            {
+                complete(earlyCompletion);
+            }
 
             return tcs.Task;
         }

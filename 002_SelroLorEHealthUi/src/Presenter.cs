@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.Wpf.Dialogs;
 using SelroLor.EHealth.Ui.ViewModel;
@@ -223,15 +222,13 @@ namespace SelroLor.EHealth.Ui
                 null);
 
         /// <summary>
-        /// The dialog result is discarded, so this always returns false.
+        /// Returns the dialog's result (false when it gives none).
         /// </summary>
         public bool ShowRequestsManager(EHealthClient eHealthClient)
         {
-            DialogService.ShowDialog(
+            return DialogService.ShowDialog(
                 new RequestsManagerViewModel(eHealthClient), 
-                null);
-
-            return false;
+                null) as bool? ?? false;
         }
 
         /// <summary>

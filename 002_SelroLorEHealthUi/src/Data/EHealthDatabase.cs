@@ -11,7 +11,6 @@ using ServiceStack.OrmLite;
 using MySql.Data.MySqlClient;
 using NLog;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Database;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.Utils;
@@ -140,9 +139,7 @@ namespace SelroLor.EHealth.Ui.Data
             try
             {
                 IsPzsSharedDbFactory = new OrmLiteConnectionFactory(connectionString, MySqlDialect.Provider);
-                // The second argument is false, so the builder does not analyze the connection
-                // string.
-                var csb = new MySqlConnectionStringBuilder(connectionString, false);
+                var csb = new MySqlConnectionStringBuilder(connectionString);
                 // The lock name combines the server and the database. For example, server "db1"
                 // and database "booking" give "db1_booking", so different databases on one server
                 // get different locks.

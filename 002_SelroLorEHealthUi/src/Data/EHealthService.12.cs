@@ -1,6 +1,5 @@
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Bl.Vaccination;
-using SelroLor.EHealth.Dal.NetFx.DataProvider;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
 using System;

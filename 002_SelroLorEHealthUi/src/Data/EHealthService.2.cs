@@ -77,7 +77,7 @@ namespace SelroLor.EHealth.Ui.Data
 
                 var response = await EapToTap<ZapisPacientskehoSumaruKontaktneUdajeVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeCompletedHandler>(Client,
                                                                                                        args => args.Output,
-                                                                                                       (client, state) => client.ZapisPacientskeUdajePacientskehoSumaruAsync(input, state),
+                                                                                                       (client, state) => client.ZapisPacientskehoSumaruKontaktneUdajeAsync(input, state),
                                                                                                        (client, executeHandler) => client.ZapisPacientskehoSumaruKontaktneUdajeCompleted += executeHandler,
                                                                                                        (client, executeHandler) => client.ZapisPacientskehoSumaruKontaktneUdajeCompleted -= executeHandler,
                                                                                                        handler => new EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeCompletedHandler(handler),
@@ -116,7 +116,7 @@ namespace SelroLor.EHealth.Ui.Data
 
                 var response = await EapToTap<ZapisPacientskehoSumaruKontaktneUdajeVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeCompletedHandler>(Client,
                                                                                                        args => args.Output,
-                                                                                                       (client, state) => client.ZapisPacientskeUdajePacientskehoSumaruAsync(input, state),
+                                                                                                       (client, state) => client.ZapisPacientskehoSumaruKontaktneUdajeAsync(input, state),
                                                                                                        (client, executeHandler) => client.ZapisPacientskehoSumaruKontaktneUdajeCompleted += executeHandler,
                                                                                                        (client, executeHandler) => client.ZapisPacientskehoSumaruKontaktneUdajeCompleted -= executeHandler,
                                                                                                        handler => new EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeCompletedHandler(handler),
@@ -154,7 +154,7 @@ namespace SelroLor.EHealth.Ui.Data
 
                 var response = await EapToTap<ZapisPacientskehoSumaruKontaktneUdajeVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeCompletedHandler>(Client,
                                                                                                        args => args.Output,
-                                                                                                       (client, state) => client.ZapisPacientskeUdajePacientskehoSumaruAsync(input, state),
+                                                                                                       (client, state) => client.ZapisPacientskehoSumaruKontaktneUdajeAsync(input, state),
                                                                                                        (client, executeHandler) => client.ZapisPacientskehoSumaruKontaktneUdajeCompleted += executeHandler,
                                                                                                        (client, executeHandler) => client.ZapisPacientskehoSumaruKontaktneUdajeCompleted -= executeHandler,
                                                                                                        handler => new EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeCompletedHandler(handler),
@@ -242,7 +242,7 @@ namespace SelroLor.EHealth.Ui.Data
 
                 var response = await EapToTap<ZapisPacientskehoSumaruVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruOsobnaAnamnezaCompletedHandler>(Client,
                     args => args.Output,
-                    (client, state) => client.ZapisPacientskeUdajePacientskehoSumaruOsobnaAnamnezaAsync(input, state),
+                    (client, state) => client.ZapisPacientskehoSumaruOsobnaAnamnezaAsync(input, state),
                     (client, executeHandler) => client.ZapisPacientskehoSumaruOsobnaAnamnezaCompleted += executeHandler,
                     (client, executeHandler) => client.ZapisPacientskehoSumaruOsobnaAnamnezaCompleted -= executeHandler,
                     handler => new EHealthClient.ZapisPacientskehoSumaruOsobnaAnamnezaCompletedHandler(handler),
@@ -435,7 +435,7 @@ namespace SelroLor.EHealth.Ui.Data
 
                 var response = await EapToTap<ZapisPacientskehoSumaruVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruPorodnickaAnamnezaCompletedHandler>(Client,
                     args => args.Output,
-                    (client, state) => client.ZapisPacientskeUdajePacientskehoSumaruPorodnickaAnamnezaAsync(input, state),
+                    (client, state) => client.ZapisPacientskehoSumaruPorodnickaAnamnezaAsync(input, state),
                     (client, executeHandler) => client.ZapisPacientskehoSumaruPorodnickaAnamnezaCompleted += executeHandler,
                     (client, executeHandler) => client.ZapisPacientskehoSumaruPorodnickaAnamnezaCompleted -= executeHandler,
                     handler => new EHealthClient.ZapisPacientskehoSumaruPorodnickaAnamnezaCompletedHandler(handler),
@@ -474,7 +474,7 @@ namespace SelroLor.EHealth.Ui.Data
 
                 var response = await EapToTap<ZapisPacientskehoSumaruVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruSocialnaAnamnezaCompletedHandler>(Client,
                     args => args.Output,
-                    (client, state) => client.ZapisPacientskeUdajePacientskehoSumaruSocialnaAnamnezaAsync(input, state),
+                    (client, state) => client.ZapisPacientskehoSumaruSocialnaAnamnezaAsync(input, state),
                     (client, executeHandler) => client.ZapisPacientskehoSumaruSocialnaAnamnezaCompleted += executeHandler,
                     (client, executeHandler) => client.ZapisPacientskehoSumaruSocialnaAnamnezaCompleted -= executeHandler,
                     handler => new EHealthClient.ZapisPacientskehoSumaruSocialnaAnamnezaCompletedHandler(handler),

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Events;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Api;
 using NLog;
 
@@ -37,9 +36,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<ZapisPacientskehoSumaruVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruVarovaniaCompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_DRzpu_ZapisPacientskehoSumaruVarovaniaAsync(input, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_DRzpu_ZapisPacientskehoSumaruVarovaniaCompleted += r,
-                    (s, r) => s.EH_DRzpu_ZapisPacientskehoSumaruVarovaniaCompleted -= r,
+                    (s, userToken) => s.ZapisPacientskehoSumaruVarovaniaAsync(input, userToken),
+                    (s, r) => s.ZapisPacientskehoSumaruVarovaniaCompleted += r,
+                    (s, r) => s.ZapisPacientskehoSumaruVarovaniaCompleted -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -75,9 +74,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<ZapisPacientskehoSumaruVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruVysetreniaCompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_DRzpu_ZapisPacientskehoSumaruVysetreniaAsync(input, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_DRzpu_ZapisPacientskehoSumaruVysetreniaCompleted += r,
-                    (s, r) => s.EH_DRzpu_ZapisPacientskehoSumaruVysetreniaCompleted -= r,
+                    (s, userToken) => s.ZapisPacientskehoSumaruVysetreniaAsync(input, userToken),
+                    (s, r) => s.ZapisPacientskehoSumaruVysetreniaCompleted += r,
+                    (s, r) => s.ZapisPacientskehoSumaruVysetreniaCompleted -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -110,9 +109,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<ZapisPacientskehoSumaruVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisPacientskehoSumaruZdravotneProblemyCompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_DRzpu_ZapisPacientskehoSumaruZdravotneProblemyAsync(input, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_DRzpu_ZapisPacientskehoSumaruZdravotneProblemyCompleted += r,
-                    (s, r) => s.EH_DRzpu_ZapisPacientskehoSumaruZdravotneProblemyCompleted -= r,
+                    (s, userToken) => s.ZapisPacientskehoSumaruZdravotneProblemyAsync(input, userToken),
+                    (s, r) => s.ZapisPacientskehoSumaruZdravotneProblemyCompleted += r,
+                    (s, r) => s.ZapisPacientskehoSumaruZdravotneProblemyCompleted -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -149,9 +148,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<ZrusZapisZPacientskehoSumaruVystup>.EhCallAsync<EHealthClient, EHealthClient.ZrusZapisZPacientskehoSumaruCompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<ZrusZapisZPacientskehoSumaruVystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_DRzpu_ZrusZapisZPacientskehoSumaruAsync(input, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_DRzpu_ZrusZapisZPacientskehoSumaruCompleted += r,
-                    (s, r) => s.EH_DRzpu_ZrusZapisZPacientskehoSumaruCompleted -= r,
+                    (s, userToken) => s.ZrusZapisZPacientskehoSumaruAsync(input, userToken),
+                    (s, r) => s.ZrusZapisZPacientskehoSumaruCompleted += r,
+                    (s, r) => s.ZrusZapisZPacientskehoSumaruCompleted -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -183,9 +182,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<StornujZiadostNaVysetrenieCovid19Vystup>.EhCallAsync<EHealthClient, EHealthClient.StornujZiadostNaVysetrenieCovid19CompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<StornujZiadostNaVysetrenieCovid19Vystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_S_StornujZiadostNaVysetrenieCovid19Async(input, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_S_StornujZiadostNaVysetrenieCovid19Completed += r,
-                    (s, r) => s.EH_S_StornujZiadostNaVysetrenieCovid19Completed -= r,
+                    (s, userToken) => s.StornujZiadostNaVysetrenieCovid19Async(input, userToken),
+                    (s, r) => s.StornujZiadostNaVysetrenieCovid19Completed += r,
+                    (s, r) => s.StornujZiadostNaVysetrenieCovid19Completed -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -215,9 +214,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<ZapisZiadostNaVysetrenieCovid19Vystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisZiadostNaVysetrenieCovid19CompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<ZapisZiadostNaVysetrenieCovid19Vystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_S_ZapisZiadostNaVysetrenieCovid19Async(apiCovidForm, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_S_ZapisZiadostNaVysetrenieCovid19Completed += r,
-                    (s, r) => s.EH_S_ZapisZiadostNaVysetrenieCovid19Completed -= r,
+                    (s, userToken) => s.ZapisZiadostNaVysetrenieCovid19Async(apiCovidForm, userToken),
+                    (s, r) => s.ZapisZiadostNaVysetrenieCovid19Completed += r,
+                    (s, r) => s.ZapisZiadostNaVysetrenieCovid19Completed -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -247,9 +246,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<DajVysledokVysetreniaCovid19Vystup>.EhCallAsync<EHealthClient, EHealthClient.DajVysledokVysetreniaCovid19CompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<DajVysledokVysetreniaCovid19Vystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_S_DajVysledokVysetreniaCovid19Async(input, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_S_DajVysledokVysetreniaCovid19Completed += r,
-                    (s, r) => s.EH_S_DajVysledokVysetreniaCovid19Completed -= r,
+                    (s, userToken) => s.DajVysledokVysetreniaCovid19Async(input, userToken),
+                    (s, r) => s.DajVysledokVysetreniaCovid19Completed += r,
+                    (s, r) => s.DajVysledokVysetreniaCovid19Completed -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -278,9 +277,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<AktualizujZiadostNaVysetrenieCovid19Vystup>.EhCallAsync<EHealthClient, EHealthClient.AktualizujZiadostNaVysetrenieCovid19CompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<AktualizujZiadostNaVysetrenieCovid19Vystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_S_AktualizujZiadostNaVysetrenieCovid19Async(apiCovidForm, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_S_AktualizujZiadostNaVysetrenieCovid19Completed += r,
-                    (s, r) => s.EH_S_AktualizujZiadostNaVysetrenieCovid19Completed -= r,
+                    (s, userToken) => s.AktualizujZiadostNaVysetrenieCovid19Async(apiCovidForm, userToken),
+                    (s, r) => s.AktualizujZiadostNaVysetrenieCovid19Completed += r,
+                    (s, r) => s.AktualizujZiadostNaVysetrenieCovid19Completed -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -309,9 +308,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<DajCovidCertifikatVystup>.EhCallAsync<EHealthClient, EHealthClient.DajCovidCertifikatCompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<DajCovidCertifikatVystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_S_DajCovidCertifikatAsync(input, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_S_DajCovidCertifikatCompleted += r,
-                    (s, r) => s.EH_S_DajCovidCertifikatCompleted -= r,
+                    (s, userToken) => s.DajCovidCertifikatAsync(input, userToken),
+                    (s, r) => s.DajCovidCertifikatCompleted += r,
+                    (s, r) => s.DajCovidCertifikatCompleted -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 
@@ -340,9 +339,9 @@ namespace SelroLor.EHealth.Ui.Data
                 var response = await EapToTap<VyhladajCovidCertifikatyVystup>.EhCallAsync<EHealthClient, EHealthClient.VyhladajCovidCertifikatyCompletedHandler>(
                     Client,
                     (RequestCompletedEventArgs<VyhladajCovidCertifikatyVystup> r) => { return r.Vysledok; },
-                    (s, userToken) => s.EH_S_VyhladajCovidCertifikatyAsync(input, EHealthServiceCredentials, Organisation, false, userToken),
-                    (s, r) => s.EH_S_VyhladajCovidCertifikatyCompleted += r,
-                    (s, r) => s.EH_S_VyhladajCovidCertifikatyCompleted -= r,
+                    (s, userToken) => s.VyhladajCovidCertifikatyAsync(input, userToken),
+                    (s, r) => s.VyhladajCovidCertifikatyCompleted += r,
+                    (s, r) => s.VyhladajCovidCertifikatyCompleted -= r,
                     (r) => { return (s, e) => r(s, e); }
                 ).ConfigureAwait(false);
 

@@ -1,7 +1,6 @@
 namespace SelroLor.EHealth.Ui.Data
 {
     using SelroLor.EHealth.Params;
-    using SelroLor.EHealth.Client;
     using System.Threading.Tasks;
     using SelroLor.EHealth.Events;
 

@@ -1,11 +1,8 @@
 using Csla;
-using Csla.Data;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Bl;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Ui.Data.Sqlite;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.Utils;
 using SelroLor.Wpf;

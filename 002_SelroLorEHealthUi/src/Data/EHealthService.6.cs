@@ -4,7 +4,6 @@ using Iam.Client.CryptoController;
 using Nito.Mvvm;
 using NLog;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
 using Convert = System.Convert;

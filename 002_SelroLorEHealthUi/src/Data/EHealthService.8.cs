@@ -3,27 +3,17 @@ using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Messaging;
 using NLog;
 using CommunityToolkit.Mvvm.Messaging;
-using SelroLor.EHealth.Api.Exceptions;
 using SelroLor.EHealth.Bl.Vaccination;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Ui.MvvmMessages;
-using SelroLor.EHealth.Utils;
 using SelroLor.Utils;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using Client = SelroLor.EHealth.Ui.Common.Client;
 using SelroLor.EHealth.Ui.ViewModels;
-using SelroLor.EHealth.Ui.Common;
-using SelroLor.EHealth.Common.Login;
-using SelroLor.EHealth.Errors;
-using Iam.Client.CryptoController.Models;
 using Iam.Client.CryptoController;
-using SelroLor.EHealth.Ui.Models;
 using CommunityToolkit.Mvvm;
-using SelroLor.Utils.XmlValidator;
 
 namespace SelroLor.EHealth.Ui.Data
 {

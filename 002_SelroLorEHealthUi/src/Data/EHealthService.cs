@@ -1,8 +1,6 @@
 using NLog;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Ui.Shared;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -31,31 +29,32 @@ namespace SelroLor.EHealth.Ui.Data
             // The caller resumes on the captured context because there is no
             // ConfigureAwait(false). This method also has no BEGIN/END trace and no error log,
             // unlike the methods further down.
-            var response = await EapToTap<ZapisSuhlasOsobyPrePzsVystup>.EhCallAsync(
+            var response = await EapToTap<ZapisSuhlasOsobyPrePzsVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisSuhlasOsobyPrePzsCompletedHandler>(
                 Client, e => e.Result,
                 (c, t) => c.ZapisSuhlasOsobyPrePzsAsync(searchCriteria, t), //Begin
                 (c, h) => c.ZapisSuhlasOsobyPrePzsCompleted += h, //Add
                 (c, h) => c.ZapisSuhlasOsobyPrePzsCompleted -= h, //Remove
-                (h) => (c, e) => h(e)); //Handle
+                (h) => (c, e) => h(c, e)); //Handle
 
-            // Returns the service's Result flag for the consent write.
-            return response.Result;
+            // An error answer fails the task above, so an answer means the consent was written (the
+            // answer's consent id may be empty even then).
+            return response != null;
         }
 
         public async Task<JruzEntity> DajJruzIdentifikatorPrZsAsync(string birthNumber)
         {
             var response = await 
-                EapToTap<DajJruzIdentifikatorPrZsVystup>.EhCallAsync(
+                EapToTap<DajJruzIdentifikatorVystup>.EhCallAsync<EHealthClient, EHealthClient.DajJruzIdentifikatorCompletedHandler>(
                     Client, 
                     e => e.Result, 
                     (c, t) => c.DajJruzIdentifikatorPrZsAsync(birthNumber, t), //Begin
-                    (c, h) => c.DajJruzIdentifikatorPrZsCompleted += h, //Add
-                    (c, h) => c.DajJruzIdentifikatorPrZsCompleted -= h, //Remove
-                    (h) => (c, e) => h(e)) //Handle
+                    (c, h) => c.DajJruzIdentifikatorCompleted += h, //Add
+                    (c, h) => c.DajJruzIdentifikatorCompleted -= h, //Remove
+                    (h) => (c, e) => h(c, e)) //Handle
                     .ConfigureAwait(false);
 
-            // A null response gives a null identifier rather than an exception.
-            return response?.Identifikator;
+            // A null response or identifier gives the empty identifier rather than an exception.
+            return response?.Identifikator ?? default;
         }
 
         /// <summary>
@@ -66,15 +65,15 @@ namespace SelroLor.EHealth.Ui.Data
         public async Task<JruzEntity> DajJruzIdentifikatorPrZsConfiguredAsync(string birthNumber)
         {
             var response = await
-                EapToTap<DajJruzIdentifikatorPrZsVystup>.EhCallAsync(
+                EapToTap<DajJruzIdentifikatorVystup>.EhCallAsync<EHealthClient, EHealthClient.DajJruzIdentifikatorCompletedHandler>(
                     Client,
                     e => e.Result,
                     (c, t) => c.DajJruzIdentifikatorPrZsAsync(birthNumber, t), //Begin
-                    (c, h) => c.DajJruzIdentifikatorPrZsCompleted += h, //Add
-                    (c, h) => c.DajJruzIdentifikatorPrZsCompleted -= h, //Remove
-                    (h) => (c, e) => h(e)); //Handle
+                    (c, h) => c.DajJruzIdentifikatorCompleted += h, //Add
+                    (c, h) => c.DajJruzIdentifikatorCompleted -= h, //Remove
+                    (h) => (c, e) => h(c, e)); //Handle
 
-            return response?.Identifikator;
+            return response?.Identifikator ?? default;
         }
 
         public async Task<JruzEntity?> DajJruzIdentifikatorZPrAsync(string healthProCode)
@@ -86,13 +85,13 @@ namespace SelroLor.EHealth.Ui.Data
             try
             {
                 var response = await
-                    EapToTap<DajJruzIdentifikatorVystup>.EhCallAsync(
+                    EapToTap<DajJruzIdentifikatorVystup>.EhCallAsync<EHealthClient, EHealthClient.DajJruzIdentifikatorCompletedHandler>(
                         Client,
                         e => e.Result,
-                        (c, t) => c.DajJruzIdentifikatorAsync(healthProCode, t), //Begin
+                        (c, t) => c.DajJruzIdentifikatorZPrAsync(healthProCode, t), //Begin
                         (c, h) => c.DajJruzIdentifikatorCompleted += h, //Add
                         (c, h) => c.DajJruzIdentifikatorCompleted -= h, //Remove
-                        (h) => (c, e) => h(e)) //Handle
+                        (h) => (c, e) => h(c, e)) //Handle
                         .ConfigureAwait(false);
 
                 // A null response gives a null identifier, and the JruzEntity? return type marks
@@ -123,13 +122,13 @@ namespace SelroLor.EHealth.Ui.Data
             try
             {
                 var response = await
-                    EapToTap<DajZaznamOVysetreniVystup>.EhCallAsync(
+                    EapToTap<DajZaznamOVysetreniVystup>.EhCallAsync<EHealthClient, EHealthClient.DajZaznamOVysetreniCompletedHandler>(
                        Client,
                         e => e.Result,
                         (c, t) => c.DajZaznamOVysetreniAsync(searchCriteria, t), //Begin
                         (c, h) => c.DajZaznamOVysetreniCompleted += h, //Add
                         (c, h) => c.DajZaznamOVysetreniCompleted -= h, //Remove
-                        (h) => (c, e) => h(e)) //Handle
+                        (h) => (c, e) => h(c, e)) //Handle
                         .ConfigureAwait(false);
 
                 // A null response gives null rather than an exception, so callers must handle a
@@ -155,13 +154,13 @@ namespace SelroLor.EHealth.Ui.Data
             try
             {
                 var response = 
-                    await EapToTap<VyhladajMedikacneZaznamyVystup>.EhCallAsync(
+                    await EapToTap<VyhladajMedikacneZaznamyVystup>.EhCallAsync<EHealthClient, EHealthClient.VyhladajMedikacneZaznamyCompletedHandler>(
                         Client,
                         e => e.Result,
                         (c, t) => c.VyhladajMedikacneZaznamyAsync(searchCriteria, t), //Begin
                         (c, h) => c.VyhladajMedikacneZaznamyCompleted += h, //Add
                         (c, h) => c.VyhladajMedikacneZaznamyCompleted -= h, //Remove
-                        (h) => (c, e) => h(e)) //Handle
+                        (h) => (c, e) => h(c, e)) //Handle
                         .ConfigureAwait(false);
 
                 // A null response becomes an empty list, so callers can enumerate the result
@@ -187,13 +186,13 @@ namespace SelroLor.EHealth.Ui.Data
             try
             {
                 var response =
-                    await EapToTap<VyhladajOckovaniaPacientaVystup>.EhCallAsync(
+                    await EapToTap<VyhladajOckovaniaPacientaVystup>.EhCallAsync<EHealthClient, EHealthClient.VyhladajOckovaniaPacientaCompletedHandler>(
                         Client, //TAP Reference
                             e => e.Result, //Result
                             (c, t) => c.VyhladajOckovaniaPacientaAsync(searchCriteria, t), //Begin
                             (c, h) => c.VyhladajOckovaniaPacientaCompleted += h, //Add
                             (c, h) => c.VyhladajOckovaniaPacientaCompleted -= h, //Remove
-                            (h) => (c, e) => h(e)) //Handle
+                            (h) => (c, e) => h(c, e)) //Handle
                         .ConfigureAwait(false);
 
                 // A null response becomes an empty list of vaccination records.
@@ -216,13 +215,13 @@ namespace SelroLor.EHealth.Ui.Data
 
             try
             {
-                var response = await EapToTap<VyhladajPlanovaneOckovaniaPacientaVystup>.EhCallAsync(
+                var response = await EapToTap<VyhladajPlanovaneOckovaniaPacientaVystup>.EhCallAsync<EHealthClient, EHealthClient.VyhladajPlanovaneOckovaniaPacientaCompletedHandler>(
                         Client,
                         e => e.Result,
                         (c, t) => c.VyhladajPlanovaneOckovaniaPacientaAsync(searchCriteria, t), //Begin
                         (c, h) => c.VyhladajPlanovaneOckovaniaPacientaCompleted += h, //Add
                         (c, h) => c.VyhladajPlanovaneOckovaniaPacientaCompleted -= h, //Remove
-                        (h) => (c, e) => h(e)) //Handle
+                        (h) => (c, e) => h(c, e)) //Handle
                     .ConfigureAwait(false);
 
                 // A null response becomes an empty list of planned vaccinations.
@@ -246,13 +245,13 @@ namespace SelroLor.EHealth.Ui.Data
 
             try
             {
-                var response = await EapToTap<VyhladajZaznamyOVysetreniachVystup>.EhCallAsync(
+                var response = await EapToTap<VyhladajZaznamyOVysetreniachVystup>.EhCallAsync<EHealthClient, EHealthClient.VyhladajZaznamyOVysetreniachCompletedHandler>(
                         Client,
                         e => e.Result,
                         (c, t) => c.VyhladajZaznamyOVysetreniachAsync(searchCriteria, t), //Begin
                         (c, h) => c.VyhladajZaznamyOVysetreniachCompleted += h, //Add
                         (c, h) => c.VyhladajZaznamyOVysetreniachCompleted -= h, //Remove
-                        (h) => (c, e) => h(e)) //Handle
+                        (h) => (c, e) => h(c, e)) //Handle
                     .ConfigureAwait(false);
 
                 // The whole output is returned, including ResponseMessage, so callers can read the
@@ -278,13 +277,13 @@ namespace SelroLor.EHealth.Ui.Data
 
             try
             {
-                var response = await EapToTap<PrevezmiVymennyListokVystup>.EhCallAsync(
+                var response = await EapToTap<PrevezmiVymennyListokVystup>.EhCallAsync<EHealthClient, EHealthClient.PrevezmiVymennyListokCompletedHandler>(
                         Client,
                         e => e.Result,
                         (c, t) => c.PrevezmiVymennyListokAsync(searchCriteria, t), //Begin
                         (c, h) => c.PrevezmiVymennyListokCompleted += h, //Add
                         (c, h) => c.PrevezmiVymennyListokCompleted -= h, //Remove
-                        (h) => (c, e) => h(e)) //Handle
+                        (h) => (c, e) => h(c, e)) //Handle
                     .ConfigureAwait(false);
 
                 // The whole output is returned unchanged, and it may be null.
@@ -308,13 +307,13 @@ namespace SelroLor.EHealth.Ui.Data
 
             try
             {
-                var response = await EapToTap<VyhladajMojeRestrikcieZaznamovVystup>.EhCallAsync(
+                var response = await EapToTap<VyhladajMojeRestrikcieZaznamovVystup>.EhCallAsync<EHealthClient, EHealthClient.VyhladajMojeRestrikcieZaznamovCompletedHandler>(
                     Client,
                     e => e.Result,
                     (c, t) => c.VyhladajMojeRestrikcieZaznamovAsync(searchCriteria, t), //Begin
                     (c, h) => c.VyhladajMojeRestrikcieZaznamovCompleted += h, //Add
                     (c, h) => c.VyhladajMojeRestrikcieZaznamovCompleted -= h, //Remove
-                    (h) => (c, e) => h(e)) //Handle
+                    (h) => (c, e) => h(c, e)) //Handle
                     .ConfigureAwait(false);
 
                 // The whole output is returned unchanged, and it may be null.
@@ -338,13 +337,13 @@ namespace SelroLor.EHealth.Ui.Data
 
             try
             {
-                var response = await EapToTap<VyhladajZaznamyOVysetreniPreZiadatelaVystup>.EhCallAsync(
+                var response = await EapToTap<VyhladajZaznamyOVysetreniPreZiadatelaVystup>.EhCallAsync<EHealthClient, EHealthClient.VyhladajZaznamyOVysetreniPreZiadatelaCompletedHandler>(
                     Client,
                     e => e.Result,
                     (c, t) => c.VyhladajZaznamyOVysetreniPreZiadatelaAsync(searchCriteria, t), //Begin
                     (c, h) => c.VyhladajZaznamyOVysetreniPreZiadatelaCompleted += h, //Add
                     (c, h) => c.VyhladajZaznamyOVysetreniPreZiadatelaCompleted -= h, //Remove
-                    (h) => (c, e) => h(e)) //Handle
+                    (h) => (c, e) => h(c, e)) //Handle
                     .ConfigureAwait(false);
 
                 // The requester-specific output is copied into the general examination-records
@@ -393,13 +392,13 @@ namespace SelroLor.EHealth.Ui.Data
                     }
                 };
 
-                var response = await EapToTap<ZapisOckovanieVystup>.EhCallAsync(
+                var response = await EapToTap<ZapisOckovanieVystup>.EhCallAsync<EHealthClient, EHealthClient.ZapisOckovanieCompletedHandler>(
                         Client,
                         e => e.Result,
                         (c, t) => c.ZapisOckovanieAsync(input, t), //Begin
                         (c, h) => c.ZapisOckovanieCompleted += h, //Add
                         (c, h) => c.ZapisOckovanieCompleted -= h, //Remove
-                        (h) => (c, e) => h(e)) //Handle
+                        (h) => (c, e) => h(c, e)) //Handle
                     .ConfigureAwait(false);
 
                 // Returns the identifier of the written vaccination record, or null when the
@@ -424,13 +423,13 @@ namespace SelroLor.EHealth.Ui.Data
 
             try
             {
-                var response = await EapToTap<DajPacientskySumarVystup>.EhCallAsync(
+                var response = await EapToTap<DajPacientskySumarVystup>.EhCallAsync<EHealthClient, EHealthClient.DajPacientskySumarCompletedHandler>(
                     Client,
                     e => e.Result,
                     (c, t) => c.DajPacientskySumarAsync(searchCriteria, t),
                     (c, h) => c.DajPacientskySumarCompleted += h,
                     (c, h) => c.DajPacientskySumarCompleted -= h,
-                    (h) => (c, e) => h(e)
+                    (h) => (c, e) => h(c, e)
                     )
                     .ConfigureAwait(false);
 
@@ -455,13 +454,13 @@ namespace SelroLor.EHealth.Ui.Data
             
             try
             {
-                var response = await EapToTap<DajPacientskySumarEdsVystup>.EhCallAsync(
+                var response = await EapToTap<DajPacientskySumarEdsVystup>.EhCallAsync<EHealthClient, EHealthClient.DajPacientskySumarEdsCompletedHandler>(
                     Client,
                     e => e.Result,
                     (c, t) => c.DajPacientskySumarEdsAsync(searchCriteria, t),
                     (c, h) => c.DajPacientskySumarEdsCompleted += h,
                     (c, h) => c.DajPacientskySumarEdsCompleted -= h,
-                    (h) => (c, e) => h(e)
+                    (h) => (c, e) => h(c, e)
                     )
                     .ConfigureAwait(false);
 

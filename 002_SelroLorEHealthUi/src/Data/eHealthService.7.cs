@@ -2,18 +2,9 @@ using System;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Bl.Assemblers;
-using SelroLor.EHealth.Bl.CBTestingResult.Doman;
-using SelroLor.EHealth.Bl.Lakar;
-using SelroLor.EHealth.Bl.Laravts;
 using SelroLor.EHealth.Bl.Vaccination;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Params;
 using System.Xml.Serialization;
-using SelroLor.EHealth.Bl.ETokens;
-using SelroLor.EHealth.Bl.EVStatus.Domain;
-using SelroLor.EHealth.Bl.Sumare;
-using SelroLor.EHealth.Bl.Laravts.Assemblers;
 
 namespace SelroLor.EHealth.Ui.Data
 {

@@ -16,5 +16,7 @@ namespace SelroLor.EHealth.Ui.Model
         , Error
         , Expired
         , Ok
+        , SendingError
+        , SendingFromQueueError
     }
 }

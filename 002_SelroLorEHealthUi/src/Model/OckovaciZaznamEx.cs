@@ -89,7 +89,7 @@ namespace SelroLor.EHealth.Ui.Model
     /// <summary>
     /// Defaults to a valid record when there is no Vaccination, which is the case for planned ones.
     /// </summary>
-    public StavZaznamu StavZaznamu => this.Vaccination?.StavZaznamu ?? StavZaznamu.PlatnyZaznam;
+    public StavZaznamu StavZaznamu => this.Vaccination?.StavZaznamu ?? StavZaznamu.Platny;
 
     /// <summary>
     /// Converts the service reactions into local ones with zero local IDs; null or empty input

@@ -52,7 +52,7 @@ namespace SelroLor.EHealth.Ui.View
             try
             {
                 // PosunNaRiadok0
-                Extensions.SelectAndFocusItemByRowIndex(listBox, 0, focusItem: false);
+                listBox.SelectAndFocusItemByRowIndex(0, false);
             }
 
             finally
@@ -76,7 +76,7 @@ namespace SelroLor.EHealth.Ui.View
             try
             {
                 // PosunNaPoslednyRiadok
-                Extensions.SelectAndFocusItemByRowIndex(listBox, listBox.Items.Count - 1, focusItem: false);
+                listBox.SelectAndFocusItemByRowIndex(listBox.Items.Count - 1, false);
 
             }
 

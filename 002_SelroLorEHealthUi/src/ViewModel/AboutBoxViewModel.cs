@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {
-    public class AboutBoxViewModel : NavigableDialogViewModel
+    public class AboutBoxViewModel : SelroLor.Wpf.ViewModels.NavigableDialogViewModel
     {
         /// <summary>
         /// Null means every assembly loaded in the current AppDomain is listed.

@@ -453,7 +453,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
                                 string fieldName = "E-mail";
                                 // An empty value matches the "^$" alternative, so an email is
                                 // optional; the top-level domain has 2 to 4 letters.
-                                result += "\n" + ViewModelHelper.CheckTextBoxRegex(OupzsEmail, fieldName, @"^[a-zA-Z0-9._-]+@[a-zA-Z0-9.-]+\.[a-zA-Z]{2,4}$|^$", $"Pole '{fieldName}' nie je v tvare požadovanom systémom eZdravie.", isRequired: false);
+                                result += "\n" + ViewModelHelper.CheckTextBoxRegex(OupzsEmail, fieldName, @"^[a-zA-Z0-9._-]+@[a-zA-Z0-9.-]+\.[a-zA-Z]{2,4}$|^$", $"Pole '{fieldName}' nie je v tvare požadovanom systémom eZdravie.", shallCheckForWhiteSpace: false);
                                 break;
                             }
                         case nameof(OupzsHasAnyValidContact):
@@ -470,7 +470,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
                                 // Accepts an optional +421, 00421 or 0 prefix, then nine digits in
                                 // groups of three with optional spaces. The listed prefixes after
                                 // it are rejected. Empty is allowed.
-                                result = ViewModelHelper.CheckTextBoxRegex(OupzsPhone, fieldName, "(^((((\\+|00\\s?)421)\\s?)|0)(?!900|97|98|890|85|80|82)[0-9]{3} ?[0-9]{3} ?[0-9]{3}$|^$)", $"Pole '{fieldName}' musí byť v tvare požadovanom systémom eZdravie.\nNapr.:\n+421903123456\n00421334561245\n0212345678\n0903123456", isRequired: false);
+                                result = ViewModelHelper.CheckTextBoxRegex(OupzsPhone, fieldName, "(^((((\\+|00\\s?)421)\\s?)|0)(?!900|97|98|890|85|80|82)[0-9]{3} ?[0-9]{3} ?[0-9]{3}$|^$)", $"Pole '{fieldName}' musí byť v tvare požadovanom systémom eZdravie.\nNapr.:\n+421903123456\n00421334561245\n0212345678\n0903123456", shallCheckForWhiteSpace: false);
                                 break;
                             }
                     }

@@ -1,6 +1,5 @@
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Ui.Model;
-using SelroLor.EHealth.Ui.Resources;
 using SelroLor.Wpf.ViewModels;
 namespace SelroLor.EHealth.Ui.ViewModel
 {

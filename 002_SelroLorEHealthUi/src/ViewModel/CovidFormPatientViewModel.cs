@@ -93,9 +93,9 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
         public Sex Sex
         {
-            // With no model, Sex reads as Unknown, because a non-nullable enum cannot show an
+            // With no model, Sex reads as X (unspecified), because a non-nullable enum cannot show an
             // empty value.
-            get => Model?.Sex ?? Sex.Unknown;
+            get => Model?.Sex ?? Sex.X;
             set
             {
                 if (!EnsureModel())

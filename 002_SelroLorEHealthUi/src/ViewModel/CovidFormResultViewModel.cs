@@ -15,6 +15,7 @@ using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using System.Windows;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {

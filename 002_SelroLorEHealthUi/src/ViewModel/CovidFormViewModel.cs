@@ -10,9 +10,7 @@ using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Ioc;
 using ServiceStack;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Public.BusinessLogic.SectionLogic;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.Utils;
@@ -930,6 +928,28 @@ namespace SelroLor.EHealth.Ui.ViewModel
             IsCanceled = result;
             Logger?.Trace($"{nameof(CancelFormAsync)} END (result='{result}')");
             return result;
+        }
+
+        /// <summary>
+        /// The request carries the form's fields under the same names; only the insurer is named
+        /// HealtInsuranceCompany by the service.
+        /// </summary>
+        private ZapisZiadostNaVysetrenieCovid19Vstup GetCreateCovidFormApi()
+        {
+            var api = new ZapisZiadostNaVysetrenieCovid19Vstup().PopulateWith(Model);
+            api.HealtInsuranceCompany = Model.HealthInsuranceCompany;
+            return api;
+        }
+
+        /// <summary>
+        /// As GetCreateCovidFormApi, with the pass of the registered request (Covid19Pass).
+        /// </summary>
+        private AktualizujZiadostNaVysetrenieCovid19Vstup GetUpdateCovidFormApi()
+        {
+            var api = new AktualizujZiadostNaVysetrenieCovid19Vstup().PopulateWith(Model);
+            api.HealtInsuranceCompany = Model.HealthInsuranceCompany;
+            api.Covid19Pass = Covid19Pass;
+            return api;
         }
 
         private StornujZiadostNaVysetrenieCovid19Vstup GetCancelCovidFormApi(string closureReason)

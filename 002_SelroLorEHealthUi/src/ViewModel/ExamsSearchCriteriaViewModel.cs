@@ -3,7 +3,6 @@ using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.Wpf.Dialogs;
-using SelroLor.Wpf.DialogServices;
 using SelroLor.Wpf.ViewModels;
 using System;
 using System.Collections.Generic;
@@ -320,14 +319,14 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
         public bool ShallReturnSensitiveInfo
         {
-            get => PropertyHelper.Get(Model?.Citlivost == Citlivost.UiSpecialnyKliensRestrikcie);
+            get => PropertyHelper.Get(Model?.Citlivost == Citlivost.VelmiCitliveUdaje);
             set
             {
                 if (!EnsureModelExists())
                     return;
                 // Only two sensitivity levels are written here. Any other model value reads back
                 // as false.
-                Model.Citlivost = (value ? Citlivost.UiSpecialnyKliensRestrikcie : Citlivost.Standard);
+                Model.Citlivost = (value ? Citlivost.VelmiCitliveUdaje : Citlivost.StandardneUdaje);
                 PropertyHelper.Set(value);
             }
         }
@@ -464,8 +463,8 @@ namespace SelroLor.EHealth.Ui.ViewModel
                         // is raised only when the signed-in professional's specialization is one
                         // of the configured sensitive ones.
                         examSeachCriteria.Citlivost = GlobalConstants.SensitiveSpecializations.Any(specialisation => specialisation.Equals(Service.Client.HealthProfessionalInformations.HealthProfessionalSpecialization))
-                            ? Citlivost.UiSpecialnyKliensRestrikcie
-                            : Citlivost.Standard;
+                            ? Citlivost.VelmiCitliveUdaje
+                            : Citlivost.StandardneUdaje;
                         examSeachCriteria.IdZaznamuVysetrenia = Model.IdZaznamuVysetrenia;
                         // The current-record search always asks for the complete record, whatever
                         // ShallReturnCompleteRecord holds.

@@ -1,10 +1,8 @@
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Ioc;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Dal.NetFx.CodeList;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Ui.Data;
-using SelroLor.EHealth.Ui.Gen;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.Utils;
 using SelroLor.Wpf.ViewModels;

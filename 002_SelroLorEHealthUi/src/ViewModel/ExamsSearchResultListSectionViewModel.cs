@@ -14,13 +14,11 @@ using NLog;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Bl;
 using SelroLor.EHealth.Bl.ExamRestriction;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Database;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.EHealth.Ui.View;
-using SelroLor.EHealth.Ui.View.Restriction;
 using SelroLor.EHealth.Ui.ViewModels.Base;
 using SelroLor.EHealth.Ui.ViewModels.ExamRestriction;
 using SelroLor.Utils;
@@ -423,7 +421,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
 					ExtIdValue         = null,
 					// ReSharper disable once PossibleInvalidOperationException
 					ExamExtId          = CurrentItem.Model.EhExternalId,
-					SearchType         = ExamRestrictionSearchType.ByExam
+					SearchType         = ExamRestrictionSearchType.ForCurrentExam
 				},
 				ShowAction             = ExamRestrictionListShowAction.ShowItems
 			};
@@ -1140,19 +1138,16 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
 			switch (popis.Typ)
 			{
-				case PopisTyp.formatovanyXml:
-					// A formatted XML description is treated as shortened when its text ends with
-					// "}".
+				case PopisTyp.Html:
+					// A formatted description is treated as shortened when its text ends with "}".
 					result = popis.Text.EndsWith("}");
 					break;
 
-				case PopisTyp.skrateny:
-					// A short description counts as shortened only if it is exactly this service
+				case PopisTyp.PlainText:
+					// A plain description counts as shortened only if it is exactly this service
 					// text.
 					result = popis.Text == "Formátovaná správa je príliš dlhá pre zobrazenie v prehľade správ. Pre zobrazenie je potrebné vyžiadať detail správy.";
 					break;
-
-				case PopisTyp.text:
 
 				default:
 					break;
@@ -1217,9 +1212,9 @@ namespace SelroLor.EHealth.Ui.ViewModel
 				{
 					result = ActiveFilter.TypOdpovedeOdporucanehoVysetrenia switch
 					{
-						TypOdpovedeOdporucanehoVysetrenia.Odporucenie => "Výmenný lístok",
+						TypOdpovedeOdporucanehoVysetrenia.VymennyListok => "Výmenný lístok",
 						TypOdpovedeOdporucanehoVysetrenia.Vysledok => "Výsledok pre výmenný lístok",
-						TypOdpovedeOdporucanehoVysetrenia.OdporucenieAVysledok => "Výmenný lístok s výsledkom",
+						TypOdpovedeOdporucanehoVysetrenia.VymennyListokVysledok => "Výmenný lístok s výsledkom",
 						_ => "Neznáme nastavenie typu odpovede na VL",
 					};
 				}
@@ -1922,7 +1917,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
 			// znamená to, že hľadá lekár všetky výmenné lístky pre svoju špecializáciu, t. j.
 			// filter berie z Odbornovsti aktuálne załogovaného lekára
 			return searchCriteria.IdOdporucaniaNaVysetrenie == null
-			       && searchCriteria.TypOdpovede == TypOdpovedeOdporucanehoVysetrenia.Odporucenie;
+			       && searchCriteria.TypOdpovede == TypOdpovedeOdporucanehoVysetrenia.VymennyListok;
 		}
 
 		#endregion

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {

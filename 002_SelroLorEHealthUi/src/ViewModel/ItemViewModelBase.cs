@@ -7,6 +7,7 @@ using SelroLor.EHealth.Ui.Data;
 using SelroLor.Utils;
 using SelroLor.Wpf.ViewModels;
 using SelroLor.Wpf.Fx;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {

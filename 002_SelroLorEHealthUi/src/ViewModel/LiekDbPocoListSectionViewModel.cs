@@ -39,7 +39,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
         public LiekDbPocoListSectionViewModel(string title = "Zoznam liekov",  string description = null,
             AdditionalVisibleFields visibleFields = AdditionalVisibleFields.Abbreviation | AdditionalVisibleFields.Description,
             SearchOptions searchOptions = SearchOptions.IgnoreCase | SearchOptions.IgnoreDiacritics,
-            string searchTerm = null) : base()
+            string searchTerm = null) : base(null)
         {
             Title = title;
             Description = description;

@@ -11,6 +11,7 @@ using GalaSoft.MvvmLight.CommandWpf;
 using SelroLor.Wpf.Dialogs;
 using SelroLor.Wpf.Fx;
 using SelroLor.Wpf.ViewModels;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {

@@ -28,7 +28,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
 		public ArriveType ArriveType { get; set; }
 
-		public virtual bool HasCustomNavigationUi { get { return PropertyHelper.Get(initialValue: false); } set { PropertyHelper.Set(value); } }
+		public virtual bool HasCustomNavigationUi { get { return PropertyHelper.Get(defaultValue: false); } set { PropertyHelper.Set(value); } }
 
 		public RelayCommand AffirmativeLeaveCommand => _affirmativeLeaveCommand
 			??= new RelayCommand(
@@ -84,11 +84,11 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
 		protected abstract string ViewModelId { get; }
 
-		protected virtual bool IsDialogCancelUnavailable { get { return PropertyHelper.Get(initialValue: false); } set { PropertyHelper.Set(value); } }
+		protected virtual bool IsDialogCancelUnavailable { get { return PropertyHelper.Get(defaultValue: false); } set { PropertyHelper.Set(value); } }
 
-		protected virtual bool IsDialogMaximizeUnavailable { get { return PropertyHelper.Get(initialValue: false); } set { PropertyHelper.Set(value); } }
+		protected virtual bool IsDialogMaximizeUnavailable { get { return PropertyHelper.Get(defaultValue: false); } set { PropertyHelper.Set(value); } }
 
-		protected virtual bool IsDialogMinimizeUnavailable { get { return PropertyHelper.Get(initialValue: false); } set { PropertyHelper.Set(value); } }
+		protected virtual bool IsDialogMinimizeUnavailable { get { return PropertyHelper.Get(defaultValue: false); } set { PropertyHelper.Set(value); } }
 
 		protected virtual object Result { get; set; }
 

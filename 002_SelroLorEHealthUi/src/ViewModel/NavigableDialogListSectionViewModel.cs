@@ -283,7 +283,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
         {
             // The cast picks the SectionViewModelBase CanCloseAsync; because that method is
             // overridden here, the virtual call still reaches this class's unsaved-changes prompt.
-            return ((SectionViewModelBase)this).CanCloseAsync();
+            return ((SelroLor.Wpf.ViewModels.SectionViewModelBase)this).CanCloseAsync();
         }
 
         //*************************************************************

@@ -7,11 +7,9 @@ using GalaSoft.MvvmLight.Threading;
 using NLog;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Bl;
-using SelroLor.EHealth.Bl.User;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Ui.Data;
-using SelroLor.EHealth.Ui.Extensions;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.Utils;
 using SelroLor.Wpf.Dialogs;
@@ -22,8 +20,6 @@ using SelroLor.Wpf.ViewModels;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {
-    using EhErrorCodes = EhError;
-
     /// <summary>
     /// View model for the consent-request dialog. It edits a ZapisSuhlasOsobyPrePzsVstup, shows
     /// itself as a dismissable dialog and sends the consent to the service when it is saved.
@@ -109,7 +105,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
             {
                 return await asyncWorker();
             }
-            catch (EhException ex) when (ex.EhError.Code == EhErrorCodes.EhPrivacyConsent)
+            catch (EhException ex) when (ex.EhError.Code == EhErrorCodes.SP30304)
             {
                 // The dialog result is inverted into ShallAskForPin. If the first dialog is
                 // confirmed, a second dialog follows. If it is dismissed, the PIN branch below
@@ -249,12 +245,12 @@ namespace SelroLor.EHealth.Ui.ViewModel
         /// </summary>
         public bool ShallReturnSensitiveInfo
         {
-            get => PropertyHelper.Get(() => Model?.Citlivost == Citlivost.Institucionalna);
+            get => PropertyHelper.Get(Model?.Citlivost == Citlivost.VelmiCitliveUdaje);
             set
             {
                 if (Model != null)
                 {
-                    Model.Citlivost = value ? Citlivost.Institucionalna : Citlivost.Neobmedzena;
+                    Model.Citlivost = value ? Citlivost.VelmiCitliveUdaje : Citlivost.StandardneUdaje;
                 }
 
                 PropertyHelper.Set(value);
@@ -502,7 +498,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
             bool consentCreated = true;
             try
             {
-                return await Service.ZapisSuhlasOsobyAsync(consentCriteria);
+                return await Service.ZapisSuhlasOsobyPrePzsAsync(consentCriteria);
             }
             catch (EhException ex) when (ex.EhError.Code == "EHC-30305")
             {

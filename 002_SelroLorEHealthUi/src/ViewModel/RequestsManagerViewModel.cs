@@ -5,11 +5,8 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight.CommandWpf;
 using SelroLor.EHealth.Bl;
-using SelroLor.EHealth.Bl.User;
 using SelroLor.EHealth.Ui.Data;
-using SelroLor.EHealth.Ui.Extensions;
 using SelroLor.EHealth.Ui.Model;
-using SelroLor.EHealth.Ui.ViewModel.SelectionPatientByInsuranceCard;
 using SelroLor.Utils;
 using SelroLor.Wpf.Navigation;
 using SelroLor.Wpf.ViewModels;
@@ -46,7 +43,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
                 _eHealthClient.AuthenticationStateChanged += EHealthClient_AuthenticationStateChanged;
                 _eHealthClient.IsSystemOfflineChanged += EHealthClient_IsOfflineModeChanged;
                 _eHealthClient.SystemOfflineUntilChanged += EHealthClient_OfflineUntilChanged;
-                _taskScheduler = _eHealthClient.TaskScheduler;
+                _taskScheduler = _eHealthClient.TaskScheduler as SelroLor.Utils.TaskScheduler;
             }
 
             if (_taskScheduler != null)
@@ -75,7 +72,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
             {
                 if (_taskScheduler == null)
                     return;
-                if (value && _taskScheduler.SchedulerState == BackgroundTaskState.Stopped)
+                if (value && _taskScheduler.SchedulerState == BackgroundTaskState.NotRunning)
                 {
                     StartQueue();
                 }

@@ -4,10 +4,6 @@ using GalaSoft.MvvmLight.Messaging;
 using Nito.Mvvm.CalculatedProperties;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Ui.Model;
-using SelroLor.EHealth.Ui.ViewModel.CatalogDetail.PersonData;
-using SelroLor.EHealth.Ui.ViewModel.Clinical;
-using SelroLor.EHealth.Ui.ViewModel.RegistrationDetail.PersonData;
-using SelroLor.EHealth.Ui.ViewModel.TherapyDetail;
 using SelroLor.Wpf.Dialogs;
 using SelroLor.Wpf.ViewModels;
 using System;
@@ -17,6 +13,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel;
 
@@ -244,18 +241,18 @@ public abstract class SectionViewModelBase : ViewModelBase, ISectionViewModel, I
         // Texts shown on success, chosen by the record state that was sent.
         var messageOk = recordState switch
         {
-            StavZaznamu.DRAFT => $"Draft odoslaný do NZIS",
-            StavZaznamu.FINALIZED => $"Odoslaný do NZIS",
-            StavZaznamu.CANCELLED => $"Stornovaný v NZIS",
-            StavZaznamu.INVALIDATED => $"Zneplatnený v NZIS",
+            StavZaznamu.Draft => $"Draft odoslaný do NZIS",
+            StavZaznamu.Platny => $"Odoslaný do NZIS",
+            StavZaznamu.Stornovany => $"Stornovaný v NZIS",
+            StavZaznamu.Zneplatneny => $"Zneplatnený v NZIS",
             _ => $"Úspešne vykonané v NZIS"
         };
         var messageError = recordState switch
         {
-            StavZaznamu.DRAFT => $"Nepodarilo sa odoslať draft do NZIS",
-            StavZaznamu.FINALIZED => $"Draft odoslaný do NZIS",
-            StavZaznamu.CANCELLED => $"Nepodarilo sa stornovať v NZIS",
-            StavZaznamu.INVALIDATED => $"Nepodarilo sa zneplatniť v NZIS",
+            StavZaznamu.Draft => $"Nepodarilo sa odoslať draft do NZIS",
+            StavZaznamu.Platny => $"Draft odoslaný do NZIS",
+            StavZaznamu.Stornovany => $"Nepodarilo sa stornovať v NZIS",
+            StavZaznamu.Zneplatneny => $"Nepodarilo sa zneplatniť v NZIS",
             _ => $"Nepodarilo sa vykonať v NZIS"
         };
         // Queued reuses the failure text with a note that it waits in the queue; Unknown means
@@ -312,7 +309,7 @@ public abstract class SectionViewModelBase : ViewModelBase, ISectionViewModel, I
     /// <summary>
     /// Static, so every section shares one logger and each new instance replaces it.
     /// </summary>
-    protected static NLog.Logger Logger { get; set; }
+    protected internal static NLog.Logger Logger { get; set; }
 
     private void CreateLogger()
     {

@@ -3,10 +3,7 @@ using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Messaging;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.ApiModel;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Database;
-using SelroLor.EHealth.Ui.Applicaiton;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.Utils;
 using SelroLor.Wpf.Dialogs;
@@ -18,6 +15,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {

@@ -1,8 +1,5 @@
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Dal.NetFx.CodeList;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Ui.Model.General;
-using SelroLor.EHealth.Ui.Service;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {

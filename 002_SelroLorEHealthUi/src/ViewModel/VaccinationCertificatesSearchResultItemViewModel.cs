@@ -3,12 +3,9 @@ using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Ioc;
 using ServiceStack;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Dal.NetFx.CodeList;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Ui.Data;
-using SelroLor.EHealth.Ui.Gen;
-using SelroLor.EHealth.Ui.Service;
 using SelroLor.Utils;
 using SelroLor.Wpf.Navigation;
 using SelroLor.Wpf.ViewModels;
@@ -120,13 +117,13 @@ namespace SelroLor.EHealth.Ui.ViewModel
                 string predmetCertifikatu;
                 switch (Model?.TypCertifikatu)
                 {
-                    case TypCertifikatu.ocko:
+                    case TypCertifikatu.Ockovanie:
                         predmetCertifikatu = "očkovaní na COVID-19";
                         break;
-                    case TypCertifikatu.prekonanyCovid:
+                    case TypCertifikatu.PrekonaneOchorenie:
                         predmetCertifikatu = "prekonanom ochorení COVID-19";
                         break;
-                    case TypCertifikatu.test:
+                    case TypCertifikatu.TestCovid:
                         predmetCertifikatu = "teste na COVID-19";
                         break;
                     default:

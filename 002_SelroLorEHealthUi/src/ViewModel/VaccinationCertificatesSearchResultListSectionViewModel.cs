@@ -4,8 +4,6 @@ using GalaSoft.MvvmLight.Messaging;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Ui.Data;
-using SelroLor.EHealth.Ui.Messaging;
-using SelroLor.EHealth.Ui.Shared;
 using SelroLor.Utils;
 using SelroLor.Utils.Printer;
 using SelroLor.Wpf.Dialogs;
@@ -16,7 +14,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Threading.Tasks;
 using System.Windows;
-using static SelroLor.EHealth.Client.EHealthClient;
+using static SelroLor.EHealth.EHealthClient;
 
 namespace SelroLor.EHealth.Ui.ViewModel
 {
@@ -71,7 +69,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
             }
         }
 
-        public bool IsPreprod => EnvironmentConfiguration.Environment == EnvironmentConfiguration.EnvironmentType.ezdrpreprod;
+        public bool IsPreprod => EnvironmentConfiguration.Environment == EnvironmentConfiguration.EnvironmentType.Preprod;
 
         public bool IsPreprodIndicationVisible => IsPreprod && ShallShowPreprodIndication;
 
@@ -80,68 +78,68 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
         public VyhladajCovidCertifikatyVstup ActiveFilter
         {
-            get { return Get(() => ActiveFilter); }
-            private set { Set(() => ActiveFilter, value); }
+            get { return PropertyHelper.Get<VyhladajCovidCertifikatyVstup>(); }
+            private set { PropertyHelper.Set(value); }
         }
 
         public PatientConsentCriteriaViewModel ConsentCriteriaVm
         {
-            get { return Get(() => ConsentCriteriaVm, new PatientConsentCriteriaViewModel(new ZapisSuhlasOsobyPrePzsVstup { AskForPin = true, PrideleneTypySuhlasu = new TypySuhlasuOsoby { Ockovania = true } }, false)); }
-            set { Set(() => ConsentCriteriaVm, value); }
+            get { return PropertyHelper.Get(new PatientConsentCriteriaViewModel(new ZapisSuhlasOsobyPrePzsVstup { AskForPin = true, PrideleneTypySuhlasu = new TypySuhlasuOsoby { Ockovania = true } }, false)); }
+            set { PropertyHelper.Set(value); }
         }
 
         public VaccinationCertificatesSearchCriteriaViewModel SearchCriteriaVm
         {
-            get { return Get(() => SearchCriteriaVm, new VaccinationCertificatesSearchCriteriaViewModel()); }
-            set { Set(() => SearchCriteriaVm, value); }
+            get { return PropertyHelper.Get(new VaccinationCertificatesSearchCriteriaViewModel()); }
+            set { PropertyHelper.Set(value); }
         }
 
         private static IEHealthDatabase Database => SimpleIoc.Default.GetInstance<IEHealthDatabase>();
 
         public IMessage EhError
         {
-            get { return Get(() => EhError); }
-            set { Set(() => EhError, value); }
+            get { return PropertyHelper.Get<IMessage>(); }
+            set { PropertyHelper.Set(value); }
         }
 
         public bool IsChooseMode
         {
-            get { return Get(() => IsChooseMode, false); }
-            set { Set(() => IsChooseMode, value); }
+            get { return PropertyHelper.Get(false); }
+            set { PropertyHelper.Set(value); }
         }
 
         public bool IsOwnPatient { get; set; }
 
         public string PatientBirthNumber
         {
-            get { return Get(() => PatientBirthNumber, string.Empty); }
-            set { Set(() => PatientBirthNumber, value); }
+            get { return PropertyHelper.Get(string.Empty); }
+            set { PropertyHelper.Set(value); }
         }
 
         public string PatientFullName
         {
-            get { return Get(() => PatientFullName, string.Empty); }
-            set { Set(() => PatientFullName, value); }
+            get { return PropertyHelper.Get(string.Empty); }
+            set { PropertyHelper.Set(value); }
         }
 
         public string PatientInfo
         {
-            get { return Get(() => PatientInfo, string.Empty); }
-            set { Set(() => PatientInfo, value); }
+            get { return PropertyHelper.Get(string.Empty); }
+            set { PropertyHelper.Set(value); }
         }
 
         public string PatientInsurerCode
         {
-            get { return Get(() => PatientInsurerCode, string.Empty); }
-            set { Set(() => PatientInsurerCode, value); }
+            get { return PropertyHelper.Get(string.Empty); }
+            set { PropertyHelper.Set(value); }
         }
 
         public JruzEntity PatientJruz
         {
-            get { return Get(() => PatientJruz); }
+            get { return PropertyHelper.Get<JruzEntity>(); }
             set
             {
-                Set(() => PatientJruz, value);
+                PropertyHelper.Set(value);
 
                 // Both child view models need the identifier, so they are kept in step with this
                 // property on every set.
@@ -209,7 +207,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
             LoadCertificatesAsync(searchCriteria, nameof(ShowSearchCriteria));
         }
 
-        public bool CanReload => Calculated(() => !IsBusy && ActiveFilter != null);
+        public bool CanReload => PropertyHelper.Calculated(() => !IsBusy && ActiveFilter != null);
 
         public RelayCommand ReloadCommand
         {

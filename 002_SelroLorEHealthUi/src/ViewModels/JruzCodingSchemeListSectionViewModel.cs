@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Data;
 using SelroLor.EHealth.Api;
-using SelroLor.Utils.Ui;
 using SelroLor.Wpf.Navigation;
 using SelroLor.Wpf.ViewModels;
 
@@ -21,6 +20,7 @@ namespace SelroLor.EHealth.Ui.ViewModels
         public JruzCodingSchemeListSectionViewModel(EHealthClient client, string oid, string title,
             string description = null, AdditionalVisibleFields visibleFields = AdditionalVisibleFields.Abbreviation,
             SearchOptions searchOptions = SearchOptions.IgnoreCase | SearchOptions.IgnoreDiacritics, string searchTerm = null)
+            : base(null)
         {
             Client = client;
             Oid = oid;

@@ -56,7 +56,7 @@ namespace SelroLor.EHealth.Ui.Utils.Converters
             var docNode = htmlDocument.DocumentNode;
 
             AddDraftNote(searchResult, docNode);
-            AddCancellationNote(searchResult.EhCancellation, JruzType.LekarskaSprava, docNode);
+            AddCancellationNote(searchResult.EhCancellation, JruzType.LekarskaPrepustaciaSprava, docNode);
             AddExamHeaderWithDate("Lekárska správa",searchResult.EhExamDate,  docNode);
             AddHealthProIfNotEmpty(searchResult.SpExaminerDoctor, searchResult.SpExaminerDepartment, searchResult.SpExaminerSpecialization, docNode);
             AddHealthProIfNotEmpty(searchResult.SpProfessionalDoctor, searchResult.SpProfessionalDepartment, searchResult.SpProfessionalSpecialization, docNode, "Odborný zástupca:");
@@ -92,7 +92,7 @@ namespace SelroLor.EHealth.Ui.Utils.Converters
             var docNode = htmlDocument.DocumentNode;
 
             AddDraftNote(searchResult, docNode);
-            AddCancellationNote(searchResult.EhCancellation, JruzType.OdbornaSprava, docNode);
+            AddCancellationNote(searchResult.EhCancellation, JruzType.ZaznamOOdbornomVysetreni, docNode);
             if (searchResult.EhExchangeDocOnly == true)
             {
                 AddExamHeaderWithDate("Výmenný lístok",searchResult.EhExamDate,  docNode);
@@ -129,7 +129,7 @@ namespace SelroLor.EHealth.Ui.Utils.Converters
             var docNode = htmlDocument.DocumentNode;
 
             AddDraftNote(ehExam, docNode);
-            AddCancellationNote(ehExam.EhCancellation, JruzType.ZobrazovacieVysetrenie, docNode);
+            AddCancellationNote(ehExam.EhCancellation, JruzType.ZaznamOZobrazovacomVysetreni, docNode);
             AddExamHeaderWithDate("Zobrazovacie vyšetrenie", ehExam.EhExamDate, docNode);
             AddHealthProIfNotEmpty(ehExam.SpExaminerDoctor, ehExam.SpExaminerDepartment, ehExam.SpExaminerSpecialization, docNode);
             AddLabelValueParagraphIfNotEmpty(ehExam.EhExamName, "Názov vyšetrenia:", docNode);
@@ -154,15 +154,15 @@ namespace SelroLor.EHealth.Ui.Utils.Converters
                 var recordState = "Stornovaný";
                 switch (recordType)
                 {
-                    case JruzType.OdbornaSprava:
+                    case JruzType.ZaznamOOdbornomVysetreni:
                         recordTitle = "odborné vyšetrenie";
                         recordState = "Stornované";
                         break;
-                    case JruzType.LekarskaSprava:
+                    case JruzType.LekarskaPrepustaciaSprava:
                         recordTitle = "lekárska prepúšťacia správa";
                         recordState = "Stornovaná";
                         break;
-                    case JruzType.ZobrazovacieVysetrenie:
+                    case JruzType.ZaznamOZobrazovacomVysetreni:
                         recordTitle = "zobrazovacie vyšetrenie";
                         recordState = "Stornované";
                         break;
@@ -257,7 +257,7 @@ namespace SelroLor.EHealth.Ui.Utils.Converters
             {
                 AddHtmlParagraphIfNotEmpty(ehDescription.Text, label, parent);
             }
-            else if (ehDescription.Typ == PopisTyp.Text)
+            else if (ehDescription.Typ == PopisTyp.PlainText)
             {
                 AddLabelValueParagraphIfNotEmpty(ehDescription.Text, label, parent);
             }

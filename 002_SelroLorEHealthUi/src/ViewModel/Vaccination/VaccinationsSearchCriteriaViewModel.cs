@@ -3,9 +3,7 @@ using Nito.Mvvm.CalculatedProperties;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Database;
 using SelroLor.EHealth.Ui.Model;
-using SelroLor.EHealth.Ui.SqliteDal;
 using SelroLor.Utils;
-using SelroLor.Wpf.Commands;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -435,9 +433,9 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
             var jruzCodingSchemeEntrySection = new JruzCodingSchemeListSectionViewModel(
                 "1.3.158.00165387.100.10.83",
                 "ATC skupiny",
-                additionalVisibleFields: AdditionalVisibleFields.Abbreviation,
+                visibleFields: AdditionalVisibleFields.Abbreviation,
                 searchOptions: SearchOptions.IgnoreCase | SearchOptions.IgnoreDiacritics,
-                filterValue: "J07");
+                searchTerm: "J07");
 
             // Closing the picker without choosing an entry returns something other than a
             // JruzCodingSchemeEntry, which leaves the current criterion unchanged.
@@ -452,7 +450,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
             var jruzCodingSchemeEntrySection = new JruzCodingSchemeListSectionViewModel(
                 "1.3.158.00165387.100.10.35",
                 "Druhy očkovaní",
-                additionalVisibleFields: AdditionalVisibleFields.Abbreviation | AdditionalVisibleFields.Description,
+                visibleFields: AdditionalVisibleFields.Abbreviation | AdditionalVisibleFields.Description,
                 searchOptions: SearchOptions.IgnoreCase | SearchOptions.IgnoreDiacritics);
 
             if (DialogService.ShowDialog(jruzCodingSchemeEntrySection, width: 1024, height: 768) is JruzCodingSchemeEntry jruzCodingSchemeEntry)
@@ -466,7 +464,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
             var jruzCodingSchemeEntrySection = new JruzCodingSchemeListSectionViewModel(
                 "1.3.158.00165387.100.10.36",
                 "Typy očkovaní",
-                additionalVisibleFields: AdditionalVisibleFields.Abbreviation,
+                visibleFields: AdditionalVisibleFields.Abbreviation,
                 searchOptions: SearchOptions.IgnoreCase | SearchOptions.IgnoreDiacritics);
 
             if (DialogService.ShowDialog(jruzCodingSchemeEntrySection, width: 1024, height: 768) is JruzCodingSchemeEntry jruzCodingSchemeEntry)
@@ -581,12 +579,10 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
 
         string IDataErrorInfo.Error => String.Empty;
 
-        private IDictionary<string, string> Errors { get; set; }
+        private IDictionary<string, string> Errors { get; set; } = new Dictionary<string, string>();
 
         public bool HasErrors
         {
-            // Errors is never assigned in this class, so reading HasErrors or the indexer relies
-            // on it being set before first use.
             get { return PropertyHelper.Get(Errors.Count > 0); }
             set { PropertyHelper.Set(value); }
         }

@@ -9,7 +9,6 @@ using SelroLor.Wpf.Dialogs;
 using SelroLor.Wpf.ViewModels;
 using SelroLor.CslaNet;
 using SelroLor.CslaNet.ViewModels;
-using SelroLor.CslaNet.Utils;
 using SelroLor.EHealth.Bl;
 using NLog;
 using Csla;

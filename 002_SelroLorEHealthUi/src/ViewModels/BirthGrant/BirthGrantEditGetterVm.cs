@@ -6,7 +6,6 @@ using CommunityToolkit.Mvvm.Input;
 using SelroLor.Wpf;
 using SelroLor.Wpf.Dialogs;
 using SelroLor.CslaNet.ViewModels;
-using SelroLor.CslaNet.Utils;
 using SelroLor.EHealth.Bl;
 using SelroLor.EHealth.Bl.BirthGrant;
 using Csla;
@@ -114,14 +113,14 @@ namespace SelroLor.EHealth.Ui.ViewModels.BirthGrant
             this.Input = parameter as BirthGrantInput ?? this.Input;
             if (this.Input.DtoItem != null)
             {
-                await this.RefreshAsync(async () => await BirthGrantEditGetter.GetExistingAsync(this.Input.DtoItem));
+                await this.RefreshAsync<BirthGrantEdit>(async () => await BirthGrantEditGetter.GetExistingAsync(this.Input.DtoItem));
             }
             else if (Input.ExamId != 0)
             {
                 try
                 {
                     var existing = await BirthGrantEditGetter.GetExistingAsync(Input.ExamId);
-                    await this.RefreshAsync(async () => await Task.FromResult(existing));
+                    await this.RefreshAsync<BirthGrantEdit>(async () => await Task.FromResult(existing));
                 }
                 catch (DataPortalException ex)
                 {
@@ -129,7 +128,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.BirthGrant
                     // instead of showing an error.
                     if (ex.BusinessException is DataNotFoundException)
                     {
-                        await this.RefreshAsync(async () => await BirthGrantEditGetter.CreateNewForExamIdAsync(Input.ExamId));
+                        await this.RefreshAsync<BirthGrantEdit>(async () => await BirthGrantEditGetter.CreateNewForExamIdAsync(Input.ExamId));
                     }
                     else
                     {

@@ -8,7 +8,6 @@ using SelroLor.Wpf;
 using SelroLor.Wpf.Dialogs;
 using SelroLor.Wpf.ViewModels;
 using SelroLor.CslaNet.ViewModels;
-using SelroLor.CslaNet.Utils;
 using SelroLor.EHealth.Bl.BirthGrant;
 using SelroLor.CslaNet.Dal;
 using System.ComponentModel.DataAnnotations;

@@ -219,7 +219,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
                 Model.SetEHealthStates(result.GetEHealthSendState());
                 error = result.GetErrorFromRequestCompletedEventArgs("Chyba pri odosielaní eDPN do NZIS.");
                 IHasResult parentDialogVm = Parent;
-                Message = Model.EHealthSendState.GetSendStateMessage(Model.EHealthRecordState);
+                Message = Model.EHealthSendState.GetSendStateMessage(Model.EHealthRecordState, true);
                 // Persists the new send states before the request is marked handled, so a handled
                 // request always has its outcome stored.
                 await SaveAsync();
@@ -240,13 +240,13 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
                 error = e.EhError;
                 // Any exception is recorded as CommunicationError and saved. If that save throws,
                 // the exception escapes the async void method, though finally still runs.
-                Model.SetEHealthStates(EHealthSendState.CommunicationError);
+                Model.SetEHealthStates(EHealthSendState.Error);
                 await SaveAsync();
             }
             catch (Exception e)
             {
                 error = new ErrorMessage(e.Message, Title + " sa nepodarilo.");
-                Model.SetEHealthStates(EHealthSendState.CommunicationError);
+                Model.SetEHealthStates(EHealthSendState.Error);
                 await SaveAsync();
             }
             finally

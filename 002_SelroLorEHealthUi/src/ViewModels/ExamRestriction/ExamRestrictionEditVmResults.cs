@@ -2,8 +2,8 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
 {
     using System;
     using System.Threading.Tasks;
+    using Bl;
     using Bl.ExamRestriction;
-    using Client;
     using Csla.Core;
     using Dal.ExamRestriction;
     using Params;
@@ -34,6 +34,12 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
 
     public class ExamRestrictionEditGetterVm : EHealthViewModel<ExamRestrictionEdit>, IDialogViewModel, IHasViewModelId, IHasResult
     {
+        public ExamRestrictionEditGetterVm(ExamRestrictionInput input, EHealthClient client)
+            : base(client, input?.PatientBirthNumber)
+        {
+            Input = input;
+        }
+
         public void Close(bool dialogResult)
         {
             ((IDialogViewModel)this).DialogResult = dialogResult;

@@ -22,6 +22,12 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
 {
   public class ExamRestrictionListVm : EHealthViewModel<Bl.ExamRestriction.ExamRestrictionList>, IDialogViewModel, IHasViewModelId, IHasEHealthProcessState, IHasResult
   {
+    public ExamRestrictionListVm(ExamRestrictionListInput input)
+      : base(input?.Client, input?.PatientBirthNumber)
+    {
+      Input = input;
+    }
+
     ExamRestrictionListResult _result;
 
     #region IHasEHealthProcessState
@@ -286,7 +292,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
         // time.
         return _editCurrentItemCommand ?? (_editCurrentItemCommand = new RelayCommand(
           () => EditCurrentItem(),
-          () => !VmIsBusy && CurrentItem != null && (CurrentItem.Model.EHealthRecordState != EHealthRecordState.New || CurrentItem.Model.EHealthSendState != EHealthSendState.ToSend) && CurrentItem.Model.EHealthSendState != EHealthSendState.Deleted && CurrentItem.Model.EHealthSendState != EHealthSendState.ToUpdate
+          () => !VmIsBusy && CurrentItem != null && (CurrentItem.Model.EHealthRecordState != EHealthRecordState.Draft || CurrentItem.Model.EHealthSendState != EHealthSendState.Unknown) && CurrentItem.Model.EHealthRecordState != EHealthRecordState.Canceled && CurrentItem.Model.EHealthSendState != EHealthSendState.Unknown
           ));
       }
     }
@@ -336,7 +342,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
     {
       ResetResults();
 
-      await RefreshAsync(async () => await Bl.ExamRestriction.ExamRestrictionList.GetExamRestrictionListAsync());
+      await RefreshAsync<Bl.ExamRestriction.ExamRestrictionList>(async () => await Bl.ExamRestriction.ExamRestrictionList.GetExamRestrictionListAsync());
     }
 
     private async Task ReloadEhItemsAsync(ExamRestrictionSearchCriteria searchCriteria = null)
@@ -632,9 +638,10 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
 
     private async Task<Bl.ExamRestriction.ExamRestrictionList> ProcessEhItemsResponseAsync(VyhladajMojeRestrikcieZaznamovVstup input, VyhladajMojeRestrikcieZaznamovVystup response)
     {
-      // NoDataFound is a valid answer rather than an error, so an empty list is shown without an
-      // info message. A regular answer with zero records reports an informational message instead.
-      if (response.ResponseMessage?.Type == MessageType.NoDataFound)
+      // "No data found" comes as the response's warning and is a valid answer rather than an
+      // error, so an empty list is shown without an info message. A regular answer with zero
+      // records reports an informational message instead.
+      if (response.ResponseMessage?.Type == MessageType.Warning)
       {
         // Autorizácia bola vykonaná, ale nenašiel sa záznam s vybranými parametrami
         return await ExamRestrictionList.CreateListAsync() as Bl.ExamRestriction.ExamRestrictionList;
@@ -658,7 +665,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
     {
       // The processed list replaces the model through RefreshAsync, which raises OnModelChanged
       // and refreshes Items.
-      return await RefreshAsync(async () => await ProcessEhItemsResponseAsync(input, response));
+      return await RefreshAsync<Bl.ExamRestriction.ExamRestrictionList>(async () => await ProcessEhItemsResponseAsync(input, response));
     }
 
     #endregion - Eh API -

@@ -5,7 +5,6 @@ using SelroLor.Wpf.Dialogs;
 
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Bl.BirthGrant;
-using SelroLor.EHealth.Bl.ControlBySocialSecurity;
 using SelroLor.EHealth.Bl.ExamRestriction;
 using Csla;
 using Nito.Mvvm.CalculatedProperties;
@@ -50,7 +49,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
         /// </summary>
         public ExamRestrictionSearchType ExamRestrictionSearchType
         {
-            get => this.PropertyHelper.Get(ExamRestrictionSearchType.SnapshotList);
+            get => this.PropertyHelper.Get(ExamRestrictionSearchType.AllForCurrentPatient);
             set => this.PropertyHelper.Set(value);
         }
 

@@ -27,7 +27,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 
             // A new child is created from the parent certificate's model; the load runs
             // asynchronously, so Model can still be null while the dialog is open.
-            RefreshAsync(async () => await SickNoteAllowedLeaveEdit.CreateNewChildAsync(parent.Model));
+            RefreshAsync<SickNoteAllowedLeaveEdit>(async () => await SickNoteAllowedLeaveEdit.CreateNewChildAsync(parent.Model));
         }
 
         public SickNoteAllowedLeaveEditVm(SickNoteEditVm parent, SickNoteAllowedLeaveEdit allowedLeave)

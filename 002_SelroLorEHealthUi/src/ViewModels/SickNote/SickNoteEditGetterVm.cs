@@ -21,6 +21,12 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
         IHasViewModelId,
         IHasResult
     {
+        public SickNoteEditGetterVm(SickNoteInput input, EHealthClient client)
+            : base(client, input?.PatientBirthNumber)
+        {
+            Input = input;
+        }
+
         private SickNoteEditVm _sickNoteEditVm;
         private SickNoteListResult _result;
 
@@ -275,7 +281,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
             // Only notes already known to the registry with an external id are refreshed, and not
             // while a send or delete is in flight, so the in-progress local state is not
             // overwritten by the registry copy.
-            if (!Model.IsEhNew && !string.IsNullOrWhiteSpace(Model.ExtIdValue) && Model.EHealthSendState != EHealthSendState.Sending && Model.EHealthSendState != EHealthSendState.Deleting)
+            if (!Model.IsEhNew && !string.IsNullOrWhiteSpace(Model.ExtIdValue) && Model.EHealthSendState != EHealthSendState.Sending && Model.EHealthSendState != EHealthSendState.Sending)
             {
                 // načítanie najnovšej verzie z NZIS
 
@@ -283,14 +289,14 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
                 {
                     string latestEhExtIdValue;
 
-                    // Source1 records resolve the newest version through the history query;
-                    // Source2 records use their own external id directly; any other source skips
+                    // Database records resolve the newest version through the history query;
+                    // EHealth records use their own external id directly; any other source skips
                     // the refresh.
-                    if (Model.ItemSource == ItemSource.Source1)
+                    if (Model.ItemSource == ItemSource.Database)
                     {
                         latestEhExtIdValue = await EhGetLatestExtIdValueFromHistoryAsync();
                     }
-                    else if (Model.ItemSource == ItemSource.Source2)
+                    else if (Model.ItemSource == ItemSource.EHealth)
                     {
                         latestEhExtIdValue = Model.ExtIdValue;
                     }
@@ -327,7 +333,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
             if (detailResponse is null || !(detailResponse.ResponseMessage is null))
             {
                 var message = detailResponse?.ResponseMessage ?? new ErrorMessage("Nepodarilo sa načítať detaily záznamu eDPN z NZIS.");
-                ShowError(message, showHistory: false);
+                ShowError(message);
                 return null;
             }
 
@@ -359,7 +365,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
             if (historyResponse is null || !(historyResponse.ResponseMessage is null))
             {
                 var message = historyResponse?.ResponseMessage ?? new ErrorMessage("Nepodarilo sa načítať históriu záznamu eDPN v NZIS.");
-                ShowError(message, showHistory: false);
+                ShowError(message);
                 return null;
             }
 
@@ -381,8 +387,8 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
         {
             // načíta zoznam neukončených eDPN
 
-            if (Model.State == Bl.SickNote.SickNoteEdit.StateEnum.Delimited /*Ukončená*/ ||
-                Model.State == Bl.SickNote.SickNoteEdit.StateEnum.Force)
+            if (Model.State == Bl.SickNote.SickNoteEdit.StateEnum.Closed /*Ukončená*/ ||
+                Model.State == Bl.SickNote.SickNoteEdit.StateEnum.Canceled)
             {
                 return;
             }

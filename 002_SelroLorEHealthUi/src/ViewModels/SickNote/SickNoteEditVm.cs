@@ -20,7 +20,6 @@ using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
 using SelroLor.CslaNet.ViewModels;
 using SelroLor.Utils;
-using SelroLor.Utils.Attributes;
 using SelroLor.Utils.OS;
 using SelroLor.Wpf;
 using SelroLor.Wpf.Dialogs;
@@ -99,11 +98,11 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 
         public string Title => Model == null ? "Nová eDPN" : Model.State switch
         {
-            SickNoteEdit.StateEnum.New => "eDPN",
-            SickNoteEdit.StateEnum.ParentEhNew => "Nová eDPN",
-            SickNoteEdit.StateEnum.Valid => "eDPN",
-            SickNoteEdit.StateEnum.Cancelled => "Ukončená eDPN",
-            SickNoteEdit.StateEnum.CancelledInEH => "Stornovaná eDPN",
+            SickNoteEdit.StateEnum.Readonly => "eDPN",
+            SickNoteEdit.StateEnum.New => "Nová eDPN",
+            SickNoteEdit.StateEnum.Editation => "eDPN",
+            SickNoteEdit.StateEnum.Closed => "Ukončená eDPN",
+            SickNoteEdit.StateEnum.Canceled => "Stornovaná eDPN",
             _ => "eDPN"
         };
 
@@ -282,7 +281,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 
             if (LastError is null)
             {
-                Parent.Result = new SickNoteListResult
+                ((IHasResult)Parent).Result = new SickNoteListResult
                 {
                     AfterCloseAction = SickNoteListAfterCloseAction.ShowPaperForm,
                     Id = Model.Id
@@ -301,7 +300,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 
             if (LastError is null)
             {
-                Parent.Result = new SickNoteListResult
+                ((IHasResult)Parent).Result = new SickNoteListResult
                 {
                     AfterCloseAction = SickNoteListAfterCloseAction.ShowSummary,
                     Id = Model.Id
@@ -366,7 +365,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
         {
             Logger?.Trace("CancelInEHealthAsync BEGIN");
 
-            if (Model.State == SickNoteEdit.StateEnum.Cancelled && DialogService.ShowWarning(SickNoteEdit.CancelClosedInEHealth, "Stornovanie záznamu eDPN") != MessageBoxResult.Yes)
+            if (Model.State == SickNoteEdit.StateEnum.Closed && DialogService.ShowWarning(SickNoteEdit.CancelClosedInEHealth, "Stornovanie záznamu eDPN") != MessageBoxResult.Yes)
             {
                 Logger?.Trace("CancelInEHealthAsync END Nechce stornovat ukoncenu eDPN.");
                 return;
@@ -425,7 +424,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
                 IDialogViewModel parentDialogVm = Parent;
                 // A queued cancel still gives the caller a result, so the list can refresh. The
                 // user is told that the action will be retried later.
-                if (Model.EHealthSendState == EHealthSendState.ScheduledForExecution)
+                if (Model.EHealthSendState == EHealthSendState.Queued)
                 {
                     parentDialogVm.Result = new SickNoteListResult { Id = Model.Id };
                     DialogService.ShowWarning("Momentálne sa nepodarilo stornovať eDPN v NZIS.\nAkcia bola zaradená do fronty a program sa bude pokúšať vykonať ju neskôr.", "Chyba pri stornovaní eDPN v NZIS", MessageBoxButton.OK, MessageBoxResult.No);
@@ -517,7 +516,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
                 Model.SetEHealthStates(result.GetEHealthSendState());
 
                 error = result.GetErrorFromRequestCompletedEventArgs("Chyba pri odosielaní eDPN do NZIS.");
-                if (Model.EHealthSendState == EHealthSendState.ScheduledForExecution)
+                if (Model.EHealthSendState == EHealthSendState.Queued)
                 {
                     // A new note stays valid only once NZIS accepts it. The queued request is
                     // removed and the state set to Error, so the program does not retry it later,
@@ -613,7 +612,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
             if (SickNoteListVm != null)
             {
                 var result = DialogService.ShowDialog(SickNoteListVm, SickNoteListVm.Input, 1024, 768) as SickNoteListResult;
-                Parent.Result = result;
+                ((IHasResult)Parent).Result = result;
                 if (result != null && result.AfterCloseAction != SickNoteListAfterCloseAction.None)
                 {
                     Parent.Close(true);

@@ -20,12 +20,17 @@ using SelroLor.EHealth.Dal;
 using SelroLor.CslaNet.ViewModels;
 using SelroLor.Utils;
 using System.Windows.Controls;
-using SelroLor.EHealth.Client;
 
 namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 {
 	public partial class SickNoteListVm : EHealthViewModel<SickNoteList>, IDialogViewModel, IHasViewModelId, IHasResult, IHasEHealthProcessState
 	{
+		public SickNoteListVm(SickNoteListInput input)
+		    : base(input?.Client, input?.PatientBirthNumber)
+		{
+		    Input = input;
+		}
+
 		private SickNoteListResult _result;
 
         private EHealthPagingViewModel<EHealthResponseParamsBase, SickNoteList, PotvrdenieDocasnejPraceneschopnosti> _pagingVm;
@@ -258,7 +263,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
         /// Cancelling is offered only for a non-cancelled record that was successfully sent to the
         /// registry.
         /// </summary>
-        public RelayCommand CancelCurrentItemCommand => _cancelCurrentItemCommand ?? (_cancelCurrentItemCommand = new RelayCommand(CancelCurrentItemAndRefreshAsync, () => !VmIsBusy && CurrentItem != null && CurrentItem.Model.EHealthRecordState == EHealthRecordState.NonCancelled && CurrentItem.Model.EHealthSendState == EHealthSendState.SentEDPN));
+        public RelayCommand CancelCurrentItemCommand => _cancelCurrentItemCommand ?? (_cancelCurrentItemCommand = new RelayCommand(CancelCurrentItemAndRefreshAsync, () => !VmIsBusy && CurrentItem != null && CurrentItem.Model.EHealthRecordState == EHealthRecordState.Valid && CurrentItem.Model.EHealthSendState == EHealthSendState.Ok));
 
         public RelayCommand CreateContinuedFromCurrentItemCommand => _createContinuedFromCurrentItemCommand ?? (_createContinuedFromCurrentItemCommand = new RelayCommand(CreateContinuedFromCurrentItem, () => !VmIsBusy && CurrentItem?.Model?.CanCreateContinued == true));
 
@@ -266,9 +271,9 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 
         /// <summary>
         /// Editing is blocked for an ended certificate, during a pending or queued cancellation,
-        /// and for a record that is both Cancelled and SentEDPN.
+        /// and for a record that is both Canceled and Ok (sent).
         /// </summary>
-        public RelayCommand EditCurrentItemCommand => _editCurrentItemCommand ?? (_editCurrentItemCommand = new RelayCommand(EditCurrentItem, () => !VmIsBusy && CurrentItem != null && (CurrentItem.Model.EHealthRecordState != EHealthRecordState.Cancelled || CurrentItem.Model.EHealthSendState != EHealthSendState.SentEDPN) && !CurrentItem.Model.SchopnyPraceOd.HasValue && CurrentItem.Model.EHealthSendState != EHealthSendState.ToCancelEDPN && CurrentItem.Model.EHealthSendState != EHealthSendState.CancellingEDPN));
+        public RelayCommand EditCurrentItemCommand => _editCurrentItemCommand ?? (_editCurrentItemCommand = new RelayCommand(EditCurrentItem, () => !VmIsBusy && CurrentItem != null && (CurrentItem.Model.EHealthRecordState != EHealthRecordState.Canceled || CurrentItem.Model.EHealthSendState != EHealthSendState.Ok) && !CurrentItem.Model.SchopnyPraceOd.HasValue && CurrentItem.Model.EHealthSendState != EHealthSendState.Queued && CurrentItem.Model.EHealthSendState != EHealthSendState.Sending));
 
         public RelayCommand ReloadCommand => _reloadCommand ?? (_reloadCommand = new RelayCommand(ReloadListAsync, () => !VmIsBusy));
 
@@ -276,9 +281,9 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
         /// History needs a registry id and a record that was sent and not cancelled, or one that is
         /// already cancelled.
         /// </summary>
-        public RelayCommand ShowCurrentItemHistoryCommand => _showCurrentItemHistoryCommand ?? (_showCurrentItemHistoryCommand = new RelayCommand(ShowCurrentItemHistory, () => !VmIsBusy && CurrentItem != null && !String.IsNullOrWhiteSpace(CurrentItem.Model.ExtIdValue) && ((CurrentItem.Model.EHealthRecordState == EHealthRecordState.NonCancelled && CurrentItem.Model.EHealthSendState == EHealthSendState.SentEDPN) || CurrentItem.Model.EHealthRecordState == EHealthRecordState.Cancelled)));
+        public RelayCommand ShowCurrentItemHistoryCommand => _showCurrentItemHistoryCommand ?? (_showCurrentItemHistoryCommand = new RelayCommand(ShowCurrentItemHistory, () => !VmIsBusy && CurrentItem != null && !String.IsNullOrWhiteSpace(CurrentItem.Model.ExtIdValue) && ((CurrentItem.Model.EHealthRecordState == EHealthRecordState.Valid && CurrentItem.Model.EHealthSendState == EHealthSendState.Ok) || CurrentItem.Model.EHealthRecordState == EHealthRecordState.Canceled)));
 
-        public RelayCommand ShowCurrentItemSummaryCommand => _showCurrentItemSummaryCommand ?? (_showCurrentItemSummaryCommand = new RelayCommand(ShowCurrentItemSummary, () => !VmIsBusy && CurrentItem != null && !String.IsNullOrWhiteSpace(CurrentItem.Model.ExtIdValue) && ((CurrentItem.Model.EHealthRecordState == EHealthRecordState.NonCancelled && (CurrentItem.Model.EHealthSendState == EHealthSendState.SentEDPN || CurrentItem.Model.EHealthSendState == EHealthSendState.CancellingEDPN || CurrentItem.Model.EHealthSendState == EHealthSendState.ToCancelEDPN)) || (CurrentItem.Model.EHealthRecordState == EHealthRecordState.Cancelled && (CurrentItem.Model.EHealthSendState == EHealthSendState.ErrorSendingEDPN || CurrentItem.Model.EHealthSendState == EHealthSendState.CancellationEDPNReceived)))));
+        public RelayCommand ShowCurrentItemSummaryCommand => _showCurrentItemSummaryCommand ?? (_showCurrentItemSummaryCommand = new RelayCommand(ShowCurrentItemSummary, () => !VmIsBusy && CurrentItem != null && !String.IsNullOrWhiteSpace(CurrentItem.Model.ExtIdValue) && ((CurrentItem.Model.EHealthRecordState == EHealthRecordState.Valid && (CurrentItem.Model.EHealthSendState == EHealthSendState.Ok || CurrentItem.Model.EHealthSendState == EHealthSendState.Sending || CurrentItem.Model.EHealthSendState == EHealthSendState.Queued)) || (CurrentItem.Model.EHealthRecordState == EHealthRecordState.Canceled && (CurrentItem.Model.EHealthSendState == EHealthSendState.Error || CurrentItem.Model.EHealthSendState == EHealthSendState.Ok)))));
 
         public RelayCommand ShowSearchCriteriaCommand => _showSearchCriteriaCommand ?? (_showSearchCriteriaCommand = new RelayCommand(ShowSearchCriteria, () => !VmIsBusy));
 
@@ -304,7 +309,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 		private async Task ReloadDbItemsAsync()
 		{
 			ResetResults();
-			await RefreshAsync(async () => await SickNoteList.GetSickNoteListAsync());
+			await RefreshAsync<SickNoteList>(async () => await SickNoteList.GetSickNoteListAsync());
 		}
 
 		private async Task ReloadEhHistoryAsync()
@@ -556,7 +561,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
             ShowStatus(new Status() { IsBusy = true });
 
             IMessage error = null;
-            // The record is saved locally as Cancelled/CancellingEDPN before the registry call, so
+            // The record is saved locally as Canceled/Sending before the registry call, so
             // if the call fails the database still shows the cancellation attempt and a later
             // failure branch overwrites only the send state.
             SickNoteEdit item = await SickNoteEdit.CreateNewAsync(CurrentItem.Model, Client.CodingSchemeDataProvider);
@@ -564,8 +569,8 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
             try
             {
                 item.PatientJruzIdValue = PatientJruzIdValue;
-                item.EHealthSendState = EHealthSendState.CancellingEDPN;
-                item.EHealthRecordState = EHealthRecordState.Cancelled;
+                item.EHealthSendState = EHealthSendState.Sending;
+                item.EHealthRecordState = EHealthRecordState.Canceled;
 
                 Message = "Ukladám do databázy...";
                 item = await item.SaveAsync();
@@ -584,12 +589,12 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
                 var result = await Client.CancelSickNoteAsync(item.GetCancelSickNoteInput((String)reason["Dôvod"]), infoData);
                 Logger.RequestCompleted(result, "CancelCurrentItemAsync");
 
-                // The send state comes from the registry response; ToCancelEDPN means the request
+                // The send state comes from the registry response; Queued means the request
                 // was queued for a later retry, and the user is told so below.
                 item.EHealthSendState = result.GetEHealthSendState();
                 error = result.GetErrorFromRequestCompletedEventArgs("Chyba pri stornovaní eDPN v NZIS.");
 
-                if (item.EHealthSendState == EHealthSendState.ToCancelEDPN)
+                if (item.EHealthSendState == EHealthSendState.Queued)
                 {
                     DialogService.ShowWarning(
                         "Momentálne sa nepodarilo stornovať eDPN v NZIS.\nAkcia bola zaradená do fronty a program sa bude pokúšať vykonať ju neskôr.",
@@ -601,22 +606,22 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
                 // Saving again persists the final send state; the request is marked handled only
                 // after this save succeeds.
                 item = await item.SaveAsync();
-                // If this call throws, the catch blocks below set ErrorSendingEDPN and save once
+                // If this call throws, the catch blocks below set Error and save once
                 // more, even though the registry may already have accepted the cancellation.
                 await Client.SetRequestHandledAsync(result.MessageId);
             }
             catch (EhException ex)
             {
-                // Both failure branches record ErrorSendingEDPN locally so the item keeps its
+                // Both failure branches record Error locally so the item keeps its
                 // Cancelled record state but shows the failed send.
                 error = ex.EhError;
-                item.EHealthSendState = EHealthSendState.ErrorSendingEDPN;
+                item.EHealthSendState = EHealthSendState.Error;
                 item = await item.SaveAsync();
             }
             catch (Exception ex)
             {
                 error = new ErrorMessage(ex.Message, "Stornovanie záznamu eDPN sa nepodarilo.", null);
-                item.EHealthSendState = EHealthSendState.ErrorSendingEDPN;
+                item.EHealthSendState = EHealthSendState.Error;
                 item = await item.SaveAsync();
             }
             finally
@@ -861,13 +866,13 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 		private async Task<SickNoteList> ProcessAndRefreshEhHistoryResponseAsync(VyhladajHistoriuPotvrdeniaDocasnejPraceneschopnostiVstup input,
 			VyhladajHistoriuPotvrdeniaDocasnejPraceneschopnostiVystup response)
 		{
-			return await RefreshAsync(async () => await ProcessEhHistoryResponseAsync(input, response));
+			return await RefreshAsync<SickNoteList>(async () => await ProcessEhHistoryResponseAsync(input, response));
 		}
 
 		private async Task<SickNoteList> ProcessAndRefreshEhItemsResponseAsync(VyhladajPotvrdenieDocasnejPraceneschopnostiVstup input,
 			VyhladajPotvrdenieDocasnejPraceneschopnostiVystup response)
 		{
-			return await RefreshAsync(async () => await ProcessEhItemsResponseAsync(input, response));
+			return await RefreshAsync<SickNoteList>(async () => await ProcessEhItemsResponseAsync(input, response));
 		}
 	}
 }

@@ -81,24 +81,24 @@ namespace SelroLor.EHealth.Ui.Views.Common
 
             switch (uc.EHealthSendState)
             {
-                case EHealthSendState.NotExported:
+                case EHealthSendState.Unknown:
                     // With no record state the record was never sent; a draft, cancelled or
                     // invalidated record being edited before export is shown as an unexpected
                     // case.
                     message = !uc.EHealthRecordState.HasValue ? "Záznam ešte nebol odoslaný do NZIS." :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Canceled ? "Úprava stornovaného záznamu v NZIS (nemalo by nastať)." :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Draft ? "Úprava rozpracovaného (draft) záznamu v NZIS (nemalo by nastať)." :
-                        uc.EHealthRecordState.Value == EHealthRecordState.InvalidateRequest ? "Úprava zneplatneného záznamu v NZIS (nemalo by nastať)." :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Ok ? "Úprava NZIS záznamu." : string.Empty;
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Canceled ? "Úprava stornovaného záznamu v NZIS (nemalo by nastať)." :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Draft ? "Úprava rozpracovaného (draft) záznamu v NZIS (nemalo by nastať)." :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Invalidated ? "Úprava zneplatneného záznamu v NZIS (nemalo by nastať)." :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Valid ? "Úprava NZIS záznamu." : string.Empty;
                     break;
                 case EHealthSendState.Sending:
                     // An unknown record state yields an empty prefix, but the suffix below is
                     // still appended because only HasValue is checked.
                     message = !uc.EHealthRecordState.HasValue ? string.Empty :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Canceled ? "Storno záznamu" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Draft ? "Rozpracovaný záznam (draft)" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.InvalidateRequest ? "Zneplatnenie záznamu" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Ok ? "Záznam" : string.Empty;
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Canceled ? "Storno záznamu" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Draft ? "Rozpracovaný záznam (draft)" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Invalidated ? "Zneplatnenie záznamu" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Valid ? "Záznam" : string.Empty;
                     if (uc.EHealthRecordState.HasValue)
                     {
                         message += " sa odosiela do NZIS.";
@@ -106,34 +106,34 @@ namespace SelroLor.EHealth.Ui.Views.Common
                     break;
                 case EHealthSendState.Queued:
                     message = !uc.EHealthRecordState.HasValue ? string.Empty :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Canceled ? "Storno záznamu" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Draft ? "Rozpracovaný záznam (draft)" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.InvalidateRequest ? "Zneplatnenie záznamu" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Ok ? "Záznam" : string.Empty;
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Canceled ? "Storno záznamu" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Draft ? "Rozpracovaný záznam (draft)" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Invalidated ? "Zneplatnenie záznamu" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Valid ? "Záznam" : string.Empty;
                     if (uc.EHealthRecordState.HasValue)
                     {
                         message += " čaká vo fronte na odoslanie do NZIS.";
                     }
                     break;
-                case EHealthSendState.ExportError:
+                case EHealthSendState.Error:
                     // Lower-case genitive forms, because they are inserted into the middle of the
                     // sentence built below, e.g. "Chyba pri odosielaní záznamu do NZIS."
                     message = !uc.EHealthRecordState.HasValue ? string.Empty :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Canceled ? "storna záznamu" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Draft ? "rozpracovaného záznamu (draftu)" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.InvalidateRequest ? "zneplatnenia záznamu" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Ok ? "záznamu" : string.Empty;
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Canceled ? "storna záznamu" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Draft ? "rozpracovaného záznamu (draftu)" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Invalidated ? "zneplatnenia záznamu" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Valid ? "záznamu" : string.Empty;
                     if (uc.EHealthRecordState.HasValue)
                     {
                         message = "Chyba pri odosielaní " + message + " do NZIS.";
                     }
                     break;
-                case EHealthSendState.ExportFaulted:
+                case EHealthSendState.Expired:
                     message = !uc.EHealthRecordState.HasValue ? string.Empty :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Canceled ? "Storno záznamu" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Draft ? "Rozpracovaný záznam (draft)" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.InvalidateRequest ? "Zneplatnenie záznamu" :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Ok ? "Záznam" : string.Empty;
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Canceled ? "Storno záznamu" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Draft ? "Rozpracovaný záznam (draft)" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Invalidated ? "Zneplatnenie záznamu" :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Valid ? "Záznam" : string.Empty;
                     if (uc.EHealthRecordState.HasValue)
                     {
                         // Contains a line break, so the bound text element must allow multiple
@@ -141,12 +141,12 @@ namespace SelroLor.EHealth.Ui.Views.Common
                         message += " sa nepodarilo odoslať do NZIS a uplynul čas opakovaného odosielania.\nMôžete sa o to pokúsiť znova.";
                     }
                     break;
-                case EHealthSendState.Exported:
+                case EHealthSendState.Ok:
                     message = !uc.EHealthRecordState.HasValue ? string.Empty :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Canceled ? "Stornovaný záznam v NZIS." :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Draft ? "Rozpracovaný záznam (draft) v NZIS." :
-                        uc.EHealthRecordState.Value == EHealthRecordState.InvalidateRequest ? "Zneplatnený záznam v NZIS." :
-                        uc.EHealthRecordState.Value == EHealthRecordState.Ok ? "Platný záznam NZIS." : string.Empty;
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Canceled ? "Stornovaný záznam v NZIS." :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Draft ? "Rozpracovaný záznam (draft) v NZIS." :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Invalidated ? "Zneplatnený záznam v NZIS." :
+                        uc.EHealthRecordState.Value == Dal.EHealthRecordState.Valid ? "Platný záznam NZIS." : string.Empty;
                     break;
             }
 

@@ -2,7 +2,6 @@ namespace SelroLor.EHealth.Ui.View.Ezko.PacientskySumar
 {
     using System.Windows;
     using System.Windows.Controls;
-    using Wpf.ControlLibrary;
     using ViewModel.Ezko.PacientskySumar;
 
     /// <summary>

@@ -6,10 +6,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Ui.Composition;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.EHealth.Ui.View;
 using SelroLor.Wpf.ViewModels;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -310,7 +310,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
             try
             {
-                await LoadCiselnikyWaitForAsync();
+                await LoadCiselnikyWaitForAsync(true);
 
                 result = true;
             }
@@ -414,7 +414,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         protected override async Task<FastObservableCollection<KontaktnaOsoba>> GetOwnTableFromDataSetAsync()
         {
             // The contact types must be loaded before ReplaceEmptyContactType can match entries.
-            await LoadCiselnikyWaitForAsync();
+            await LoadCiselnikyWaitForAsync(true);
             foreach (var item in DataSet)
             {
                 ReplaceEmptyContactType(item);

@@ -22,7 +22,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
 		private Task _codingSchemesLoadingTask = null;
 
-		public JruzEntity PatientJruz { get => Get<JruzEntity>(); set => Set(value); }
+		public JruzEntity PatientJruz { get => PropertyHelper.Get<JruzEntity>(); set => PropertyHelper.Set(value); }
 
 		public ObservableCollection<JruzCodingSchemeEntry> Kraje { get; set; }
 		public ObservableCollection<JruzCodingSchemeEntry> Krajiny { get; set; }
@@ -37,10 +37,10 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 			// Replaces each stored code entry with the matching full entry from its loaded list,
 			// so the combo box can select it; when no match is found the stored value is kept
 			// instead of being cleared.
-			SamospravnyKraj = SectionViewModelBase.GetFullJruzCodingSchemeEntry ( Kraje , SamospravnyKraj , isRequired: false ) ?? SamospravnyKraj;
-			Krajina = SectionViewModelBase.GetFullJruzCodingSchemeEntry ( Krajiny , Krajina , isRequired: false ) ?? Krajina;
-			Mesto = SectionViewModelBase.GetFullJruzCodingSchemeEntry ( Obce , Mesto , isRequired: false ) ?? Mesto;
-			Psc = SectionViewModelBase.GetFullJruzCodingSchemeEntry ( Pscs , Psc , isRequired: false ) ?? Psc;
+			SamospravnyKraj = SectionViewModelBase.GetFullJruzCodingSchemeEntry ( Kraje , SamospravnyKraj ) ?? SamospravnyKraj;
+			Krajina = SectionViewModelBase.GetFullJruzCodingSchemeEntry ( Krajiny , Krajina ) ?? Krajina;
+			Mesto = SectionViewModelBase.GetFullJruzCodingSchemeEntry ( Obce , Mesto ) ?? Mesto;
+			Psc = SectionViewModelBase.GetFullJruzCodingSchemeEntry ( Pscs , Psc ) ?? Psc;
 		}
 
 		/// <summary>
@@ -269,12 +269,12 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 		public DateTime? DatumZaznamenania
 		{
 			// Read-only and calculated, because these values come only from the loaded record.
-			get => Calculated ( ( ) => ( ( PacientskySumarKontaktneUdajeBase ) Model )?.DatumZaznamenania );
+			get => PropertyHelper.Calculated( ( ) => ( ( PacientskySumarKontaktneUdajeBase ) Model )?.DatumZaznamenania );
 		}
 
 		public bool? LenNaCitanie
 		{
-			get => Calculated ( ( ) => ( ( PacientskySumarKontaktneUdajeBase ) Model )?.LenNaCitanie );
+			get => PropertyHelper.Calculated( ( ) => ( ( PacientskySumarKontaktneUdajeBase ) Model )?.LenNaCitanie );
 		}
 
 		public string Poznamka

@@ -6,9 +6,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Ui.Core.ViewModel;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.EHealth.Ui.Utils;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -601,7 +601,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
 			try
 			{
-				await LoadCiselnikyWaitForAsync(addAddressSchemes: true);
+				await LoadCiselnikyWaitForAsync(true);
 
 				result = true;
 			}
@@ -683,7 +683,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
 		public override async Task OnArriveAsync(object parameter)
 		{
-			await LoadCiselnikyWaitForAsync(addAddressSchemes: false);
+			await LoadCiselnikyWaitForAsync(false);
 		}
 
 		/// <summary>
@@ -764,7 +764,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 		/// </summary>
 		protected override async Task<FastObservableCollection<PreferovanyZdravotnickyPracovnik>> GetOwnTableFromDataSetAsync()
 		{
-			await LoadCiselnikyWaitForAsync(addAddressSchemes: true);
+			await LoadCiselnikyWaitForAsync(true);
 
 			foreach (var item in DataSet)
 			{

@@ -3,7 +3,6 @@ using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Database;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.EHealth.Ui.Properties;
-using SelroLor.EHealth.Ui.Services;
 using System.ComponentModel;
 using System.Net.WebSockets;
 
@@ -30,7 +29,7 @@ internal class LiekovaAnamnezaItemViewModel : ItemViewModelBase<Model.LiekovaAna
         /// </summary>
         public JruzExtId ExtId => Model?.Id ?? new JruzExtId();
 
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.PlatnyZaznam;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Platny;
 
         public ZmenaStavuZaznamu RecordStateChange => Model?.ZmenaStavuZaznamu;
 

@@ -4,11 +4,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Database;
-using SelroLor.EHealth.Ui.Common;
-using SelroLor.EHealth.Ui.Composition;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.EHealth.Ui.View;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -213,7 +212,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// </summary>
         protected override async Task<FastObservableCollection<LiekovaAnamnezaEx>> GetOwnTableFromDataSetAsync()
         {
-            await LoadCiselnikyWaitForAsync();
+            await LoadCiselnikyWaitForAsync(true);
 
             var list = DataSet;
             foreach (var item in list)

@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using System.Threading.Tasks;
 using GalaSoft.MvvmLight.CommandWpf;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Database;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.EHealth.Ui.Model;
@@ -157,7 +156,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
             public StavZaznamu RecordState
             {
-                get => Model?.Vaccination?.StavZaznamu ?? StavZaznamu.Novy;
+                get => Model?.Vaccination?.StavZaznamu ?? StavZaznamu.Draft;
                 set
                 {
                     if (!EnsureModelExists())
@@ -1462,6 +1461,9 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                 Decision,
                 ExecutedVaccination,
                 CanceledVaccination,
+                // The list of the patient's vaccinations shown instead of one record; saving is
+                // not offered there.
+                ListOckovani,
             }
 
             private static class TypeJcseValue

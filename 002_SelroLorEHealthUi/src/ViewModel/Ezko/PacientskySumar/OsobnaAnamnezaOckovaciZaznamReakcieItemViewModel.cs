@@ -1,5 +1,4 @@
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.DataLists;
 using SelroLor.EHealth.Ui.Model;
 using System;
 using System.Collections.Generic;
@@ -77,14 +76,14 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
             {
                 // Creating the allergen here defaults its type to DANA_LIECIVA, so a first drug
                 // selection on an empty model is written straight through to Identifikator.
-                if (!EnsureAllergenExists(AlergenTyp.DANA_LIECIVA)) { return; }
+                if (!EnsureAllergenExists(AlergenTyp.Liecivo)) { return; }
 
                 if (Set(ref _allergenDrug, value))
                 {
                     // Both allergen pickers keep their own selection, but only the one matching
                     // AllergenType is copied into the model, because the model holds a single
                     // Identifikator.
-                    if (AllergenType == AlergenTyp.DANA_LIECIVA)
+                    if (AllergenType == AlergenTyp.Liecivo)
                     {
                         // A cleared selection (null) is stored as the default entry rather than
                         // null.
@@ -102,11 +101,11 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
             {
                 // On an empty model the allergen is created with type LATKA, so the substance
                 // picker owns Identifikator until the type changes.
-                if (!EnsureAllergenExists(AlergenTyp.LATKA)) { return; }
+                if (!EnsureAllergenExists(AlergenTyp.Latka)) { return; }
 
                 if (Set(ref _allergenSubstance, value))
                 {
-                    if (AllergenType == AlergenTyp.LATKA)
+                    if (AllergenType == AlergenTyp.Latka)
                     {
                         Model.Allergen.Identifikator = value.GetValueOrDefault();
                     }
@@ -121,7 +120,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
             {
                 // When no allergen exists yet, it is created as PRESTO_NEUPRESNENE and then
                 // immediately compared with the new value.
-                if (!EnsureAllergenExists(AlergenTyp.PRESTO_NEUPRESNENE)) { return; }
+                if (!EnsureAllergenExists(default(AlergenTyp))) { return; }
 
                 if (Model.Allergen.Typ != value)
                 {
@@ -131,8 +130,8 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                     // the substance, and any other type stores the default entry.
                     Model.Allergen.Identifikator = value switch
                     {
-                        AlergenTyp.LATKA => AllergenSubstance.GetValueOrDefault(),
-                        AlergenTyp.DANA_LIECIVA => AllergenDrug.GetValueOrDefault(),
+                        AlergenTyp.Latka => AllergenSubstance.GetValueOrDefault(),
+                        AlergenTyp.Liecivo => AllergenDrug.GetValueOrDefault(),
                         _ => default
                     };
                     RaisePropertyChanged(nameof(AllergenType));
@@ -277,12 +276,12 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                     case nameof(AllergenDrug):
                         // The drug picker is required only while the allergen type is
                         // DANA_LIECIVA; otherwise it reports no error.
-                        if (AllergenType == AlergenTyp.DANA_LIECIVA)
+                        if (AllergenType == AlergenTyp.Liecivo)
                             result = ViewModelHelper.CheckComboBoxSelectedItemIsNull(AllergenDrug, "Alergén - liečivo");
                         break;
 
                     case nameof(AllergenSubstance):
-                        if (AllergenType == AlergenTyp.LATKA)
+                        if (AllergenType == AlergenTyp.Latka)
                             result = ViewModelHelper.CheckComboBoxSelectedItemIsNull(AllergenSubstance, "Alergén - látka");
                         break;
 
@@ -290,7 +289,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                         // Only LATKA and DANA_LIECIVA pass, so the PRESTO_NEUPRESNENE default set
                         // when an allergen is created shows as an error until the user picks a
                         // type.
-                        if (AllergenType != AlergenTyp.LATKA && AllergenType != AlergenTyp.DANA_LIECIVA)
+                        if (AllergenType != AlergenTyp.Latka && AllergenType != AlergenTyp.Liecivo)
                             result = "Pole 'Typ alergénu' nesmie byť prázdne, alebo obsahuje nepovolenú hodnotu.";
                         break;
 

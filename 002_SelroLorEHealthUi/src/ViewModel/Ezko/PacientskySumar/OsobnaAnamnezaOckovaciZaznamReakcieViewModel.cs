@@ -11,13 +11,9 @@ using SelroLor.EHealth.Data;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Ui.Data;
-using SelroLor.EHealth.Ui.Messages;
 using SelroLor.EHealth.Ui.Model;
 using SelroLor.EHealth.Ui.View.Ezko.PacientskySumar;
-using SelroLor.EHealth.Ui.Xaml;
-using SelroLor.EHealth.Win;
-using SelroLor.EHealth.Win.Utils;
-using SelroLor.EHealth.Xaml;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -132,7 +128,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                 {
                     Identifikator = new JruzCodingSchemeEntry(VaccinationItemVm.Model.Vaccination.VaccineJruzId.Oid,
                         VaccinationItemVm.Model.Vaccination.VaccineJruzId.Value),
-                    Typ = AlergenTyp.TypReakcie
+                    Typ = AlergenTyp.Liecivo
                 },
                 ObservationDate = DateTime.Now,
                 VaccinationExtId = VaccinationItemVm.Model.Vaccination.ExtId,
@@ -255,7 +251,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                 IsBusy = true;
                 Message = @"Ukladám do databázy...";
 
-                model.StavZaznamu = StavZaznamu.Stornovane;
+                model.StavZaznamu = StavZaznamu.Stornovany;
                 model.EHealthSendState = EHealthSendState.Sending;
                 await SaveEHealthStateAsync(model.ExtId.Value, model.EHealthSendState, model.StavZaznamu);
 
@@ -319,7 +315,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                 ehcReaction.ExtId = ehcReaction.ExtId == default(JruzExtId)
                         ? JruzExtId.ReakciaNaOckovanie()
                         : ehcReaction.ExtId;
-                ehcReaction.StavZaznamu = StavZaznamu.V_procese;
+                ehcReaction.StavZaznamu = StavZaznamu.Draft;
                 ehcReaction.EHealthSendState = EHealthSendState.Sending;
                 await SaveOnlyAsync(ehcReaction);
                 try

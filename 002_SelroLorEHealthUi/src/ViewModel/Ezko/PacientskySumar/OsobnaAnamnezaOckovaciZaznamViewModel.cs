@@ -10,12 +10,7 @@ using SelroLor.EHealth.Database;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
 using SelroLor.EHealth.Ui.Data;
-using SelroLor.EHealth.Ui.Enums;
-using SelroLor.EHealth.Ui.Extensions;
-using SelroLor.EHealth.Ui.Messages;
 using SelroLor.EHealth.Ui.Model;
-using SelroLor.EHealth.Ui.ViewModel.Ciselniky;
-using SelroLor.EHealth.Ui.ViewModel.Messages;
 using SelroLor.EHealth.Ui.ViewModel.Vaccination;
 using SelroLor.Utils;
 using SelroLor.Wpf;
@@ -29,7 +24,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using SelroLor.Utils.Extensions;
-using SelroLor.EHealth.Client;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -107,12 +101,12 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
       // Tu riesime to, ze sa da mazat iba takymto:
       // 1. Ulozene v NZIS a ostane tam, ale v DB ulozene v DB aj na NZIS ako vymazane. 
       //    Scenar: je ulozene v NZIS, tam vytvori novu verziu so stavom vymazane
-      bool canDeleteOkFromNZIS = vaccination.StavZaznamu == StavZaznamu.OverenyLekarom
+      bool canDeleteOkFromNZIS = vaccination.StavZaznamu == StavZaznamu.Platny
                                  && vaccination.EHealthSendState == EHealthSendState.Ok;
 
       // 2. Je chybne ulozene v NZIS, je potreba ho opravit vymazanim.
       //    Scenar: ulozilo sa do NZIS, ale dalo chybu, zaznam je v NZIS so stavom poskodeny
-      bool canDeleteFromErrorNZIS = vaccination.StavZaznamu == StavZaznamu.VymazanyLekarom
+      bool canDeleteFromErrorNZIS = vaccination.StavZaznamu == StavZaznamu.Stornovany
                                     && (vaccination.EHealthSendState == EHealthSendState.Error ||
                                         vaccination.EHealthSendState == EHealthSendState.Expired);
 
@@ -379,7 +373,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         return false;
 
       // Save works only when the edited item is not showing its vaccination list.
-      return EditedItem is OsobnaAnamnezaOckovaciZaznamItemViewModel vm && vm.CurrentDisplay != OckovaniaDisplayType.ListOckovani;
+      return EditedItem is OsobnaAnamnezaOckovaciZaznamItemViewModel vm && vm.CurrentDisplay != OsobnaAnamnezaOckovaciZaznamItemViewModel.VaccinationDisplay.ListOckovani;
     }
 
     protected override async Task<ItemViewModelBase<OckovaciZaznamEx>> GetNewItemAsync(OckovaciZaznamEx model)
@@ -666,7 +660,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
           // made current afterwards.
           if (EditedItem is OsobnaAnamnezaOckovaciZaznamItemViewModel vm && EditedItem.Model == CurrentItem)
           {
-            vm.RecordState = StavZaznamu.VymazanyLekarom;
+            vm.RecordState = StavZaznamu.Stornovany;
             vm.SendState = EHealthSendState.Sending;
             Message = "Ukladám do databázy...";
             // The local row is stored as deleted and Sending before the cancel request goes out,
@@ -689,7 +683,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
           }
           else
           {
-            vaccination.StavZaznamu = StavZaznamu.VymazanyLekarom;
+            vaccination.StavZaznamu = StavZaznamu.Stornovany;
             vaccination.EHealthSendState = EHealthSendState.Sending;
             Message = "Ukladám do databázy...";
             await SaveEHealthStateAsync(vaccination.ExtId.Value, vaccination.EHealthSendState, vaccination.StavZaznamu);
@@ -757,7 +751,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
           vaccination.EHealthSendState = EHealthSendState.Sending;
           // The record is marked verified before anything is sent, so the local row already
           // carries the final record state while only the send state changes afterwards.
-          vaccination.StavZaznamu = StavZaznamu.OverenyLekarom; // Tu ho nastavi ako overeny, uplne na zaciatku
+          vaccination.StavZaznamu = StavZaznamu.Platny; // Tu ho nastavi ako overeny, uplne na zaciatku
           Message = "Ukladám do databázy...";
           await SaveOnlyAsync(vaccination);
 

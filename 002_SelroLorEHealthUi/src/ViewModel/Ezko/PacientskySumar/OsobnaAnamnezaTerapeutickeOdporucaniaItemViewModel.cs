@@ -1,6 +1,5 @@
 using Nito.Mvvm;
 using SelroLor.EHealth.Api;
-using SelroLor.Wpf.Controls.TableSectionHost;
 using SelroLor.Wpf.ViewModels;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
@@ -20,7 +19,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
         public JruzExtId ExtId => Model?.Id ?? default;
 
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Unknown;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? default(StavZaznamu);
 
         public ZmenaStavuZaznamu? RecordStateChange => Model?.ZmenaStavuZaznamu;
 
@@ -62,7 +61,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                 string result = string.Empty;
 
                 // Only Description is validated; the note may stay empty.
-                if (name == nameof(Description)) result = Description.CheckTextBoxIsEmpty("Popis");
+                if (name == nameof(Description)) result = ViewModelHelper.CheckTextBoxIsEmpty(Description, "Popis");
 
                 return result;
             }

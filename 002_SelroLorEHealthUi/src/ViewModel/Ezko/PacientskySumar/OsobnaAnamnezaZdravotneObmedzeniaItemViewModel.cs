@@ -1,6 +1,5 @@
 using Nito.Mvvm;
 using SelroLor.EHealth.Api;
-using SelroLor.Wpf.Controls.TableSectionHost;
 using SelroLor.Wpf.ViewModels;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
@@ -21,7 +20,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
         public JruzExtId ExtId => Model?.Id ?? default;
 
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Unknown;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? default(StavZaznamu);
 
         public ZmenaStavuZaznamu? RecordStateChange => Model?.ZmenaStavuZaznamu;
 
@@ -62,8 +61,8 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
                 // Each column name matches at most one check, so the second check never overwrites
                 // the first.
-                if (name == nameof(Description)) result = Description.CheckTextBoxIsEmpty("Popis obmedzenia");
-                if (name == nameof(InvalidityLevel)) result = InvalidityLevel.CheckTextBoxIsEmpty("Stupeň invalidity");
+                if (name == nameof(Description)) result = ViewModelHelper.CheckTextBoxIsEmpty(Description, "Popis obmedzenia");
+                if (name == nameof(InvalidityLevel)) result = ViewModelHelper.CheckTextBoxIsEmpty(InvalidityLevel, "Stupeň invalidity");
 
                 return result;
             }

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Nito.Mvvm;
 using SelroLor.EHealth.Api;
-using SelroLor.Wpf.Controls.TableSectionHost;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {

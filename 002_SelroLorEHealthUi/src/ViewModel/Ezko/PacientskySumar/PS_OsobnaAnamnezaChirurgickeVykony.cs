@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 
-using SelroLor.EHealth.Client;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Bl;
 
@@ -14,6 +13,7 @@ using System.Collections.ObjectModel;
 using SelroLor.EHealth.Ui.Data;
 using System.Collections;
 using System.ComponentModel;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -27,7 +27,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// <summary>
         /// A missing model reads as an active record state.
         /// </summary>
-        public StavZaznamu RecordState => (Model?.StavZaznamu) ?? StavZaznamu.Aktualny;
+        public StavZaznamu RecordState => (Model?.StavZaznamu) ?? StavZaznamu.Platny;
         public ZmenaStavuZaznamu RecordStateChange => Model?.ZmenaStavuZaznamu;
         /// <summary>
         /// Rows are never edited in place; changes go through the type and date editors and the

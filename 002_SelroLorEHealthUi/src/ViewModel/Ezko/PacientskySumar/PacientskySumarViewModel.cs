@@ -172,7 +172,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// Starts empty, so sections built in the constructor get a non-null list before anything
         /// is loaded.
         /// </summary>
-        public IList<PacientskySumar> Results { get; private set; } = new List<PacientskySumar>();
+        public IList<Api.PacientskySumar> Results { get; private set; } = new List<Api.PacientskySumar>();
 
         // Construccion del viewmodel principal con la lista de secciones
 
@@ -290,7 +290,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
                 // The load button lives in the configuration section and runs
                 // LoadFromEHealthCommand.
-                ConfigurationVm.Commands.Add(new CommandViewModel("Načítať z eZdravia", LoadFromEHealthCommand));
+                ConfigurationVm.Commands.Add(new CommandViewModel("Načítať z eZdravia", LoadFromEHealthCommand, ""));
             }
 
             // Sección de kontakta.
@@ -618,7 +618,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
                         // The query goes through the consent criteria, so it can be tied to
                         // patient consent.
-                        taskMedicals = ConsentCriteriaVm.QueryWithConsentAsync(
+                        taskMedicals = ConsentCriteriaVm.QueryWithConsentAsync<EHealthResponseParamsBase>(
                             async () =>
                             {
                                 Message = "Načítavam z eZdravia...";
@@ -659,11 +659,11 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                         // The difference between PS and PS_EDS is who asked for it. Everything underneath is the same.
                         if (medicalsResponse is DajPacientskySumarEdsVystup eds)
                             Results = eds.PacientskeSumare?
-                                          .OfType<PacientskySumar>()
+                                          .OfType<Api.PacientskySumar>()
                                           .ToList()
-                                      ?? new List<PacientskySumar>();
+                                      ?? new List<Api.PacientskySumar>();
                         else if (medicalsResponse is DajPacientskySumarVystup ps)
-                            Results = ps.PacientskeSumare ?? new List<PacientskySumar>();
+                            Results = ps.PacientskeSumare ?? new List<Api.PacientskySumar>();
                         else
                         {
                             // The generic message is used only when the service sent no message of
@@ -671,7 +671,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                             if (EhError == null)
                                 EhError = new ErrorMessage("Neočakávaný typ vrátených údajov.",
                                     "Chyba pri načítaní pacientskeho sumáru");
-                            Results = new List<PacientskySumar>();
+                            Results = new List<Api.PacientskySumar>();
                         }
 
                        await AssignPatientSummaryAsync();

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -54,7 +55,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// change, so bindings never throw.
         /// </summary>
         public JruzExtId ExtId => Model?.Id ?? default(JruzExtId);
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Aktivny;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Platny;
         public ZmenaStavuZaznamu RecordStateChange => Model?.ZmenaStavuZaznamu;
 
         // O V E R R I D E S

@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -36,7 +37,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         #endregion
 
         public JruzExtId ExtId => Model?.Id ?? default(JruzExtId);
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Aktivny;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Platny;
         public ZmenaStavuZaznamu RecordStateChange => Model?.ZmenaStavuZaznamu;
 
         // P U B L I C   P R O P E R T I E S

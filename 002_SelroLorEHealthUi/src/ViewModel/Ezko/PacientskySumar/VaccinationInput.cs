@@ -13,7 +13,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
     public class VaccinationInput
     {
         public string Atc { get; set; }
-        public Vaccination Vaccination { get; set; }
+        public Model.Vaccination Vaccination { get; set; }
         public IVaccinationDataProvider VaccinationDataProvider { get; set; }
         public string VaccineCode { get; set; }
         /// <summary>

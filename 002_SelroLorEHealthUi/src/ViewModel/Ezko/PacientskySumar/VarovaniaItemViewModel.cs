@@ -43,7 +43,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         #region
 
         public JruzExtId ExtId => Model?.Id ?? default(JruzExtId);
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Aktivny;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Platny;
         public ZmenaStavuZaznamu RecordStateChange => Model?.ZmenaStavuZaznamu;
 
         public JruzCodingSchemeEntry? AllergyType
@@ -70,14 +70,14 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
             {
                 // Creating the allergen here starts it as a drug, so the first drug choice also
                 // becomes the identifier.
-                if (!EnsureAllergenExists(AlergenTyp.Lieciva))
+                if (!EnsureAllergenExists(AlergenTyp.Liecivo))
                     return;
 
                 if (Set(ref _allergenDrug, value))
                 {
                     // The selection is always cached, but it goes into the model only while the
                     // allergen type is drug, so switching types can restore it.
-                    if (AllergenType == AlergenTyp.Lieciva)
+                    if (AllergenType == AlergenTyp.Liecivo)
                     {
                         Model.Alergen.Identifikator = value.GetValueOrDefault();
                     }
@@ -105,10 +105,10 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
         public AlergenTyp AllergenType
         {
-            get => Model?.Alergen?.Typ ?? AlergenTyp.Undefined;
+            get => Model?.Alergen?.Typ ?? default(AlergenTyp);
             set
             {
-                if (!EnsureAllergenExists(AlergenTyp.Undefined))
+                if (!EnsureAllergenExists(default(AlergenTyp)))
                     return;
 
 
@@ -120,7 +120,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                     Model.Alergen.Identifikator = value switch
                     {
                         AlergenTyp.Latka => AllergenSubstance.GetValueOrDefault(),
-                        AlergenTyp.Lieciva => AllergenDrug.GetValueOrDefault(),
+                        AlergenTyp.Liecivo => AllergenDrug.GetValueOrDefault(),
                         _ => default
                     };
 
@@ -226,7 +226,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                 switch (name)
                 {
                     case nameof(AllergenDrug):
-                        if (AllergenType == AlergenTyp.Lieciva)
+                        if (AllergenType == AlergenTyp.Liecivo)
                         {
                             result = ViewModelHelper.CheckComboBoxSelectedItemIsNull(AllergenDrug, "Alergén - liečivo");
                         }
@@ -243,7 +243,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                     case nameof(AllergenType):
                         // The type must be substance or drug; Undefined and any other value is an
                         // error.
-                        if (AllergenType != AlergenTyp.Latka && AllergenType != AlergenTyp.Lieciva)
+                        if (AllergenType != AlergenTyp.Latka && AllergenType != AlergenTyp.Liecivo)
                         {
                             result = "Pole 'Typ alergénu' nesmie byť prázdne, alebo obsahuje nepovolenú hodnotu.";
                         }

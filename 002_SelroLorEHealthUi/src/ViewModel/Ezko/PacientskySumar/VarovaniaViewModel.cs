@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -36,7 +37,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         #region Constructors
 
         public VarovaniaViewModel(
-            IList<PacientskySumar> dataSet,
+            IList<Api.PacientskySumar> dataSet,
             string patientBirthNumber, bool isCapitated)
         {
             // The dataSet parameter is never stored here; the section reads its rows through
@@ -235,7 +236,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
         protected override IList<NeziaducaReakcia> GetOwnDataSet(object dataSet)
         {
-            if (dataSet is IEnumerable<PacientskySumar> ps)
+            if (dataSet is IEnumerable<Api.PacientskySumar> ps)
             {
                 // Only NeziaducaReakcia entries are kept from the mixed summary list; any other
                 // input gives an empty list, never null.

@@ -9,6 +9,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -34,12 +35,12 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// <summary>
         /// Extern ID prvku v JRUZ-e.
         /// </summary>
-        public JruzExtId ExtId => Model?.Id;
+        public JruzExtId ExtId => Model?.Id ?? default(JruzExtId);
 
         /// <summary>
         /// Stav záznamu v JRUZ-e.
         /// </summary>
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Aktualny;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Platny;
 
         /// <summary>
         /// Zmena stavu záznamu v JRUZ-e.
@@ -195,7 +196,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         #region Constructors
 
         public VysledkyVysetreniDiagnostickeTestyViewModel(
-            IList<PacientskySumar> dataSet,
+            IList<Api.PacientskySumar> dataSet,
             string patientBirthNumber, bool isCapitated)
         {
             this.PatientBirthNumber = patientBirthNumber;
@@ -358,7 +359,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
         protected override IList<KrvnaSkupina> GetOwnDataSet(object dataSet)
         {
-            if (dataSet is IEnumerable<PacientskySumar> ps)
+            if (dataSet is IEnumerable<Api.PacientskySumar> ps)
             {
                 // Only blood group entries are taken from the shared summary list; other inputs
                 // give an empty list.

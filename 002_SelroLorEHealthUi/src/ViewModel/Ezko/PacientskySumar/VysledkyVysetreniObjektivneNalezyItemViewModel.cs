@@ -31,12 +31,12 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// <summary>
         /// Extern ID prvku v JRUZ-e.
         /// </summary>
-        public JruzExtId ExtId => Model?.Id;
+        public JruzExtId ExtId => Model?.Id ?? default(JruzExtId);
 
         /// <summary>
         /// Stav záznamu v JRUZ-e.
         /// </summary>
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Aktualny;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Platny;
 
         /// <summary>
         /// Zmena stavu záznamu v JRUZ-e.

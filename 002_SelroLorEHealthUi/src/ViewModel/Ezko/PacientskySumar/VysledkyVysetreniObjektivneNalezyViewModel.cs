@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Ui.Data;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -43,7 +44,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// <summary>
         /// The dataSet argument is not stored here; rows come through GetOwnDataSet instead.
         /// </summary>
-        public VysledkyVysetreniObjektivneNalezyViewModel(IList<PacientskySumar> dataSet, string patientBirthNumber,
+        public VysledkyVysetreniObjektivneNalezyViewModel(IList<Api.PacientskySumar> dataSet, string patientBirthNumber,
             bool isCapitated)
         {
             PatientBirthNumber = patientBirthNumber;
@@ -232,7 +233,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         {
             // Keeps only the blood-pressure entries of the mixed summary list; a null or wrongly
             // typed input gives an empty list.
-            return (dataSet as IEnumerable<PacientskySumar>)?.OfType<KrvnyTlak>().ToList()
+            return (dataSet as IEnumerable<Api.PacientskySumar>)?.OfType<KrvnyTlak>().ToList()
                    ?? new List<KrvnyTlak>();
         }
 

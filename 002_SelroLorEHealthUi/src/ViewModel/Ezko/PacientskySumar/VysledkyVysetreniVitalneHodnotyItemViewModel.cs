@@ -24,7 +24,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
         public JruzExtId ExtId => Model?.Id ?? new JruzExtId();
 
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.NevyznacenyStavSpracovania;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? default(StavZaznamu);
 
         public ZmenaStavuZaznamu RecordStateChange => Model?.ZmenaStavuZaznamu;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Collections.Generic;
 using SelroLor.EHealth.Ui.Data;
 using SelroLor.EHealth.Api;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -27,7 +28,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// <summary>
         /// The dataSet argument is ignored here; rows arrive through GetOwnDataSet.
         /// </summary>
-        public VysledkyVysetreniVitalneHodnotyViewModel(IList<PacientskySumar> dataSet, string patientBirthNumber, bool isCapitated)
+        public VysledkyVysetreniVitalneHodnotyViewModel(IList<Api.PacientskySumar> dataSet, string patientBirthNumber, bool isCapitated)
         {
             PatientBirthNumber = patientBirthNumber;
             IsCapitated = isCapitated;
@@ -91,7 +92,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
             try
             {
-                await LoadCiselnikyWaitForAsync(showSuccessMsg: true);
+                await LoadCiselnikyWaitForAsync(true);
                 canAdd = true;
             }
             catch (Exception)
@@ -172,7 +173,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// </summary>
         protected override IList<VitalneAAntropometrickeHodnoty> GetOwnDataSet(object dataSet)
         {
-            return (dataSet as IEnumerable<PacientskySumar>)?.OfType<VitalneAAntropometrickeHodnoty>().ToList()
+            return (dataSet as IEnumerable<Api.PacientskySumar>)?.OfType<VitalneAAntropometrickeHodnoty>().ToList()
                      ?? new List<VitalneAAntropometrickeHodnoty>();
         }
 
@@ -182,7 +183,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// </summary>
         protected override async Task<FastObservableCollection<VitalneAAntropometrickeHodnoty>> GetOwnTableFromDataSetAsync()
         {
-            await LoadCiselnikyWaitForAsync(showSuccessMsg: true);
+            await LoadCiselnikyWaitForAsync(true);
 
             var dataSet = DataSet.OfType<VitalneAAntropometrickeHodnoty>().ToList();
             var table = new FastObservableCollection<VitalneAAntropometrickeHodnoty>();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using Nito.Mvvm;
 using SelroLor.EHealth.Api;
-using SelroLor.Wpf.Controls.TableSectionHost;
 using SelroLor.Wpf.ViewModels;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
@@ -23,7 +22,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
         public JruzExtId ExtId => Model?.Id ?? default;
 
-        public StavZaznamu RecordState => Model?.StavZaznamu ?? StavZaznamu.Unknown;
+        public StavZaznamu RecordState => Model?.StavZaznamu ?? default(StavZaznamu);
 
         public ZmenaStavuZaznamu? RecordStateChange => Model?.ZmenaStavuZaznamu;
 
@@ -118,15 +117,15 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         public bool IsExactDateUnknown
         {
             // Kept only in the view model and never written to Model.
-            get => Get(false);
-            set => Set(false, value);
+            get => PropertyHelper.Get(false);
+            set => PropertyHelper.Set(value);
         }
 
         /// <summary>
         /// Recomputed by Nito's calculated-property tracking whenever IsExactDateUnknown or
         /// IsReadOnly changes.
         /// </summary>
-        public bool IsDateTimeVisible => Calculated(() => IsExactDateUnknown || IsReadOnly);
+        public bool IsDateTimeVisible => PropertyHelper.Calculated(() => IsExactDateUnknown || IsReadOnly);
 
         bool EnsureDiagnosisExists()
         {
@@ -150,7 +149,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
                 // The cast to object lets the nullable entry be passed to the combo-box null
                 // check.
-                if (name == nameof(DiagnosisCode)) result = ((object)DiagnosisCode).CheckComboBoxSelectedItemIsNull("Diagnóza");
+                if (name == nameof(DiagnosisCode)) result = ViewModelHelper.CheckComboBoxSelectedItemIsNull((object)DiagnosisCode, "Diagnóza");
 
                 return result;
             }

@@ -6,8 +6,8 @@ using System.Threading.Tasks;
 using Nito.Mvvm;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Ui.Data;
-using SelroLor.Wpf.Controls.TableSectionHost;
 using SelroLor.Wpf.ViewModels;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {

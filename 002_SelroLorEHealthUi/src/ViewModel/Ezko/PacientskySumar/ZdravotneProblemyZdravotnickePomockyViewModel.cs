@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Ui.Model;
 using System.ComponentModel;
+using SelroLor.Wpf;
 
 namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 {
@@ -27,7 +28,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// <summary>
         /// A missing record reports NesledovaneSO.
         /// </summary>
-        public StavZaznamu RecordState => Model?.Original?.StavZaznamu ?? StavZaznamu.NesledovaneSO;
+        public StavZaznamu RecordState => Model?.Original?.StavZaznamu ?? default(StavZaznamu);
 
         public ZmenaStavuZaznamu RecordStateChange => Model?.Original?.ZmenaStavuZaznamu;
 
