@@ -30,6 +30,7 @@ using System.Windows.Controls;
 using GalaSoft.MvvmLight.Messaging;
 using SelroLor.Utils.Database;
 using Path = System.IO.Path;
+using Settings = SelroLor.WinRecepcia.Model.Settings;
 
 namespace SelroLor.WinRecepcia
 {
@@ -97,6 +98,7 @@ namespace SelroLor.WinRecepcia
 
         public void SetLocalDataPath(string value)
         {
+            Locator.DataService.SetLocalDataPath(value);
         }
 
         /// <summary>
@@ -652,7 +654,7 @@ namespace SelroLor.WinRecepcia
             }
         }
 
-        public EHealthConnector EhConnector { get; protected set; }
+        public EHealthConnector EhConnector { get; protected internal set; }
 
         #region Pripojenia k inym častiam systému
         protected void ConnectConnectors()

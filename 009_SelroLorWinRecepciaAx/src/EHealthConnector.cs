@@ -5,21 +5,19 @@ using System.Linq.Expressions;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
+using ServiceStack;
 using ServiceStack.Text;
 using SelroLor.EHealth;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Crypto;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Params;
-using SelroLor.EHealth.Soap;
 using SelroLor.EHealth.Ui.Model;
-using SelroLor.EHealth.Ui.Wpf;
 using SelroLor.EHealth.Ui.ViewModel;
 using SelroLor.Utils;
 using SelroLor.Wpf;
 using SelroLor.Wpf.Ax;
-using SelroLor.Wpf.Ax.Ui;
 using SelroLor.Wpf.Dialogs;
+using ActionCenter = SelroLor.Wpf.Ax.ActionCenter;
 
 namespace SelroLor.WinRecepcia.Ax
 {
@@ -42,7 +40,7 @@ namespace SelroLor.WinRecepcia.Ax
         /// </summary>
         public IAxEHealthCryptoController CryptoController => _cryptoController ?? (_cryptoController = new EHealthCryptoController());
 
-        public new SecurityType SecurityType { get => base.SecurityType; set => base.SecurityType = value; }
+        public new SecurityType SecurityType { get => (SecurityType)base.SecurityType; set => base.SecurityType = (SelroLor.EHealth.SecurityType)value; }
 
         /// <summary>
         /// null when there is no client or no health professional information, rather than
@@ -139,7 +137,7 @@ namespace SelroLor.WinRecepcia.Ax
                 // the examinations and medical reports consent type.
                 if (_consentCriteriaVm == null)
                     _consentCriteriaVm =
-                        new PatientConsentCriteriaViewModel(new ZapisSuhlasOsobyPrePzsVstup { AskForPin = true, PrideleneTypySuhlasu = new TypySuhlasuOsoby { VysetreniaLekarskeSpravy = true } }, consulationSaveLocked: false);
+                        new PatientConsentCriteriaViewModel(new ZapisSuhlasOsobyPrePzsVstup { AskForPin = true, PrideleneTypySuhlasu = new TypySuhlasuOsoby { VysetreniaLekarskeSpravy = true } });
                 return _consentCriteriaVm;
             }
         }
@@ -371,7 +369,7 @@ namespace SelroLor.WinRecepcia.Ax
                     ExtId = refExtId,
                     TermDate = term,
                     Note = aNote,
-                    IntervalType = aIntervalType,
+                    IntervalType = (TypCasovehoIntervalu)aIntervalType,
                     ShallSendNotification = aShellSendNotification,
                     PatientIsPzsId = aPatientId,
                     PatientBirthYear = aPatientBirthYear,

@@ -63,11 +63,11 @@ namespace SelroLor.WinRecepcia.Ax
 		/// A type of the security based on certificates used while accessing the eHealth service.
 		/// </summary>
 		/// <value>The type of the security.</value>
-		public override SecurityType SecurityType
+		public override SelroLor.EHealth.SecurityType SecurityType
 		{
 			// Read and written on the host; this class does no validation of the value.
-			get => EHealthHost.SecurityType;
-			set => EHealthHost.SecurityType = value;
+			get => (SelroLor.EHealth.SecurityType)EHealthHost.SecurityType;
+			set => EHealthHost.SecurityType = (SecurityType)value;
 		}
 
 

@@ -81,7 +81,7 @@ namespace SelroLor.WinRecepcia.Ax
 		/// Gets or sets a value indicating whether this instance is visible.
 		/// </summary>
 		/// <value><c>true</c> if this instance is visible; otherwise, <c>false</c>.</value>
-		public bool IsVisible { get => InsurerLimitsWatcherWpf.ShallShowNullCodeCount; set => InsurerLimitsWatcherWpf.ShallShowNullCodeCount = value; }
+		public bool IsVisible { get => InsurerLimitsWatcherWpf.Visibility == System.Windows.Visibility.Visible; set => InsurerLimitsWatcherWpf.Visibility = value ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed; }
 
 
 		/// <summary>

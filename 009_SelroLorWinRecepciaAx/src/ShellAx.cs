@@ -9,6 +9,7 @@ using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Threading;
 using NLog;
 using SelroLor.Utils;
+using SelroLor.Utils.Database;
 using SelroLor.Wpf;
 using SelroLor.Wpf.ActionPointStuff.ViewModel;
 using SelroLor.Wpf.Ax;
@@ -16,7 +17,8 @@ using SelroLor.Wpf.Ax.Dialogs;
 using SelroLor.Wpf.Dialogs;
 using ActionCenter = SelroLor.Wpf.Ax.ActionCenter;
 using WpfActionCenter = SelroLor.Wpf.ActionCenter;
-using LibClassBase = SelroLor.WinRecepcia.ViewModel.ViewModelBase;
+using LibClassBase = SelroLor.WinRecepcia.LibClassBase;
+using DialogService = SelroLor.Wpf.Ax.Dialogs.DialogService;
 
 namespace SelroLor.WinRecepcia.Ax
 {
@@ -168,7 +170,7 @@ namespace SelroLor.WinRecepcia.Ax
 
 		private async Task LoginAsync( int aUserId, WinRecepcia.Model.RoleType aRoleType, int aWorkingProfileId )
 		{
-			var user       = await LibClassBase.Locator.DataService.GetUserAsync( aUserId ) as User;
+			var user       = await LibClassBase.Locator.DataService.GetUserAsync( aUserId ) as Model.User;
 			var role       = LibClassBase.Locator.DataService.Roles.SingleOrDefault( x => x.RoleType == aRoleType );
 			var hProProfile = await LibClassBase.Locator.DataService.GetHealthProProfileAsync( aWorkingProfileId );
 			await CurrentSession.LoginAsync( user, role, hProProfile );
@@ -176,7 +178,7 @@ namespace SelroLor.WinRecepcia.Ax
 
 		public void SetLinkedDbPath( string aLinkedDbPath, DbDialect aSharedDbDialect )
 		{
-			base.SetLinkedDbPath( aLinkedDbPath, aSharedDbDialect );
+			base.SetLinkedDbPath( aLinkedDbPath, (DbConnectionType)aSharedDbDialect );
 		}
 
 		public void ShowMainActionCenter() => UiProxy.ShowMainActionCenter();

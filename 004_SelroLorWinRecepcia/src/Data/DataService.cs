@@ -117,7 +117,7 @@ namespace SelroLor.WinRecepcia.Data
 
             // The throw happens before SharedDbDialect and LinkedDbPath are assigned, so a
             // rejected call leaves both at their previous values.
-            if (IsLinkedSomeSqlServer && sharedDbDialect == DbConnectionType.SqLite)
+            if (IsLinkedSomeSqlServer && sharedDbDialect == DbConnectionType.Sqlite)
             {
                 throw new ArgumentException("Nepodporovaná kombinácia LinkedDbPath(MySQL) a SharedDb(SQLite).");
             }
@@ -131,11 +131,13 @@ namespace SelroLor.WinRecepcia.Data
             {
                 // sharedDbDialect=Mysql  
                 SharedDbConnectionString = PartlyConvertSomeSqlConnectionStringFromOdbc(linkedDbPath, sharedDbDialect);
-                // This writes the converted string into the exe config under SharedDb. The MySQL
-                // provider below is given that key rather than the string itself, and
-                // GetConnectionStringForSharedDb reads it back from there.
+                // This writes the converted string into the exe config under SharedDb, where
+                // GetConnectionStringForSharedDb reads it back. The provider below is given the
+                // string itself; a PostgreSQL ODBC driver gets the PostgreSQL provider.
                 AddConnectionString(SharedDbConnectionString);
-                LegacyContent=new WinRecMySqlContentProvider(1,"winrec", "Hlavná databáza WinRec", SharedDbConnectionStringKey, "", true, true);
+                LegacyContent = ConnectionStringEx.IsPostgreSqlOdbc(linkedDbPath)
+                    ? (ILegacyWinRecContentProvider)new WinRecPostgreSqlContentProvider(1,"winrec", "Hlavná databáza WinRec", SharedDbConnectionString, "", true, true)
+                    : new WinRecMySqlContentProvider(1,"winrec", "Hlavná databáza WinRec", SharedDbConnectionString, "", true, true);
             }
             else
             {
@@ -259,7 +261,7 @@ namespace SelroLor.WinRecepcia.Data
 
             if (SharedDbDialect == DbConnectionType.MySql)
                 return ConfigurationManager.ConnectionStrings[SharedDbConnectionStringKey].ConnectionString;
-            if (SharedDbDialect == DbConnectionType.SqLite)
+            if (SharedDbDialect == DbConnectionType.Sqlite)
                 return GetSqliteConnectionStringInLinkedDbPath(justDbFileName);
 
             return null;
@@ -344,10 +346,10 @@ namespace SelroLor.WinRecepcia.Data
             // holding a reference to Roles sees the new entries.
             Roles.Clear();
 
-            Roles.Add(new Role(1, "lekár", RoleType.Doctor, isEnabled: true));
-            Roles.Add(new Role(2, "sestra", RoleType.Sister, isEnabled: true));
-            Roles.Add(new Role(3, "zastupujúci lekár", RoleType.SupplyingDoctor, isEnabled: true));
-            Roles.Add(new Role(4, "zastupujúca sestra", RoleType.SupplyingSister, isEnabled: true));
+            Roles.Add(new Role(1, "lekár", RoleType.Doctor));
+            Roles.Add(new Role(2, "sestra", RoleType.Sister));
+            Roles.Add(new Role(3, "zastupujúci lekár", RoleType.SupplyingDoctor));
+            Roles.Add(new Role(4, "zastupujúca sestra", RoleType.SupplyingSister));
         }
         
         /// <summary>

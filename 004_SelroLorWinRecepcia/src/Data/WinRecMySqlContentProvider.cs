@@ -22,7 +22,8 @@ namespace SelroLor.WinRecepcia.Data
     {
         /// <summary>
         /// This is an AsyncLock. Some methods await LockAsync on it, while others use the C# lock
-        /// statement on the same object, and those two mechanisms do not exclude each other.
+        /// statement on the same object, and those two mechanisms do not exclude each other: the
+        /// LockAsync methods open their own connection from Factory, the lock methods share Connection.
         /// </summary>
         private readonly AsyncLock _thisLock = new AsyncLock();
 
@@ -39,6 +40,9 @@ namespace SelroLor.WinRecepcia.Data
             string description = "", bool isActive = true, bool isPrimary = false
         ) : base(id, abbreviation, name, connectionString, description, isActive, isPrimary)
         {
+            Factory = new OrmLiteConnectionFactory(ConnectionString, DialectProvider);
+            // Not opened here: Dapper opens and closes it around each query.
+            Connection = Factory.CreateDbConnection();
         }
         /// <summary>
         /// Each call opens its own connection from Factory and disposes it when done. The async
@@ -70,9 +74,8 @@ namespace SelroLor.WinRecepcia.Data
                              " OR tbl_Pacienti.txt_TelefonMobil LIKE @Term" +
                              " OR tbl_Pacienti.txt_Email LIKE @Term";
 
-                // This locks on the instance itself, not on _thisLock, so it does not exclude the
-                // _thisLock-guarded queries that use the same Connection.
-                lock (this)
+                // The same lock as the other queries that use the shared Connection.
+                lock (_thisLock)
                 {
                     IEnumerable<IPatient> patients = null;
                     // The search term is wrapped in % for a contains match. An empty or null term
@@ -94,7 +97,7 @@ namespace SelroLor.WinRecepcia.Data
 
                 try
                 {
-                    lock (this)
+                    lock (_thisLock)
                     {
                         patient = Connection
                             .Query<Patient>("SELECT" + GetPatientFieldList() + " FROM tbl_Pacienti" + whereAndParams, new { Id = id })
@@ -113,19 +116,19 @@ namespace SelroLor.WinRecepcia.Data
         }
 
         /// <summary>
-        /// Column aliases use square brackets so Dapper maps them onto Patient property names. The
-        /// list starts with a space because callers concatenate it directly after "SELECT".
+        /// Column aliases are the Patient property names, so Dapper maps them. The list starts
+        /// with a space because callers concatenate it directly after "SELECT".
         /// </summary>
-        private string GetPatientFieldList() =>
-            " tbl_Pacienti.id_pacienta AS [Id], tbl_Pacienti.txt_Priezvisko AS [LastName], tbl_Pacienti.txt_meno AS [FirstName], " +
-            "tbl_Pacienti.txt_RodneCislo AS [BirthNumber], tbl_Pacienti.txt_Ulica AS [Street], tbl_Pacienti.txt_Mesto AS [Town], " +
-            "tbl_Pacienti.txt_PSC AS [ZipCode], tbl_Pacienti.txt_pozn AS [Note], tbl_Pacienti.txt_Zamestanie AS [Occupation], " +
-            "tbl_Pacienti.txt_zam_adresa AS [EmployerAddress], tbl_Pacienti.txt_zam_psc AS [EmployerZipCode], " +
-            "tbl_Pacienti.txt_zam_mesto AS [EmployerTown], tbl_Pacienti.txt_kod_p AS [InsurerCode], " +
-            "tbl_Pacienti.nl_id_lekara AS [DoctorId], tbl_Pacienti.dat_DatumNarodenia AS [BirthDate], " +
-            "tbl_Pacienti.txt_TelefonDomov AS [HomePhone], tbl_Pacienti.txt_TelefonPraca AS [WorkPhone], " +
-            "tbl_Pacienti.txt_TelefonMobil AS [Mobile], tbl_Pacienti.txt_Email AS [Email], " +
-            "tbl_Pacienti.txt_Pohlavie AS [Sex], tbl_Pacienti.bol_kapitacia AS [IsOwnPatient]";
+        internal static string GetPatientFieldList() =>
+            " tbl_Pacienti.id_pacienta AS Id, tbl_Pacienti.txt_Priezvisko AS LastName, tbl_Pacienti.txt_meno AS FirstName, " +
+            "tbl_Pacienti.txt_RodneCislo AS BirthNumber, tbl_Pacienti.txt_Ulica AS Street, tbl_Pacienti.txt_Mesto AS Town, " +
+            "tbl_Pacienti.txt_PSC AS ZipCode, tbl_Pacienti.txt_pozn AS Note, tbl_Pacienti.txt_Zamestanie AS Occupation, " +
+            "tbl_Pacienti.txt_zam_adresa AS EmployerAddress, tbl_Pacienti.txt_zam_psc AS EmployerZipCode, " +
+            "tbl_Pacienti.txt_zam_mesto AS EmployerTown, tbl_Pacienti.txt_kod_p AS InsurerCode, " +
+            "tbl_Pacienti.nl_id_lekara AS DoctorId, tbl_Pacienti.dat_DatumNarodenia AS BirthDate, " +
+            "tbl_Pacienti.txt_TelefonDomov AS HomePhone, tbl_Pacienti.txt_TelefonPraca AS WorkPhone, " +
+            "tbl_Pacienti.txt_TelefonMobil AS Mobile, tbl_Pacienti.txt_Email AS Email, " +
+            "tbl_Pacienti.txt_Pohlavie AS Sex, tbl_Pacienti.bol_kapitacia AS IsOwnPatient";
 
         ///<inheritdoc/>
         public async Task<IList<HealthProProfile>> GetHealthProProfilesAsync()
@@ -158,8 +161,8 @@ namespace SelroLor.WinRecepcia.Data
             }).ConfigureAwait(false);
         }
 
-        private static string GetHealthProProfilesSelectFieldNames() =>
-            @" id_profil AS [Id], nl_id_lekara AS [UserId], txt_popis AS [ShortName], bol_root AS [IsRoot], bol_vykony AS [IsForAction], txt_kod_new AS [ACode], txt_kod_pzs AS [PCode], txt_jruz_oupzs AS [OupzsJruzId], txt_jruz_zpr AS [ZPrJruzId]";
+        internal static string GetHealthProProfilesSelectFieldNames() =>
+            @" id_profil AS Id, nl_id_lekara AS UserId, txt_popis AS ShortName, bol_root AS IsRoot, bol_vykony AS IsForAction, txt_kod_new AS ACode, txt_kod_pzs AS PCode, txt_jruz_oupzs AS OupzsJruzId, txt_jruz_zpr AS ZPrJruzId";
         ///<inheritdoc/>
         public async Task<IList<IUser>> GetUsersAsync()
         {
@@ -216,21 +219,25 @@ namespace SelroLor.WinRecepcia.Data
 
         #region Mdb
 
-        private IList<Login> GetLogins()
-        {
-            const string sql = "SELECT id_login AS [Id], txt_nazov AS [Name], " +
-                               "txt_Flags AS [Flags], " +
-                               "nl_id_owner AS [OwnerId], " +
-                               "txt_user AS [UserName], " +
-                               "txt_pswd AS [Password], " +
-                               "txt_typ AS [Type] " +
+        internal const string LoginsSql = "SELECT id_login AS Id, txt_nazov AS Name, " +
+                               "txt_Flags AS Flags, " +
+                               "nl_id_owner AS OwnerId, " +
+                               "txt_user AS UserName, " +
+                               "txt_pswd AS Password, " +
+                               "txt_typ AS Type " +
                                "FROM tbl_Login";
 
+        internal const string PzsProfileSql = "SELECT txt_ICO AS Ico, txt_dodavatel AS Name, txt_ulica AS Street, " +
+                                               "txt_PSC AS ZipCode, txt_mesto AS Town " +
+                                               "FROM tbl_Dodavatel";
+
+        private IList<Login> GetLogins()
+        {
             try
             {
                 lock (_thisLock)
                 {
-                    var logins = Connection.Query<Login>(sql).ToList();
+                    var logins = Connection.Query<Login>(LoginsSql).ToList();
                     return logins;
                 }
             }
@@ -255,15 +262,11 @@ namespace SelroLor.WinRecepcia.Data
         {
             try
             {
-                const string sql = "SELECT txt_ICO AS [Ico], txt_dodavatel AS [Name], txt_ulica AS [Street], " +
-                                   "txt_PSC AS [ZipCode], txt_mesto AS [Town] " +
-                                   "FROM tbl_Dodavatel";
-
                 lock (_thisLock)
                 {
                     // SingleOrDefault returns null for an empty table and throws when
                     // tbl_Dodavatel holds more than one row.
-                    var pzsProfile = Connection.Query<PzsProfile>(sql).SingleOrDefault();
+                    var pzsProfile = Connection.Query<PzsProfile>(PzsProfileSql).SingleOrDefault();
                     return pzsProfile;
                 }
             }

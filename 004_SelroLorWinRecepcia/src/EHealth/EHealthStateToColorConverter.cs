@@ -1,8 +1,6 @@
 using System;
-using SelroLor.EHealth.Misc;
 using System.Globalization;
 using System.Windows.Data;
-using SelroLor.WinRecepcia.EHealth.EzdravotnictvoServices;
 using System.Windows.Media;
 
 namespace SelroLor.WinRecepcia.EHealth

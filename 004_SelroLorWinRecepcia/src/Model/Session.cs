@@ -77,7 +77,9 @@ namespace SelroLor.WinRecepcia.Model
             workingProfile = HProProfiles?.FirstOrDefault();
         }
         else
-          workingProfile = HProProfiles?.SingleOrDefault(x => x.Id == workingProfile.Id);
+          // A profile that is not among the user's own (e.g. a nurse working under a doctor's
+          // profile) is kept as given.
+          workingProfile = HProProfiles?.SingleOrDefault(x => x.Id == workingProfile.Id) ?? workingProfile;
 
         ActiveWorkingProfile = workingProfile;
         Role = role;

@@ -163,10 +163,9 @@ namespace SelroLor.WinRecepcia.ViewModel
     {
       Users = new ObservableCollection<IUser>(await LibClassBase.Locator.DataService.GetUsersAsync());
       // Profiles must exist before SelectedUser is assigned, because its setter filters Profiles.
-      // Since it is empty here, the selected user gets no profiles.
-      Profiles = new ObservableCollection<HealthProProfile>();
-      // Throws ArgumentOutOfRangeException when the service returns no users.
-      SelectedUser = Users[0];
+      Profiles = new ObservableCollection<HealthProProfile>(await LibClassBase.Locator.DataService.GetHealthProProfilesAsync());
+      // No user is selected when the service returns no users.
+      SelectedUser = Users.FirstOrDefault();
     }
 
     private PropertyHelper PropertyHelper { get; set; }

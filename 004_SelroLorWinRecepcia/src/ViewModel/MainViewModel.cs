@@ -3,7 +3,6 @@ using GalaSoft.MvvmLight.Threading;
 using NLog;
 using Nito.Mvvm.CalculatedProperties;
 using SelroLor.WinRecepcia.Connectors.EHealth.ViewModel;
-using SelroLor.WinRecepcia.Globalization;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -36,6 +35,7 @@ namespace SelroLor.WinRecepcia.ViewModel
     private void InitConnectorsVms()
     {
       Logger?.Trace("InitConnectorsVms BEGIN");
+      this.Shell?.EhConnector?.InitMainViewModel(this);
 
       Logger?.Trace("InitConnectorsVms END");
     }

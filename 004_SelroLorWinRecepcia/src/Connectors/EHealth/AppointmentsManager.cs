@@ -19,7 +19,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
 {
   /// <summary>
   /// Handles the create, change and close requests for appointments and the clinic's online-booking
-  /// registration. Each request starts by marking rows Uploading, and the matching After* handler
+  /// registration. Each request starts by marking rows Sending, and the matching After* handler
   /// records the outcome.
   /// </summary>
   public class AppointmentsManager : IEHealthAppointmentsServices
@@ -44,7 +44,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
     /// <summary>
     /// Evaluates to null if any link in the chain is missing.
     /// </summary>
-    public string OupzsJruzId => Connector?.Client?.HealthProfessionalInformations?.Department?.Value;
+    public string OupzsJruzId => Connector?.Client?.HealthProfessionalInformations?.Department.Value;
     #endregion Connector
 
 
@@ -61,7 +61,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
       {
         // Change and close work on appointments that already have an ExtId, so their rows are
         // matched by ExtId. Create matches by Id instead.
-        await UpdateAppointmentsStateByExtIdAsync(appointments, EHealthSendState.Uploading);
+        await UpdateAppointmentsStateByExtIdAsync(appointments, EHealthSendState.Sending);
 
         var plannedAppointments = GetNaplanovanaObjednavkaList(appointments);
         var info = CreateOrSetAppointmentsInfo(appointments);
@@ -158,7 +158,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
 
         // The match is by Id rather than ExtId because a newly created appointment may only just
         // have received its ExtId in memory. This write is what stores it in the database.
-        await UpdateAppointmentsExtIdAndState(appointments, EHealthSendState.Uploading);
+        await UpdateAppointmentsExtIdAndState(appointments, EHealthSendState.Sending);
 
         var _ = Connector.Client.VytvorObjednavkuAsync(new VytvorObjednavkuVstup
         {
@@ -317,9 +317,9 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
     private async Task UpdateAppointmentsWithEhError(IEnumerable<Appointment> appointments, EhError ehError, bool isRequestQueued, string procName)
     {
       // A queued request is still pending delivery and is marked Queued. Any other failure is
-      // final and marked Refused. Either way, every appointment in the batch gets the same error
+      // final and marked Error. Either way, every appointment in the batch gets the same error
       // JSON.
-      var sendState = isRequestQueued ? EHealthSendState.Queued : EHealthSendState.Refused;
+      var sendState = isRequestQueued ? EHealthSendState.Queued : EHealthSendState.Error;
       var ehErrorJson = ehError.ToJson();
       foreach (var appointment in appointments)
       {
@@ -365,7 +365,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
       Logger?.Trace("StartCloseAsync BEGIN");
       try
       {
-        await UpdateAppointmentsStateByExtIdAsync(appointments, EHealthSendState.Uploading);
+        await UpdateAppointmentsStateByExtIdAsync(appointments, EHealthSendState.Sending);
 
         var zoznamObjednavok = CreateUzatvorenaObjednavkaArray(appointments);
         var info = CreateOrSetAppointmentsInfo(appointments);
@@ -392,7 +392,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
       foreach (var appointment in appointments)
       {
         // Only appointments with a Status are sent to be closed. All of them were still marked
-        // Uploading beforehand in StartCloseAsync.
+        // Sending beforehand in StartCloseAsync.
         if (appointment.Status != null)
         {
           var uzatvorenaObjednavka = new UzatvorenaObjednavka
@@ -459,7 +459,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
     public async Task SendRegistrationAsync(AppointmentsRegistration registration)
     {
       Logger?.Trace("SendRegistrationAsync BEGIN");
-      await SaveAppointmentsRegistrationState(registration, EHealthSendState.Uploading);
+      await SaveAppointmentsRegistrationState(registration, EHealthSendState.Sending);
 
       var info = CreateRegistrationInfo(registration);
       // The handler is attached for each send and detaches itself on the first completion, so it
@@ -486,7 +486,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         {
           Hodnota = registration.OupzsEmail,
           PublikovanyKontakt = false,
-          TypKontaktu = TypKontaktu.EMAIL
+          TypKontaktu = TypKontaktu.Email
         });
       }
       if (!string.IsNullOrWhiteSpace(registration.OupzsPhone))
@@ -495,7 +495,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         {
           Hodnota = registration.OupzsPhone,
           PublikovanyKontakt = false,
-          TypKontaktu = TypKontaktu.TELEFON
+          TypKontaktu = TypKontaktu.TelefonneCislo
         });
       }
       return contacts;
@@ -503,6 +503,8 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
 
     private async void EHealthClient_AfterSendAppointmentsRegistration(EHealthClient s, RequestCompletedEventArgs<ZapisRegistraciuOupzsVystup> e)
     {
+      // Completions run from the queue are processed by the connector, not here.
+      if (e.RunsFromQueue) { return; }
       // Unsubscribing happens before processing, so an exception in processing cannot leave the
       // handler attached.
       s.ZapisRegistraciuOupzsCompleted -= EHealthClient_AfterSendAppointmentsRegistration;
@@ -609,7 +611,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
           continue;
         }
         // States are paired with appointments by ExtId. A state whose ExtId is not in the snapshot
-        // is only traced and skipped, so that row keeps its Uploading state.
+        // is only traced and skipped, so that row keeps its Sending state.
         var appointment = appointments.FirstOrDefault(x => x.ExtId == newState.ExterneId);
         if (appointment == null)
         {
@@ -618,16 +620,16 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         }
 
         // An empty or "0" KodChyby counts as success. Any other code marks only that one
-        // appointment Refused; the others in the batch are unaffected.
+        // appointment Error; the others in the batch are unaffected.
         if (string.IsNullOrWhiteSpace(newState.KodChyby) || newState.KodChyby == "0")
         {
           okCount++;
-          // NEMA_ISOO in a successful response removes the local row instead of updating it, and
+          // Zrusena in a successful response removes the local row instead of updating it, and
           // the user is told the appointment was cancelled.
-          if (newState.NovyStav != StavObjednavky.NEMA_ISOO)
+          if (newState.NovyStav != StavObjednavky.Zrusena)
           {
             appointment.EhErrorJson = null;
-            appointment.SendState = EHealthSendState.Sent;
+            appointment.SendState = EHealthSendState.Ok;
             // If the response leaves status or term empty, the previous local value is kept.
             // IsooId, by contrast, is always overwritten.
             appointment.Status = newState.NovyStav ?? appointment.Status;
@@ -657,7 +659,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         else
         {
           Logger?.Error(procName + " Code: " + newState.KodChyby + "; Description: " + newState.PopisChyby);
-          appointment.SendState = EHealthSendState.Refused;
+          appointment.SendState = EHealthSendState.Error;
           appointment.EhErrorJson = new EhError(newState.KodChyby, newState.PopisChyby) { Title = "NZIS: " + errorTitle }.ToJson();
           await UpdateAppointmentAsync(new
           {
@@ -722,8 +724,8 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         var ehError = GetOverallRegistrationRequestError(e, info, "AfterSendAppointmentsRegistrationAsync");
         if (ehError != null)
         {
-          // A queued request gives Queued, otherwise Refused, the same rule used for appointments.
-          registration.SendState = e.IsQueued ? EHealthSendState.Queued : EHealthSendState.Refused;
+          // A queued request gives Queued, otherwise Error, the same rule used for appointments.
+          registration.SendState = e.IsQueued ? EHealthSendState.Queued : EHealthSendState.Error;
           registration.EhErrorJson = ehError.ToJson();
           // Empty parts collapse before the joins. For example, Code "E1", Title "T", Message "M"
           // and an empty Description give "E1\nT\nM\n", which becomes "E1: T: M" after Trim and
@@ -734,7 +736,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         else
         {
           registration.EhErrorJson = null;
-          registration.SendState = EHealthSendState.Sent;
+          registration.SendState = EHealthSendState.Ok;
           registration.IsooId = e.Response.IdRegistracie;
           Connector.ShowSendAppointmentsRegistrationNotification(registration.Id, "Registrácia do ISOO bola prijatá.", registration.OupzsCode, "s", 30d, false);
         }
@@ -850,7 +852,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
     {
       // The registration is looked up by the department value of the current professional
       // information, which may be null.
-      Registration = await Connector.Database.GetAppointmentsRegistrationAsync(Connector.Client.HealthProfessionalInformations?.Department?.Value);
+      Registration = await Connector.Database.GetAppointmentsRegistrationAsync(Connector.Client.HealthProfessionalInformations?.Department.Value);
       // When nothing is stored yet, a default is built from the active session's working profile
       // and user contacts. It is not saved at this point.
       if (Registration == null) // tak nastane iba ak by sa niekto dostal k registracii do zaciatku jej evidovania
@@ -859,7 +861,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         {
           OupzsCode = Connector.Shell.CurrentSession.ActiveWorkingProfile.PCode,
           OupzsEmail = Connector.Shell.CurrentSession.User.Email,
-          OupzsJruzId = Connector.Client.HealthProfessionalInformations?.Department?.Value,
+          OupzsJruzId = Connector.Client.HealthProfessionalInformations?.Department.Value,
           OupzsPhone = Connector.Shell.CurrentSession.User.Mobile,
         };
       }

@@ -2,10 +2,10 @@ using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Win32;
 using NLog;
+using ServiceStack;
 using ServiceStack.Text;
 using SelroLor.EHealth;
 using SelroLor.EHealth.Api;
-using SelroLor.EHealth.Data.Dao;
 using SelroLor.EHealth.Events;
 using SelroLor.EHealth.Modules.SmartCard;
 using SelroLor.EHealth.Params;
@@ -15,13 +15,10 @@ using SelroLor.EHealth.Ui.Model;
 using SelroLor.EHealth.Ui.ViewModel;
 using SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar;
 using SelroLor.Utils;
-using SelroLor.Utils.Common;
 using SelroLor.Utils.Database;
 using SelroLor.WinRecepcia.Connectors.EHealth.ViewModel;
-using SelroLor.WinRecepcia.Data.DAO;
 using SelroLor.WinRecepcia.Data.Interfaces;
 using SelroLor.WinRecepcia.EHealth;
-using SelroLor.WinRecepcia.Helpers;
 using SelroLor.WinRecepcia.Messages;
 using SelroLor.WinRecepcia.Model;
 using SelroLor.WinRecepcia.Properties;
@@ -34,7 +31,6 @@ using SelroLor.Wpf.ActionPointStuff.ViewModel;
 using SelroLor.Wpf.Dialogs;
 using SelroLor.Wpf.Fx;
 using SelroLor.Wpf.ViewModels;
-using SelroLor.WPF;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -252,6 +248,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         protected override void Init(Shell shell)
         {
             base.Init(shell);
+            Shell.EhConnector = this;
             ActionCenter = Shell.GetNewActionCenter("EHealthActionCenter", false);
 
             InitGlobalConfiguration();
@@ -380,10 +377,10 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         public JruzCodingSchemeEntry? ChooseDisplayExamModality() => Presenter?.ChooseDisplayExamModality() as JruzCodingSchemeEntry?;
 
         /// <summary>
-        /// This relies on the enum order: any state above WrongHealthProfessionalCardActive means
+        /// This relies on the enum order: any state above LoginAndCardDoNotMatch means
         /// the card code matches the profile code.
         /// </summary>
-        public bool DoZPrJruzCodesMatch => Client?.AuthenticationState > AuthenticationState.WrongHealthProfessionalCardActive;
+        public bool DoZPrJruzCodesMatch => Client?.AuthenticationState > AuthenticationState.LoginAndCardDoNotMatch;
 
         public bool IsAuthenticated => Client?.IsAuthenticated ?? false;
 
@@ -608,7 +605,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
             InitializeClientCodingSchemeSqliteDataProvider();
             InitializeClientSqliteDataProvider();
             InitializeClientTaskScheduler();
-            Database.InitializeIsPzsSharedDbFactory(LibClassBase.Locator?.DataService?.SharedDbConnectionString, DbConnectionType.Sqlite);
+            Database.InitializeIsPzsSharedDbFactory(LibClassBase.Locator?.DataService?.SharedDbConnectionString, LibClassBase.Locator?.DataService?.SharedDbDialect ?? DbConnectionType.Sqlite);
         }
 
         private void Client_HealthProfessionalInformationsChanged(Object sender, ValueChangedEventArgs<HealthProfessionalInformations> e)
@@ -1126,28 +1123,29 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
             Boolean result, ask;
 
             // The loop repeats while the user answers Yes, so a card inserted after the prompt is
-            // checked again. Only Authenticated and LoggingOutInProgress return false, meaning do
+            // checked again. Only Authenticated, LoggedOut and MissingOrInvalidSamlToken (card
+            // right, PIN still to be entered: CanUseEHealth asks for it) return false, meaning do
             // not suspend. Any other state, including states added to the enum later, returns
             // true.
             do
             {
                 switch (Client.AuthenticationState)
                 {
-                    case AuthenticationState.NotInitialized:
-                    case AuthenticationState.TerminusDenied:
+                    case AuthenticationState.NotAuthenticated:
+                    case AuthenticationState.MissingLogin:
                     {
                         result = true;
                         ask = false;
                         break;
                     }
-                    case AuthenticationState.NoHealthProfessionalCard:
+                    case AuthenticationState.MissingOrInvalidCard:
                     {
                         result = true;
                         ask = DialogService.ShowWarning("V čítačke nie je vložená karta ePZP alebo bol problém pri jej načítaní." + caption, "Kontrola karty ePZP", MessageBoxButton.YesNo,
                             MessageBoxResult.Yes) == MessageBoxResult.Yes;
                         break;
                     }
-                    case AuthenticationState.WrongHealthProfessionalCardActive:
+                    case AuthenticationState.LoginAndCardDoNotMatch:
                     {
                         result = true;
                         ask = DialogService.ShowWarning("V čítačke je vložená karta ePZP iného používateľa ako je prihlásený." + $"{nl}{nl}" +
@@ -1156,7 +1154,8 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
                             MessageBoxResult.Yes) == MessageBoxResult.Yes;
                         break;
                     }
-                    case AuthenticationState.LoggingOutInProgress:
+                    case AuthenticationState.LoggedOut:
+                    case AuthenticationState.MissingOrInvalidSamlToken:
                     case AuthenticationState.Authenticated:
                     {
                         result = false;
@@ -1303,8 +1302,6 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         }
         #endregion Private methods
 
-        protected static Logger Logger { get; set; }
-
         #region Private methods
 
         private void ShowEhAppointments(ActionClickedMessage msg)
@@ -1340,7 +1337,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
                     if (item.OupzsJruzId == null) { item.OupzsJruzId = Client.HealthProfessionalInformations.Department.Value; }
                 }
 
-                result = DialogService.ShowDialog(new AppointmentItemViewModel(AppointmentsManager, item, true), new AppointmentItemParams(AppointmentsManager.Registration, AppointmentAction.Sent), 540, 580);
+                result = (bool?)DialogService.ShowDialog(new AppointmentItemViewModel(AppointmentsManager, item, true), new AppointmentItemParams(AppointmentsManager.Registration, AppointmentAction.Create), 540, 580);
             }
             catch (Exception ex)
             {
@@ -1360,7 +1357,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
             {
                 var item = await Database.GetAppointmentWhereAsync(where);
                 var vm = new AppointmentItemViewModel(AppointmentsManager, item, false);
-                result = DialogService.ShowDialog(vm, new AppointmentItemParams(AppointmentsManager.Registration, AppointmentAction.Sent), 420, 580);
+                result = (bool?)DialogService.ShowDialog(vm, new AppointmentItemParams(AppointmentsManager.Registration, AppointmentAction.Create), 420, 580);
             }
             catch (Exception ex)
             {
@@ -1399,7 +1396,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
                 {
                     var vm = new AppointmentItemViewModel(AppointmentsManager, oldItem, false);
                     vm.Model.TermDate = newTermDate;
-                    result = DialogService.ShowDialog(vm, new AppointmentItemParams(AppointmentsManager.Registration, AppointmentAction.Changed), 420, 580);
+                    result = (bool?)DialogService.ShowDialog(vm, new AppointmentItemParams(AppointmentsManager.Registration, AppointmentAction.Change), 420, 580);
                 }
             }
             catch (Exception ex)
@@ -1434,7 +1431,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
                 else
                 {
                     var vm = new AppointmentItemViewModel(AppointmentsManager, oldItem, false);
-                    result = DialogService.ShowDialog(vm, new AppointmentItemParams(AppointmentsManager.Registration, AppointmentAction.Closed), 420, 580);
+                    result = (bool?)DialogService.ShowDialog(vm, new AppointmentItemParams(AppointmentsManager.Registration, AppointmentAction.Close), 420, 580);
                 }
             }
             catch (Exception ex)
@@ -2095,7 +2092,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         /// </summary>
         private static IMessage GetErrorMessageFromException(AggregateException ex, String title, String message)
         {
-            var errorMessage = ex != null ? GetAllMessages(ex.InnerExceptions) : Indent(ex);
+            var errorMessage = ex != null ? GetAllMessages(ex.InnerExceptions) : string.Empty;
             return new ErrorMessage(message, title, errorMessage);
         }
 
@@ -2142,7 +2139,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
                 PatientLastName = "Vzorový",
                 PatientEmail = "jan.vzorovy@mail.example",
                 PatientPhone = "0900000000",
-                IntervalType = TypCasovehoIntervalu.Vsetky,
+                IntervalType = TypCasovehoIntervalu.OtvaracieHodiny,
                 Note = "in memoriam"
             });
         }
@@ -2160,7 +2157,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
             SetForegroundWindow(DialogService.ActiveWindowHandle);
             // The dialog is shown on the UI thread, because the signing callback may arrive on
             // another thread. A closed or cancelled dialog counts as not accepted.
-            var result = Application.Current.Dispatcher.Invoke(() => DialogService.ShowDialog(new HtmlDocumentAcceptViewModel(), new HtmlDocumentAcceptInput { HtmlDocumentString = xmlDocument }, 1024, 768)) ?? false;
+            var result = Application.Current.Dispatcher.Invoke(() => (bool?)DialogService.ShowDialog(new HtmlDocumentAcceptViewModel(), new HtmlDocumentAcceptInput { HtmlDocumentString = xmlDocument }, 1024, 768)) ?? false;
             var browserHwnd = GetHandleOfTitledWindow("Portál lekárov");
             if (browserHwnd != IntPtr.Zero)
             {

@@ -4,7 +4,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
 {
     /// <summary>
     /// The members are virtual so that a subclass can override them. The defaults have eHealth on,
-    /// per-user suspension off and query-string security.
+    /// per-user suspension off and VPN security.
     /// </summary>
     public class Settings
     {
@@ -15,6 +15,6 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         public virtual bool ShallUseEHealthQueue { get => Properties.Settings.Default.ShallUseEHealthQueue; }
         public virtual bool ShallUseEHealth { get; set; } = true;
         public virtual bool IsSuspendedPerUser { get; set; } = false;
-        public virtual SecurityType SecurityType { get; set; } = SecurityType.QueryString;
+        public virtual SecurityType SecurityType { get; set; } = SecurityType.Vpn;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
+using Npgsql;
 using SelroLor.Utils.Database;
 
 namespace SelroLor.WinRecepcia.Fx.Data
@@ -8,14 +9,50 @@ namespace SelroLor.WinRecepcia.Fx.Data
   public static class ConnectionStringEx
   {
     /// <summary>
-    /// Rebuilds an ODBC-style string and drops every key that MySqlConnectionStringBuilder rejects.
+    /// Rebuilds an ODBC-style string and drops every key that MySqlConnectionStringBuilder rejects
+    /// (NpgsqlConnectionStringBuilder for a PostgreSQL ODBC driver).
     /// The dropped keys are returned in removed as "key1;key2;".
     /// </summary>
     public static string FromOdbc(string odbcConnectionString, DbConnectionType sharedDbDialect, out string removed)
     {
       var items = odbcConnectionString.Split(new [] { ';' }, StringSplitOptions.RemoveEmptyEntries);
       var keysValues = GetKeysValues(items);
+      if (IsPostgreSqlOdbc(odbcConnectionString))
+      {
+        return RemoveInvalidPostgreSqlConnectionStringKeys(keysValues, out removed);
+      }
       return RemoveInvalidConnectionStringKeys(keysValues, sharedDbDialect, out removed);
+    }
+
+    /// <summary>
+    /// True for an ODBC string naming a PostgreSQL driver, e.g. "DRIVER={PostgreSQL Unicode};...".
+    /// Spaces are ignored and the match is case-sensitive, as in DataService.
+    /// </summary>
+    public static bool IsPostgreSqlOdbc(string odbcConnectionString)
+    {
+      return odbcConnectionString.Replace(" ", "").Contains("DRIVER={PostgreSQL");
+    }
+
+    /// <summary>
+    /// Npgsql reports a rejected key without naming it, so each key is tried on its own.
+    /// </summary>
+    private static string RemoveInvalidPostgreSqlConnectionStringKeys(Dictionary<string, string> keysValues, out string removed)
+    {
+      removed = string.Empty;
+      var builder = new NpgsqlConnectionStringBuilder();
+      foreach (var keyValuePair in keysValues)
+      {
+        try
+        {
+          builder[keyValuePair.Key] = keyValuePair.Value;
+        }
+        catch (Exception ex) when (ex is ArgumentException || ex is FormatException)
+        {
+          removed = $"{removed}{keyValuePair.Key};";
+        }
+      }
+
+      return builder.ConnectionString;
     }
 
     private static string RemoveInvalidConnectionStringKeys(Dictionary<string, string> keysValues, DbConnectionType sharedDbDialect, out string removed)
@@ -29,7 +66,7 @@ namespace SelroLor.WinRecepcia.Fx.Data
           retVal = GetConnectionStringFromDictionary(keysValues);
           // The builder throws ArgumentException with ParamName set to the unsupported key. That
           // key is removed and the build is retried.
-          MySqlConnectionStringBuilder temp = new MySqlConnectionStringBuilder(retVal, false);
+          MySqlConnectionStringBuilder temp = new MySqlConnectionStringBuilder(retVal);
         }
         catch (ArgumentException ex)
         {
