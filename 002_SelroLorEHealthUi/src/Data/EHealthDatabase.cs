@@ -73,6 +73,12 @@ namespace SelroLor.EHealth.Ui.Data
                 Logger?.Warn($"{nameof(InitializeIsPzsSharedDbFactory)} Neznamy DB dialekt: {dbDialect}.");
             }
 
+            // The business objects' records (sick notes, restrictions, birth grants) live in the same database.
+            if (IsPzsSharedDbFactory != null)
+            {
+                SelroLor.EHealth.Bl.DataAccess.EHealthDal.Register(IsPzsSharedDbFactory.CreateDbConnection);
+            }
+
             Logger?.Trace($"InitializeIsPzsSharedDbFactory END");
         }
 
