@@ -46,7 +46,6 @@ namespace ziadanky
         public string diagnozy = "";
         public DateTime cas_vzorky = DateTime.Now;
         public string poznamky = "";
-        public string ident = "";
         public int samoplekar = 0;
         public int samoplpaci = 0;
         public string idnavrat = "";

@@ -233,7 +233,6 @@ namespace ziadanky
             u.meno = p.meno;
             u.datn = p.datnar;
             u.poistovna = p.poistovna;
-            u.ident = p.identifikacia;
             u.diagnozy = txt_diagnozy.Text.Trim();
             u.poznamky = txt_poznamky.Text;
             u.cas_vzorky = dtp_cas.Value;

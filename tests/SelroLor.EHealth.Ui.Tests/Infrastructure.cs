@@ -24,17 +24,11 @@ namespace SelroLor.EHealth.Ui.Tests
         }
 
         public event EHealthSmartCardManagerDelegates.SmartCardStateChangedHandler SmartCardStateChanged;
-        public event EHealthSmartCardManagerDelegates.IsInitializedChangedHandler IsInitializedChanged;
-        public event EHealthSmartCardManagerDelegates.IsInitializingChangedHandler IsInitializingChanged;
         public event EHealthSmartCardManagerDelegates.PatientInfrmationsOnCardChangedHandler PatientInformationsOnCardChanged;
         public event EHealthSmartCardManagerDelegates.DoctorInformationsOnCardChangedHandler DoctorJruzIdOnCardChanged;
-        public event EHealthSmartCardManagerDelegates.IsServerRunningChangedHandler IsServerRunningChanged;
 
-        public bool IsServerRunning => false;
         public SmartCard ActiveDoctorCard { get; }
-        public SmartCard ActivePatientCard => null;
         public bool IsInitialized { get; private set; }
-        public bool IsInitializing => false;
         public HealthProfessionalCardInformations ActiveHealthProfessionalCardInformations { get; }
         public PatientInformations ActivePatientCardInformations => null;
 
@@ -44,10 +38,6 @@ namespace SelroLor.EHealth.Ui.Tests
             DoctorJruzIdOnCardChanged?.Invoke(this, new ValueChangedEventArgs<HealthProfessionalCardInformations>(null, ActiveHealthProfessionalCardInformations));
             return Task.CompletedTask;
         }
-
-        public void StartServer() { }
-
-        public void StopServer() { }
     }
 
     /// <summary>

@@ -18,9 +18,7 @@ namespace BarcodeLib
 
     public enum SaveTypes
     {
-        JPG,
-        PNG,
-        BMP
+        JPG
     }
 
     public enum LabelPositions
@@ -36,12 +34,9 @@ namespace BarcodeLib
         public LabelPositions LabelPosition { get; set; } = LabelPositions.BOTTOMCENTER;
         public Font LabelFont { get; set; } = new Font("Arial", 8);
         public Color BackColor { get; set; } = Color.White;
-        public Color ForeColor { get; set; } = Color.Black;
         public TYPE EncodedType { get; set; } = TYPE.CODE128;
         public int Height { get; set; } = 150;
         public int Width { get; set; } = 300;
-        public string RawData { get; private set; }
-        public Image EncodedImage { get { return encodedImage; } }
 
         /// <summary>
         /// Encodes pdata as a CODE128 symbol of Width x Height pixels, with the text under the
@@ -54,19 +49,18 @@ namespace BarcodeLib
                 throw new Exception("EENCODE-1: Input data not allowed to be blank.");
             }
             EncodedType = ptype;
-            RawData = pdata;
             BarcodeWriter writer = new BarcodeWriter
             {
                 Format = BarcodeFormat.CODE_128,
                 Options = new EncodingOptions { Width = Width, Height = Height, PureBarcode = !IncludeLabel, Margin = 2 },
-                Renderer = new BitmapRenderer { Background = BackColor, Foreground = ForeColor, TextFont = LabelFont }
+                Renderer = new BitmapRenderer { Background = BackColor, Foreground = Color.Black, TextFont = LabelFont }
             };
             encodedImage = writer.Write(pdata);
             return encodedImage;
         }
 
         /// <summary>
-        /// Writes the last encoded image to pfilename in the given format.
+        /// Writes the last encoded image to pfilename as JPEG, the one format the module asks for.
         /// </summary>
         public void SaveImage(string pfilename, SaveTypes pformat)
         {
@@ -74,11 +68,10 @@ namespace BarcodeLib
             {
                 throw new Exception("ESAVEIMAGE-1: Image not encoded yet.");
             }
-            ImageFormat format = pformat == SaveTypes.PNG ? ImageFormat.Png : pformat == SaveTypes.BMP ? ImageFormat.Bmp : ImageFormat.Jpeg;
             // Through a managed stream, so the path goes through the runtime's file API.
             using (FileStream fs = File.Create(pfilename))
             {
-                encodedImage.Save(fs, format);
+                encodedImage.Save(fs, ImageFormat.Jpeg);
             }
         }
     }

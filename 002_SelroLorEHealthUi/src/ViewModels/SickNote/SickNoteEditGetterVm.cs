@@ -281,7 +281,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
             // Only notes already known to the registry with an external id are refreshed, and not
             // while a send or delete is in flight, so the in-progress local state is not
             // overwritten by the registry copy.
-            if (!Model.IsEhNew && !string.IsNullOrWhiteSpace(Model.ExtIdValue) && Model.EHealthSendState != EHealthSendState.Sending && Model.EHealthSendState != EHealthSendState.Sending)
+            if (!Model.IsEhNew && !string.IsNullOrWhiteSpace(Model.ExtIdValue) && Model.EHealthSendState != EHealthSendState.Sending)
             {
                 // načítanie najnovšej verzie z NZIS
 

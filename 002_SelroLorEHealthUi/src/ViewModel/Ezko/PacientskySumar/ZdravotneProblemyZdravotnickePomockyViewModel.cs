@@ -26,7 +26,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         public JruzExtId ExtId => Model?.Original?.Id ?? default(JruzExtId);
      
         /// <summary>
-        /// A missing record reports NesledovaneSO.
+        /// A missing record reports the default state (Draft).
         /// </summary>
         public StavZaznamu RecordState => Model?.Original?.StavZaznamu ?? default(StavZaznamu);
 
