@@ -783,19 +783,23 @@ namespace ziadanky
                     if (command.ExecuteNonQuery() > 0)
                     {
 
-                        command = connection.CreateCommand();
-                        command.Transaction = trans;
-                        // The child rows are keyed by the highest autoid0 for this birth number
-                        // and request form. This is the row just inserted, or the newest one for
-                        // the same patient and form.
-                        command.CommandText = "select MAX(autoid0) as maxcislo from ziadanky_odoslane_s where rc=@rc and id_ziad=@id_ziad";
-                        command.Parameters.Add(Param(command,pziadanka.pacient.rodnecislo, "rc"));
-                        command.Parameters.Add(Param(command,pziadanka.udaje.id_ziad, "id_ziad"));
-                        reader = command.ExecuteReader();
+                        // The child rows are keyed by the edited row's own autoid0; after an
+                        // insert, by the highest autoid0 for this birth number and request form,
+                        // which is the row just inserted.
+                        int idlisty_ziadanky = pziadanka.udaje.idziadanky_odoslane_s;
+                        if (pocetrec == 0)
+                        {
+                            command = connection.CreateCommand();
+                            command.Transaction = trans;
+                            command.CommandText = "select MAX(autoid0) as maxcislo from ziadanky_odoslane_s where rc=@rc and id_ziad=@id_ziad";
+                            command.Parameters.Add(Param(command,pziadanka.pacient.rodnecislo, "rc"));
+                            command.Parameters.Add(Param(command,pziadanka.udaje.id_ziad, "id_ziad"));
+                            reader = command.ExecuteReader();
 
-                        reader.Read();
-                        int idlisty_ziadanky = reader.GetInt32(0);
-                        reader.Close();
+                            reader.Read();
+                            idlisty_ziadanky = reader.GetInt32(0);
+                            reader.Close();
+                        }
                         // The test, material and clinical rows are cleared and then rewritten in
                         // full. Each save therefore replaces the earlier set; a row missing from
                         // the lists is gone afterwards.

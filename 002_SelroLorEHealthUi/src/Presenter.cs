@@ -9,6 +9,8 @@ using SelroLor.EHealth.Ui.Data;
 using SelroLor.Wpf.Dialogs;
 using SelroLor.EHealth.Ui.ViewModel;
 using SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar;
+using SelroLor.EHealth.Ui.ViewModels.BirthGrant;
+using SelroLor.EHealth.Ui.ViewModels.SickNote;
 using SelroLor.Utils;
 using SelroLor.Wpf;
 using SelroLor.Wpf.Fx;
@@ -279,5 +281,11 @@ namespace SelroLor.EHealth.Ui
             var res = DialogService.ShowDialog(vm, input);
             return res;
         }
+
+        public SickNoteListResult ShowSickNoteList(SickNoteListInput input) =>
+            DialogService.ShowDialog(new SickNoteListVm(input), input) as SickNoteListResult;
+
+        public BirthGrantResult ShowBirthGrant(BirthGrantInput input) =>
+            DialogService.ShowDialog(new BirthGrantEditGetterVm(Client, input.PatientBirthNumber), input) as BirthGrantResult;
     }
 }

@@ -185,6 +185,7 @@ namespace SelroLor.WinRecepcia.Ax
 
         public void HideActionCenter()
         {
+            ActionCenter.Hide();
         }
 
         public void Init(Shell shell, IAxEHealthHost eHealthHost)
@@ -350,6 +351,7 @@ namespace SelroLor.WinRecepcia.Ax
 
         public void ShowActionCenter()
         {
+            ActionCenter.Show();
         }
 
         public bool ShowNewAppointment(int aObjednanieId, string aDateTime, string aNote, int aPatientId, string aPatientBirthYear, string aPatientLastName, string aPatientFirstName, string aPatientPhone, string aPatientEmail, ref string refExtId, EHealthTypCasovehoIntervalu aIntervalType = EHealthTypCasovehoIntervalu.DoplnkoveOrdinacneHodiny, bool aShellSendNotification = false, int aOwnerHwnd = 0)

@@ -102,6 +102,21 @@ namespace SelroLor.WinRecepcia.Ax
 
 
 		/// <summary>
+		/// Action Center of the eHealth connector.
+		/// </summary>
+		private DismissableWindow EHealthActionCenterWin =>
+			_eHealthActionCenterWin ?? (_eHealthActionCenterWin = new DismissableWindow(Vm.EHealthActionCenterVm.ActionCenterVm,
+																						null,
+																						(Int64)MainFormHost.Hwnd,
+																						HorizontalAlignment.Right,
+																						VerticalAlignment.Stretch,
+																						Double.NaN,
+																						DismissableWindowMarginTop,
+																						Double.NaN,
+																						DismissableWindowMarginBottom));
+
+
+		/// <summary>
 		/// Action Center with the help
 		/// </summary>
 		private DismissableWindow MainActionCenterWin =>
@@ -150,6 +165,8 @@ namespace SelroLor.WinRecepcia.Ax
 																				DismissableWindowMarginBottom));
 
 
+		private DismissableWindow _eHealthActionCenterWin;
+
 		private DismissableWindow _mainActionCenterWin;
 
 		private ToastsWindow _toastsWindow;
@@ -188,6 +205,10 @@ namespace SelroLor.WinRecepcia.Ax
 			}
 			else if (message.ViewModelId == Vm.EHealthActionCenterVm.ActionCenterVm.ViewModelId)
 			{
+				if (message.SetVisible)
+					ShowEHealthActionCenter();
+				else
+					HideEHealthActionCenter();
 			}
 			else if (message.ViewModelId == UserAccountInfoViewModel.VmId)
 			{
@@ -211,6 +232,19 @@ namespace SelroLor.WinRecepcia.Ax
 
 
 		#region Workaround methods
+
+		/// <summary>
+		/// Skryje okno eHealth ActionCenteru.
+		/// </summary>
+		public void HideEHealthActionCenter()
+		{
+			Logger?.Trace($"{nameof(HideEHealthActionCenter)} BEGIN");
+
+			EHealthActionCenterWin.Hide();
+
+			Logger?.Trace($"{nameof(HideEHealthActionCenter)} END");
+		}
+
 
 		/// <summary>
         /// Skryje okno ActionCenteru.
@@ -273,6 +307,19 @@ namespace SelroLor.WinRecepcia.Ax
 			}
 			Logger?.Trace($"{nameof(InitInsurerLimitsWatcherArea)} END");
 		}
+
+		/// <summary>
+		/// Zobrazí okno eHealth ActionCenteru.
+		/// </summary>
+		public void ShowEHealthActionCenter()
+		{
+			Logger?.Trace($"{nameof(ShowEHealthActionCenter)} BEGIN");
+
+			EHealthActionCenterWin.ShowDialog(MainFormHost.Hwnd);
+
+			Logger?.Trace($"{nameof(ShowEHealthActionCenter)} END");
+		}
+
 
         /// <summary>
         /// Zobrazí okno ActionCenteru.

@@ -134,7 +134,7 @@ namespace SelroLor.EHealth
 
         internal static async Task WriteCovidRequestToFileAsync<TReq, TRes>(CovidRequestBase<TReq, TRes> request) where TReq : CovidRequestParamsBase where TRes : CovidResponseParamsBase, new()
         {
-            var fileName = string.Format("Request.{0:yyyy-MM-dd.HH-mm-ss}.{1}.json", DateTime.Now, request.MessageClassName);
+            var fileName = string.Format("Request.{0:yyyy-MM-dd.HH-mm-ss}.{1}.{2:D}.json", DateTime.Now, request.MessageClassName, request.RequestId);
             try
             {
                 Directory.CreateDirectory(CommunicationLogPath);
@@ -156,7 +156,7 @@ namespace SelroLor.EHealth
 
             // If the response is not valid JSON, it is logged as error and written raw to a .txt
             // file of the same name instead, so the traffic log still holds what came back.
-            var fileName = string.Format("Response.{0:yyyy-MM-dd.HH-mm-ss}.{1}.json", DateTime.Now, request.MessageClassName);
+            var fileName = string.Format("Response.{0:yyyy-MM-dd.HH-mm-ss}.{1}.{2:D}.json", DateTime.Now, request.MessageClassName, request.RequestId);
             var reponseToWrite = "";
             try
             {
@@ -165,7 +165,7 @@ namespace SelroLor.EHealth
             catch (Exception ex)
             {
                 Logger?.Error(ex, "Nepodarilo sa sformátovať JSON. Zrejme prišiel response iného typu, zapisujem raw.");
-                fileName = string.Format("Response.{0:yyyy-MM-dd.HH-mm-ss}.{1}.txt", DateTime.Now, request.MessageClassName);
+                fileName = string.Format("Response.{0:yyyy-MM-dd.HH-mm-ss}.{1}.{2:D}.txt", DateTime.Now, request.MessageClassName, request.RequestId);
                 reponseToWrite = request.ResponseJson;
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Csla;
 using SelroLor.CslaNet.Dal;
@@ -24,6 +25,9 @@ namespace SelroLor.EHealth.Bl.Tests
             var grant = await BirthGrantEditGetter.CreateNewForExamIdAsync(examId);
             Assert.True(grant.IsNew);
             Assert.True(grant.Editable);
+            // Editable is worked out before the required rules read it.
+            Assert.False(grant.IsValid);
+            Assert.Equal(new[] { "DatumPorodu", "PoradiePorodu" }, grant.BrokenRulesCollection.Select(r => r.Property).OrderBy(p => p));
 
             grant.DatumPorodu = DateTime.Today.AddDays(-1);
             grant.PoradiePorodu = 2;

@@ -31,8 +31,8 @@ namespace SelroLor.EHealth.Bl.Tests
 
         private static int _examId = 1000;
 
-        /// <summary>A new exam id for one test.</summary>
-        public static int NewExamId() => ++_examId;
+        /// <summary>A new exam id for one test, with the local database set up.</summary>
+        public static int NewExamId() => Client != null ? ++_examId : 0;
 
         public static Jcse Diagnosis => new Jcse { Oid = DiagnosesOid, Value = "J06.9", DisplayName = "Akútna infekcia horných dýchacích ciest", Version = 1 };
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using CovidServer;
@@ -38,6 +39,8 @@ namespace SelroLor.EHealth.Tests
                         Sex = Sex.F, OrderedAt = new DateTime(2021, 3, 5, 14, 7, 9)
                     }));
                 Assert.False(written.HasError);
+                // Each call's traffic log is its own, named by the request's id.
+                Assert.Single(Directory.GetFiles(EHealthClient.CommunicationLogPath, "Request.*." + written.MessageId.ToString("D") + ".json"));
                 var pass = written.Response.Covid19Pass;
                 Assert.False(string.IsNullOrEmpty(pass));
                 Assert.True(server.ReceivedRequests.TryPeek(out var sent));

@@ -21,6 +21,8 @@ namespace SelroLor.EHealth.Ui.Tests
         public async Task Job11_AppointmentsAndRegistrationAreKeptInTheSharedDatabase(DbConnectionType type)
         {
             var database = new EHealthDatabase(null);
+            // A database that refuses the login is logged, not thrown back to the host's relink.
+            database.InitializeIsPzsSharedDbFactory(Env.MySqlConnectionString() + ";Pwd=wrong", DbConnectionType.MySql);
             database.InitializeIsPzsSharedDbFactory(Env.NewSharedDatabase(type), type);
 
             var appointment = new Appointment

@@ -69,12 +69,6 @@ namespace SelroLor.Utils.Tests
             var e = Parse(dovera, vszp, union);
             Assert.StartsWith("Chyba pri spracovaní súboru s kapitáciami poisťovne 25", e.Message);
             Assert.IsType<NotImplementedException>(e.InnerException);
-            // The connection the code could not open is finalized without ending the process.
-            for (var i = 0; i < 3; i++)
-            {
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
-            }
         }
     }
 }

@@ -28,12 +28,12 @@ namespace SelroLor.Utils.Tests
         [Fact]
         public void XmlRoundTripDropsCharactersXmlForbids()
         {
-            var xml = new Payload { Text = "a\u0001b\u0010c\td", Number = 3 }.SerializeObjectToXml();
+            var xml = new Payload { Text = "a\u0001b\u0010c\u000Fd\te", Number = 3 }.SerializeObjectToXml();
 
             Assert.DoesNotContain("&#x1;", xml);
             Assert.DoesNotContain("&#x10;", xml);
             var back = xml.DeserializeXmlToObject<Payload>();
-            Assert.Equal("abc\td|3", back.Text + "|" + back.Number);
+            Assert.Equal("abcd\te|3", back.Text + "|" + back.Number);
         }
 
         [Fact]

@@ -169,6 +169,11 @@ namespace SelroLor.WinRecepcia.Tests
             Assert.Equal("driver;option;", removedMySql.ToLowerInvariant());
             var builder = new MySqlConnectionStringBuilder(mySql);
             Assert.Equal(("db", 3307u, "winrec", "u", "p"), (builder.Server, builder.Port, builder.Database, builder.UserID, builder.Password));
+            // Written with spaces around '=', the keys are the same ones.
+            var spaced = Task.Run(() => ConnectionStringEx.FromOdbc("DRIVER = {MySQL ODBC 8.0 Unicode Driver}; SERVER = db; PORT = 3307; DATABASE = winrec; UID = u; PWD = p", DbConnectionType.MySql, out _));
+            Assert.True(spaced.Wait(TimeSpan.FromSeconds(5)));
+            builder = new MySqlConnectionStringBuilder(spaced.Result);
+            Assert.Equal(("db", 3307u, "winrec", "u", "p"), (builder.Server, builder.Port, builder.Database, builder.UserID, builder.Password));
 
             var pg = ConnectionStringEx.FromOdbc("DRIVER={PostgreSQL Unicode};SERVER=db;PORT=5433;DATABASE=winrec;UID=u;PWD=p;SSLmode=disable;ReadOnly=0", DbConnectionType.MySql, out var removedPg);
             // Npgsql takes UID/PWD, but not psqlODBC's lower-case "disable" nor ReadOnly.

@@ -54,24 +54,43 @@ namespace ziadanky.Tests
                 Assert.Single(z.data.Query("select * from ziadanky_testy where idziadanka=" + id).Rows);
                 Assert.Contains("Imunológia", z.data.Query("select xmldata from ziadanky_ziadanka where idziadanky_ziadanka=201").Rows[0][0].ToString());
 
+                // A newer request of the same form; the older one is then opened, given TSH and sent again.
+                using (Pouzivatel u = new Pouzivatel(f =>
+                {
+                    Pouzivatel.Prvok<DataGridView>(f, "dgv_testy").Rows[1].Cells["t_vybrat"].Value = true;
+                    Pouzivatel.Prvok<DataGridView>(f, "dgv_material").Rows[0].Cells["m_hodnota"].Value = "1";
+                    Pouzivatel.Klik(f, "btn_odoslat");
+                }))
+                {
+                    vystup = z.ZobrazZiadanku(201);
+                }
+                doc.LoadXml(vystup);
+                int novsia = Convert.ToInt32(doc.SelectSingleNode("/vystup/id").InnerText);
                 using (Pouzivatel u = new Pouzivatel(f =>
                 {
                     DataGridView ziadanky = Pouzivatel.Prvok<DataGridView>(f, "dgv_ziadanky");
-                    Assert.Equal(id, ziadanky.Rows[0].Cells["z_autoid0"].Value);
+                    Assert.Equal(novsia, ziadanky.Rows[0].Cells["z_autoid0"].Value);
+                    Assert.Equal(id, ziadanky.Rows[1].Cells["z_autoid0"].Value);
+                    ziadanky.CurrentCell = ziadanky.Rows[1].Cells["z_vytvorena"];
                     Pouzivatel.Klik(f, "btn_otvorit");
+                    ziadanky.CurrentCell = ziadanky.Rows[1].Cells["z_vytvorena"];
                     Pouzivatel.Klik(f, "btn_vymazat");
-                    Assert.Empty(ziadanky.Rows);
+                    Assert.Single(ziadanky.Rows);
                     Pouzivatel.Klik(f, "btn_zavriet");
                 }, f =>
                 {
-                    Assert.Equal(true, Pouzivatel.Prvok<DataGridView>(f, "dgv_testy").Rows[0].Cells["t_vybrat"].Value);
+                    DataGridView testy = Pouzivatel.Prvok<DataGridView>(f, "dgv_testy");
+                    Assert.Equal(true, testy.Rows[0].Cells["t_vybrat"].Value);
                     Assert.Equal("J06.9", Pouzivatel.Prvok<TextBox>(f, "txt_diagnozy").Text);
-                    Pouzivatel.Klik(f, "btn_zavriet");
+                    testy.Rows[1].Cells["t_vybrat"].Value = true;
+                    Pouzivatel.Klik(f, "btn_odoslat");
                 }))
                 {
                     Assert.Equal(0, z.ZoznamZiadaniek(init.xml));
                     Assert.Contains(u.Spravy, m => m.StartsWith("Vymazať"));
                 }
+                Assert.Equal(2, z.data.Query("select * from ziadanky_testy where idziadanka=" + id).Rows.Count);
+                Assert.Single(z.data.Query("select * from ziadanky_testy where idziadanka=" + novsia).Rows);
                 Assert.NotEqual(DBNull.Value, z.data.Query("select vymazana from ziadanky_odoslane_s where autoid0=" + id).Rows[0][0]);
             }
         }

@@ -76,7 +76,14 @@ namespace SelroLor.EHealth.Ui.Data
             // The business objects' records (sick notes, restrictions, birth grants) live in the same database.
             if (IsPzsSharedDbFactory != null)
             {
-                SelroLor.EHealth.Bl.DataAccess.EHealthDal.Register(IsPzsSharedDbFactory.CreateDbConnection);
+                try
+                {
+                    SelroLor.EHealth.Bl.DataAccess.EHealthDal.Register(IsPzsSharedDbFactory.CreateDbConnection);
+                }
+                catch (Exception ex)
+                {
+                    Logger?.Error(ex, nameof(InitializeIsPzsSharedDbFactory));
+                }
             }
 
             Logger?.Trace($"InitializeIsPzsSharedDbFactory END");

@@ -39,7 +39,7 @@ namespace SelroLor.Utils.Xml
                         // Absolutely nasty but it cannot be done otherwise
                         // Allowed : #x9 | #xA | #xD
                         // ref https://www.w3.org/TR/xml/#charsets
-                        var rgx = new Regex("&#x([1-8BCEbce]|1[0-9A-Fa-f]);", RegexOptions.Compiled);
+                        var rgx = new Regex("&#x([1-8BCEFbcef]|1[0-9A-Fa-f]);", RegexOptions.Compiled);
                         // Removes references to characters XML 1.0 forbids, for example &#x1;, &#x10;
                         // and &#x1F;; tab, line feed and carriage return stay.
                         return rgx.Replace(xmlAsString, String.Empty);

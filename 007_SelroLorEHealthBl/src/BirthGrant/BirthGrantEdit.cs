@@ -163,18 +163,18 @@ namespace SelroLor.EHealth.Bl.BirthGrant
             base.AddBusinessRules();
 
 
+            // One rule per state property, so changing any of the three recomputes Editable.
+            BusinessRules.AddRule(new IsEditableRule(ExamExtIdValueProperty, EHealthRecordStateProperty, EHealthSendStateProperty));
+            BusinessRules.AddRule(new IsEditableRule(EHealthRecordStateProperty, EHealthSendStateProperty, ExamExtIdValueProperty));
+            BusinessRules.AddRule(new IsEditableRule(EHealthSendStateProperty, ExamExtIdValueProperty, EHealthRecordStateProperty));
+
+
             // The required rules read Editable, so IsEditableRule has to be able to refresh it
             // before they run on a later check.
             BusinessRules.AddRule(new DateEntry(DatumPoroduProperty));
             BusinessRules.AddRule(new RequiredObjectBirthGrant(PoradiePoroduProperty, EditableProperty));
             BusinessRules.AddRule(new RequiredDateTimeBirthGrant(DatumPoroduProperty, EditableProperty));
             BusinessRules.AddRule(new Csla.Rules.CommonRules.Required(ExamIdProperty));
-
-
-            // One rule per state property, so changing any of the three recomputes Editable.
-            BusinessRules.AddRule(new IsEditableRule(ExamExtIdValueProperty, EHealthRecordStateProperty, EHealthSendStateProperty));
-            BusinessRules.AddRule(new IsEditableRule(EHealthRecordStateProperty, EHealthSendStateProperty, ExamExtIdValueProperty));
-            BusinessRules.AddRule(new IsEditableRule(EHealthSendStateProperty, ExamExtIdValueProperty, EHealthRecordStateProperty));
 
 
             BusinessRules.AddRule(new DatumPoroduVBuducnosti(DatumPoroduProperty));
@@ -214,8 +214,8 @@ namespace SelroLor.EHealth.Bl.BirthGrant
 
         /// <summary>
         /// Decides Editable from the submission state. The record stays editable when there is no
-        /// external exam id, when it is Stored, when it was Cancelled after a NetworkFail, or when
-        /// the send state is No, Unknown or Error.
+        /// external exam id, when it is Valid, when it was Canceled after an Error, or when
+        /// the send state is Unknown or Error.
         /// </summary>
         public class IsEditableRule : Csla.Rules.BusinessRule
         {
@@ -238,8 +238,8 @@ namespace SelroLor.EHealth.Bl.BirthGrant
                     editable = true;
                 else
                 {
-                    // && binds tighter than ||, so the NetworkFail condition applies only to
-                    // Cancelled and not to Stored.
+                    // && binds tighter than ||, so the Error condition applies only to
+                    // Canceled and not to Valid.
                     if (recordState == SelroLor.EHealth.Dal.EHealthRecordState.Valid
                         || recordState == SelroLor.EHealth.Dal.EHealthRecordState.Canceled && sendState == EHealthSendState.Error)
                     {

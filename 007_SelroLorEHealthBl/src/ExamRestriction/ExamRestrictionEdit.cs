@@ -137,7 +137,7 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
         /// While a send is Sending or Undecided the result is not yet known, so the record is
         /// locked against edits.
         /// </summary>
-        public bool Editable => EHealthSendState != EHealthSendState.Sending && EHealthSendState != EHealthSendState.Sending;
+        public bool Editable => EHealthSendState != EHealthSendState.Sending;
         
 
         public static readonly PropertyInfo<bool> SentToEHealthProperty = RegisterProperty<bool>(nameof(SentToEHealth));
@@ -145,8 +145,7 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
         /// Undecided counts as sent, but only once an external id has been assigned.
         /// </summary>
         public bool SentToEHealth => !ExtIdValue.IsNullOrEmpty() && 
-                                     (EHealthSendState == EHealthSendState.Ok || EHealthSendState == EHealthSendState.Sending ||
-                                     EHealthSendState == EHealthSendState.Sending);
+                                     (EHealthSendState == EHealthSendState.Ok || EHealthSendState == EHealthSendState.Sending);
 
         public static readonly PropertyInfo<ItemSource> ItemSourceProperty = RegisterProperty<ItemSource>(nameof(ItemSource));
         public ItemSource ItemSource { get => GetProperty(ItemSourceProperty); private set => LoadProperty(ItemSourceProperty, value); }

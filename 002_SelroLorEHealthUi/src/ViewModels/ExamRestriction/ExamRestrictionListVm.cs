@@ -292,7 +292,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
         // time.
         return _editCurrentItemCommand ?? (_editCurrentItemCommand = new RelayCommand(
           () => EditCurrentItem(),
-          () => !VmIsBusy && CurrentItem != null && (CurrentItem.Model.EHealthRecordState != EHealthRecordState.Draft || CurrentItem.Model.EHealthSendState != EHealthSendState.Unknown) && CurrentItem.Model.EHealthRecordState != EHealthRecordState.Canceled && CurrentItem.Model.EHealthSendState != EHealthSendState.Unknown
+          () => !VmIsBusy && CurrentItem != null && (CurrentItem.Model.EHealthRecordState != EHealthRecordState.Draft || CurrentItem.Model.EHealthSendState != EHealthSendState.Queued) && CurrentItem.Model.EHealthRecordState != EHealthRecordState.Canceled && CurrentItem.Model.EHealthSendState != EHealthSendState.Queued
           ));
       }
     }

@@ -93,7 +93,7 @@ namespace SelroLor.WinRecepcia.Fx.Data
       {
         var pair = item.Split(new [] { '=' }, 2);
         // Every item must contain '=', otherwise indexing pair[1] throws.
-        retVal[pair[0]] = pair[1];
+        retVal[pair[0].Trim()] = pair[1];
       }
 
       return retVal;
