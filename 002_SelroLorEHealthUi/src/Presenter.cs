@@ -282,10 +282,20 @@ namespace SelroLor.EHealth.Ui
             return res;
         }
 
-        public SickNoteListResult ShowSickNoteList(SickNoteListInput input) =>
-            DialogService.ShowDialog(new SickNoteListVm(input), input) as SickNoteListResult;
+        public object? ShowSickNoteList(SickNoteListInput input)
+        {
+            var vm = new SickNoteListVm(input);
 
-        public BirthGrantResult ShowBirthGrant(BirthGrantInput input) =>
-            DialogService.ShowDialog(new BirthGrantEditGetterVm(Client, input.PatientBirthNumber), input) as BirthGrantResult;
+            var res = DialogService.ShowDialog(vm, input);
+            return res;
+        }
+
+        public object? ShowBirthGrant(BirthGrantInput input)
+        {
+            var vm = new BirthGrantEditGetterVm(Client, input.PatientBirthNumber);
+
+            var res = DialogService.ShowDialog(vm, input);
+            return res;
+        }
     }
 }
