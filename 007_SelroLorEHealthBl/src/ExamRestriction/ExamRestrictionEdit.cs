@@ -134,7 +134,7 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
 
         public static readonly PropertyInfo<bool> EditableProperty = RegisterProperty<bool>(nameof(Editable));
         /// <summary>
-        /// While a send is Sending or Undecided the result is not yet known, so the record is
+        /// While a send is Sending (an undecided send too) the result is not yet known, so the record is
         /// locked against edits.
         /// </summary>
         public bool Editable => EHealthSendState != EHealthSendState.Sending;
@@ -142,7 +142,7 @@ namespace SelroLor.EHealth.Bl.ExamRestriction
 
         public static readonly PropertyInfo<bool> SentToEHealthProperty = RegisterProperty<bool>(nameof(SentToEHealth));
         /// <summary>
-        /// Undecided counts as sent, but only once an external id has been assigned.
+        /// Sending (an undecided send) counts as sent, but only once an external id has been assigned.
         /// </summary>
         public bool SentToEHealth => !ExtIdValue.IsNullOrEmpty() && 
                                      (EHealthSendState == EHealthSendState.Ok || EHealthSendState == EHealthSendState.Sending);
