@@ -133,7 +133,7 @@ namespace ziadanky
             else if (ex1.Message.ToLower().Contains(("Table").ToLower()))
             {
                 // The connection and transaction are opened before asking; a No or Cancel answer
-                // leaves both open and returns 2.
+                // rolls back, closes the connection and returns 2.
                 Connection();
                 connection.Open();
                 DbTransaction trans = connection.BeginTransaction();
@@ -148,6 +148,8 @@ namespace ziadanky
                         return VytvorTabulky(connection, trans);
 
                     }
+                    trans.Rollback();
+                    connection.Close();
                 }
                 catch (Exception e1)
                 {
