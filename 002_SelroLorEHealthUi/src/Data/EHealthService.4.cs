@@ -28,6 +28,7 @@ namespace SelroLor.EHealth.Ui.Data
                 // TrySetResult does not throw if the source already holds a result, so a repeated
                 // event for this operation is ignored for this task.
                 tcs.TrySetResult(e.Response);
+                client.DajJruzIdentifikatorCompleted -= handler;
             };
 
             // Subscribing before starting the request means a completion raised during the call
