@@ -62,7 +62,7 @@ namespace SelroLor.EHealth.Ui.Data {
                 );
                 // When there is no response at all, the caller gets default(JruzEntity) rather
                 // than null.
-                return response?.Identifikator.Value ?? default(JruzEntity);
+                return response?.Identifikator ?? default(JruzEntity);
             }
             catch (Exception e) {
                 Logger?.Error(e, "DajJruzIdentifikatorPrZsAsync THROW");
@@ -88,7 +88,7 @@ namespace SelroLor.EHealth.Ui.Data {
                     (client, handler) => client.DajJruzIdentifikatorCompleted -= handler,
                     handler => new EHealthClient.DajJruzIdentifikatorCompletedHandler(handler.Invoke)
                 ).ConfigureAwait(false);
-                return response?.Identifikator.Value ?? default(JruzEntity);
+                return response?.Identifikator ?? default(JruzEntity);
             }
             catch (Exception e) {
                 Logger?.Error(e, "DajJruzIdentifikatorPrZsAsync THROW");
