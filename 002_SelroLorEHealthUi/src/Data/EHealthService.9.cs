@@ -130,8 +130,10 @@ namespace SelroLor.EHealth.Ui.Data
                 var res = await this.Client.EhCallAsync( e => e.Result, ( c, v ) => c.VyhladajZaznamyOVysetreniachAsync( searchCriteria, v ), ( c, h ) => c.VyhladajZaznamyOVysetreniachCompletedEvent += h, ( c, h ) => c.VyhladajZaznamyOVysetreniachCompletedEvent -= h, a => ( s, e ) => a( s, e ) );
                 return ( res );
             }
-            catch ( Exception )
+            catch ( Exception ex )
             {
+                Logger?.Error( ex, $"{nameof( VyhladajZaznamyOVysetreniPreZiadatelaAsync )} THROW" );
+                throw;
             }
             return ( null );
         }
