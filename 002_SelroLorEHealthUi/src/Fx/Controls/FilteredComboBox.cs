@@ -152,6 +152,7 @@ namespace SelroLor.EHealth.Ui.Fx.Controls
                     // of 3, "a" and "ab" change nothing, while "abc" and "" refresh.
                     if (currentFilter.Length == 0 || currentFilter.Length >= MinimumSearchLength)
                     {
+                        _currentFilter = currentFilter;
                         RefreshFilter();
                         // The open state is read before opening so the caret is moved only when
                         // the list was closed.
@@ -221,8 +222,8 @@ namespace SelroLor.EHealth.Ui.Fx.Controls
             if (value == null)
                 return false;
 
-            //Show all items if the text is empty
-            if (Text.Length == 0)
+            //Show all items if the filter is empty
+            if (_currentFilter.Length == 0)
                 return true;
 
             // This should get called on the Dispatcher's thread so  
@@ -230,7 +231,7 @@ namespace SelroLor.EHealth.Ui.Fx.Controls
             if (EditableTextBox == null)
                 return true;
 
-            string filter = GetCurrentFilter();
+            string filter = _currentFilter;
             string itemValue = GetItemValue(value);
 
             if (TextSearchFromStart)
