@@ -40,7 +40,7 @@ namespace SelroLor.EHealth.Ui
             if (parentWindow == null)
             {
                 // Fallback is the first application window; with no windows at all this stays null
-                // and SetupDialogWindow throws on it.
+                // and SetupDialogWindow centres the dialog on the screen instead.
                 parentWindow = (from x in Application.Current.Windows.OfType<Window>() select x).FirstOrDefault<Window>();
             }
             return parentWindow;
@@ -48,6 +48,11 @@ namespace SelroLor.EHealth.Ui
 
         private static void SetupDialogWindow(Window parentWindow, DialogWindow w)
         {
+            if (parentWindow == null)
+            {
+                w.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+                return;
+            }
             w.WindowStartupLocation = WindowStartupLocation.Manual;
             // A MetroWindow draws its own chrome, so the dialog covers the full outer bounds.
             if (parentWindow is MahApps.Metro.Controls.MetroWindow)
