@@ -104,9 +104,10 @@ namespace SelroLor.EHealth.Ui.Model
       if ((Reactions?.Count ?? 0) == 0 || (vax.Reactions?.Count ?? 0) == 0)
         return;
 
-      // Single throws when the stored list has no reaction with the same ExtId, or more than one.
+      // SingleOrDefault throws when the stored list has more than one reaction with the same ExtId;
+      // a reaction with no stored match keeps zero local IDs.
       foreach (VaccinationReaction item in Reactions)
-        item.FillWinAmbFields(vax.Reactions.Single(x => x.ExtId == item.ExtId));
+        item.FillWinAmbFields(vax.Reactions.SingleOrDefault(x => x.ExtId == item.ExtId));
     }
   }
 }
