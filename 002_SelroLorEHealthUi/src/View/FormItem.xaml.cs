@@ -15,10 +15,8 @@ namespace SelroLor.EHealth.Ui.View
 		public FormItem()
 		{
 			InitializeComponent();
-			// The control is its own data context, so its XAML binds straight to the properties
-			// below. The inherited data context is replaced. Outside bindings set on a FormItem
-			// without an explicit source therefore resolve against the FormItem itself.
-			DataContext = this;
+			// The template binds to the properties below through its templated parent, so the
+			// FormItem keeps its inherited data context for outside bindings and its content.
 		}
 
 		/// <summary>
