@@ -32,8 +32,8 @@ namespace SelroLor.EHealth.Ui.ViewModel
                 if (Model.OrderDiagnose != value)
                 {
                     // Trimming keeps typed spaces from failing the exact match in validation; a
-                    // null value would throw here.
-                    Model.OrderDiagnose = value.Trim();
+                    // null value is stored as null.
+                    Model.OrderDiagnose = value?.Trim();
                     RaisePropertyChanged("OrderDiagnose");
                 }
             }
