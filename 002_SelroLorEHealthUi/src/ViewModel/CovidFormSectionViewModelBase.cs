@@ -64,7 +64,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
         protected virtual void SetModel(CovidForm value)
         {
-            PropertyHelper.Set(value);
+            PropertyHelper.Set(value, propertyName: nameof(Model));
         }
 
         public string Title
