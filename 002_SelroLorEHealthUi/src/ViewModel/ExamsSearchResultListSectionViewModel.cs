@@ -1419,7 +1419,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
 			{
 				// For a slip search the slip is accepted first and then returned as the result.
 				// The result is set even if acceptance failed and the user chose not to retry.
-				if (ActiveExamSearchType == ExamSearchType.ExchangeDoc)
+				if (ActiveExamSearchType == ExamSearchType.ExchangeDoc && CurrentExchangeDoc != null)
 				{
 					// Ak bol prechod do sekcie pre vyhľadávanie odpoveďou na výmenný lístok,
 					// tak potrebujeme prevziať a overiť platnosť výmenného lístka
