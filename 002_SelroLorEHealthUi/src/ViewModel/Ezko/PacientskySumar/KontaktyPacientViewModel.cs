@@ -51,14 +51,14 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 		{
 			// A new load starts only when nothing is loaded and no load is pending, so repeated
 			// calls share one task.
-			if ( AreCodingSchemesLoaded == false && _codingSchemesLoadingTask == null )
+			if ( AreCodingSchemesLoaded == false && ( _codingSchemesLoadingTask == null || _codingSchemesLoadingTask.IsFaulted ) )
 			{
 				_codingSchemesLoadingTask = LoadCiselnikyAsync ( );
 			}
 			if ( shallWait == true && _codingSchemesLoadingTask != null )
 			{
-				// A failed load rethrows here; the task is then kept, so later waits rethrow the
-				// same failure, and AreCodingSchemesLoaded stays false.
+				// A failed load rethrows here; the task is then kept until the next call replaces
+				// it with a new load, and AreCodingSchemesLoaded stays false.
 				await _codingSchemesLoadingTask;
 				// Cleared only after a successful await; AreCodingSchemesLoaded then keeps new
 				// loads from starting.
