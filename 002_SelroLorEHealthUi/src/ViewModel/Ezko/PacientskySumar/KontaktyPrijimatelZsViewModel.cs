@@ -96,7 +96,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// </summary>
         private async Task LoadCiselnikyWaitForAsync(bool shallWait)
         {
-            if (!AreCodingSchemesLoaded && _codingSchemesLoadingTask == null)
+            if (!AreCodingSchemesLoaded && (_codingSchemesLoadingTask == null || _codingSchemesLoadingTask.IsCompleted))
             {
                 _codingSchemesLoadingTask = LoadCiselnikyAsync();
             }
@@ -105,7 +105,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                 await _codingSchemesLoadingTask;
 
                 // The task is cleared after a successful await. A faulted task rethrows before
-                // this line and stays stored, so later callers rethrow the same failure.
+                // this line, and the next call replaces it with a fresh load.
                 _codingSchemesLoadingTask = null;
             }
         }
