@@ -29,15 +29,15 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
             , bool isOwnPatient
             )
         {
-            // This runs before CreateSections, so the section fields are still null here. The
-            // model is not null at this point, so the calls on the sections would throw.
-            SetData(model);
+            // The model is stored first so that CreateSections can build the sections from it.
+            Model = model;
 
             IsOwnPatient = isOwnPatient;
 
-            // Sections are built from Model. That is null if the constructor received null,
-            // because SetData returns early in that case.
+            // Sections are built from Model. That is null if the constructor received null.
             CreateSections();
+
+            SetData(model);
 
             CurrentSection = PatientVm;
         }
