@@ -272,7 +272,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                         LastEntries.Atc.Remove(atc);
                         LastEntries.Codes.Add(result);
                         LastEntries.Vaccines.Remove(vaccine);
-                        await (VaccinationInput?.VaccinationDataProvider?.SaveAsync(LastEntries));
+                        await (VaccinationInput?.VaccinationDataProvider?.SaveAsync(LastEntries) ?? Task.CompletedTask);
                     }
                 }
                 return result;
