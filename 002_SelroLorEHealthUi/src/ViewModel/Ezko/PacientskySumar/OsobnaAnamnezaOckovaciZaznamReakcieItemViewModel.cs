@@ -27,6 +27,11 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
             // reaction has Id 0.
             IsOwnRecord = (model.Id != 0);
             PatientJruz = patientJruz;
+            // The picker matching the stored allergen type starts with the stored identifier.
+            if (model.Allergen?.Typ == AlergenTyp.Liecivo)
+                _allergenDrug = RequiredJruzCodingSchemeEntryGetter(model.Allergen.Identifikator);
+            else if (model.Allergen?.Typ == AlergenTyp.Latka)
+                _allergenSubstance = RequiredJruzCodingSchemeEntryGetter(model.Allergen.Identifikator);
         }
 
         public bool IsOwnRecord
