@@ -159,7 +159,20 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         return;
       }
 
-      await Service.ZrusPlanovaneOckovanieAsync(CurrentItem.PlannedVaccination, reason.Value, PatientJruz);
+      try
+      {
+        await Service.ZrusPlanovaneOckovanieAsync(CurrentItem.PlannedVaccination, reason.Value, PatientJruz);
+      }
+      catch (EhException ex)
+      {
+        Logger?.Error(ex, nameof(CancelPlannedVaccinationAsync));
+        EhError = ex.EhError;
+      }
+      catch (Exception ex)
+      {
+        Logger?.Error(ex, nameof(CancelPlannedVaccinationAsync));
+        EhError = new ErrorMessage(ex.Message, "Chyba pri rušení plánovaného očkovania.");
+      }
     }
 
     public CommandViewModel SaveOnlyAndCloseIfApplicableCommandVieModel => _saveOnlyAndCloseIfApplicableCommandVieModel ?? (_saveOnlyAndCloseIfApplicableCommandVieModel = new CommandViewModel("Uložiť", SaveOnlyAndCloseIfApplicableCommand, SymbolIcon.Save));
@@ -263,7 +276,8 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
       VaccinationSearchType = searchType;
 
       var t = VaccinationInput?.VaccinationDataProvider?.LoadLastEntriesAsync();
-      _lastEntries = await t;
+      if (t != null)
+        _lastEntries = await t;
 
       if (searchType == VaccinationSearchType.Executed)
       {
@@ -532,7 +546,8 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         }
 
         var t = VaccinationInput?.VaccinationDataProvider?.LoadLastEntriesAsync();
-        _lastEntries = await t;
+        if (t != null)
+          _lastEntries = await t;
 
         // Reached only when every load succeeded; any failure is logged and rethrown without
         // setting the flag.
