@@ -18,6 +18,11 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
 
         public VarovaniaItemViewModel(NeziaducaReakcia model) : base(model)
         {
+            var alergen = model?.Alergen;
+            if (alergen?.Typ == AlergenTyp.Liecivo)
+                _allergenDrug = RequiredJruzCodingSchemeEntryGetter(alergen.Identifikator);
+            else if (alergen?.Typ == AlergenTyp.Latka)
+                _allergenSubstance = RequiredJruzCodingSchemeEntryGetter(alergen.Identifikator);
         }
 
         #endregion
