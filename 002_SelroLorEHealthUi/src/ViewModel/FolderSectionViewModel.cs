@@ -82,10 +82,13 @@ namespace SelroLor.EHealth.Ui.ViewModel
                 {
                     // check if passing current section is possible
                     var canClose = await _currentSection.CanCloseAsync();
-                    // A refusal keeps the current section and raises no change, so a bound
-                    // selector still shows the value the user picked.
+                    // A refusal keeps the current section and re-announces it, so a bound
+                    // selector returns to the current section.
                     if (!canClose)
+                    {
+                        RaisePropertyChanged(nameof(CurrentSection));
                         return;
+                    }
 
                     // leave current section with possible finalization
                     await _currentSection.OnLeaveAsync();
