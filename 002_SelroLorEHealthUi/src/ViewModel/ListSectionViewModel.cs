@@ -43,6 +43,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
         RelayCommand _cancelCommand;
         RelayCommand _goBackCommand;
         TModel _currentItem;
+        TModel _newRow;
         ItemViewModelBase<TModel> _editedItem;
         IList _list;
 
@@ -442,6 +443,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
             if (canAdd)
             {
                 TModel newRow = GetNewRow();
+                _newRow = newRow;
                 // The row goes into Items before its view model exists, so the list already holds
                 // an unsaved row while it is being edited.
                 Items.Add(newRow);
@@ -610,7 +612,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
                 {
                     // Cancelling a new item leaves the detail view; an existing item just returns
                     // to read-only mode.
-                    _list.Remove(EditedItem);
+                    _list.Remove(_newRow);
                     GoBack();
                 }
                 else
