@@ -107,10 +107,9 @@ namespace SelroLor.EHealth.Ui.ViewModel
             }
             catch (EhException ex) when (ex.EhError.Code == EhErrorCodes.SP30304)
             {
-                // The dialog result is inverted into ShallAskForPin. If the first dialog is
-                // confirmed, a second dialog follows. If it is dismissed, the PIN branch below
-                // shows the dialog once more.
-                ShallAskForPin = !await ShowAndSendPatientConsentCriteriaAsync(progressTarget);
+                // The first round is sent without the PIN request. Only an EHC-30305 error turns
+                // it on, and the PIN branch below then shows the dialog once more.
+                ShallAskForPin = false;
                 if (ShallAskForPin == false)
                 {
                     try
