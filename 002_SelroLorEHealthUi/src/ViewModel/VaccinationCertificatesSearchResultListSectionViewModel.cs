@@ -193,7 +193,15 @@ namespace SelroLor.EHealth.Ui.ViewModel
             // if it yields nothing the search is abandoned.
             if (string.IsNullOrWhiteSpace(searchCriteria.IdPacienta.Value))
             {
-                await InitFilterPatientAsync(shallWait: true);
+                try
+                {
+                    await InitFilterPatientAsync(shallWait: true);
+                }
+                catch (Exception)
+                {
+                    // Error is already stored in EhError and logged by the lookup.
+                    return;
+                }
 
                 if (PatientJruz == default(JruzEntity))
                 {
@@ -222,7 +230,15 @@ namespace SelroLor.EHealth.Ui.ViewModel
             // before the lookup finished.
             if (string.IsNullOrWhiteSpace(ActiveFilter.IdPacienta.Value))
             {
-                await InitFilterPatientAsync(shallWait: true);
+                try
+                {
+                    await InitFilterPatientAsync(shallWait: true);
+                }
+                catch (Exception)
+                {
+                    // Error is already stored in EhError and logged by the lookup.
+                    return;
+                }
 
                 if (PatientJruz == default(JruzEntity))
                 {
@@ -421,9 +437,8 @@ namespace SelroLor.EHealth.Ui.ViewModel
 
         protected override Task LeaveAsync(bool dialogResult)
         {
-            // Passes the default value rather than the backup, so the stored page setup is not
-            // what gets applied on leave.
-            ResetPrinterSettings(default(InternetExplorerPageSetup));
+            // Restores the page setup stored on arrival.
+            ResetPrinterSettings(_printerSettingsBackup);
 
             if (dialogResult)
             {
