@@ -34,9 +34,9 @@ public class ExamRestrictionDisplayVm : EHealthViewModelLocal<ExamRestrictionDis
 		this.Model = info;
 	}
 
-	public bool CanEdit => BusinessRules.HasPermission(AuthorizationActions.DeleteObject, typeof(ExamRestrictionEdit));
+	public bool CanEdit => BusinessRules.HasPermission(AuthorizationActions.EditObject, typeof(ExamRestrictionEdit));
 
-	public bool CanRemove => BusinessRules.HasPermission(AuthorizationActions.ExecuteMethod, typeof(ExamRestrictionEdit));
+	public bool CanRemove => BusinessRules.HasPermission(AuthorizationActions.DeleteObject, typeof(ExamRestrictionEdit));
 
 	public IMessage? EhErrorExamDownload
 	{
