@@ -88,6 +88,8 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
 
       HookViewModelEvents();
 
+      Start();
+
       return Task.CompletedTask;
     }
 
@@ -322,19 +324,26 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
     /// </summary>
     private async void ReloadListAsync()
     {
-      switch (Input.ItemsType)
+      try
       {
-        case ExamRestrictionListItemsType.DbItems:
-          await ReloadDbItemsAsync();
-          break;
+        switch (Input.ItemsType)
+        {
+          case ExamRestrictionListItemsType.DbItems:
+            await ReloadDbItemsAsync();
+            break;
 
-        case ExamRestrictionListItemsType.EhItems:
-          await ReloadEhItemsAsync();
-          break;
+          case ExamRestrictionListItemsType.EhItems:
+            await ReloadEhItemsAsync();
+            break;
 
-        default:
-          await ReloadEhItemsAsync();
-          break;
+          default:
+            await ReloadEhItemsAsync();
+            break;
+        }
+      }
+      catch (Exception ex)
+      {
+        Logger?.Error(ex, $"ReloadListAsync THROW");
       }
     }
 
@@ -394,13 +403,20 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
       Items?.Clear();
     }
 
-    private void ShowSearchCriteria()
+    private async void ShowSearchCriteria()
     {
       // Only a confirmed dialog that returns criteria starts a search; dismissing it leaves the
       // list unchanged.
       if (DialogService.ShowDismissable(SearchCriteriaVm) is ExamRestrictionSearchCriteria searchCriteria)
       {
-        ReloadEhItemsAsync(searchCriteria);
+        try
+        {
+          await ReloadEhItemsAsync(searchCriteria);
+        }
+        catch (Exception ex)
+        {
+          Logger?.Error(ex, $"ShowSearchCriteria THROW");
+        }
       }
     }
 
@@ -489,6 +505,7 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
 
       if (string.IsNullOrWhiteSpace(PatientJruzIdValue))
       {
+        LastError = new ErrorMessage("Nepodarilo sa nájsť pacienta v NZIS.", "Chyba pri načítaní pacienta z NZIS");
         throw new Exception("Nepodarilo sa nájsť pacienta v NZIS.");
       }
 
