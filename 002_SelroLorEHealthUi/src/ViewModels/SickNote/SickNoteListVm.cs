@@ -92,6 +92,9 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
             }
 
             HookViewModelEvents();
+
+            Start();
+
             await Task.CompletedTask;
         }
 
@@ -289,21 +292,34 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 
         private async void ReloadListAsync()
         {
-            switch (Input.ItemsType)
+            try
             {
-                case SickNoteListItemsType.DbItems:
-                    await ReloadDbItemsAsync();
-                    break;
-                case SickNoteListItemsType.EhItems:
-                    await ReloadEhItemsAsync();
-                    break;
-                case SickNoteListItemsType.EhHistory:
-                    await ReloadEhHistoryAsync();
-                    break;
-                default:
-                    await ReloadEhItemsAsync();
-                    break;
+                switch (Input.ItemsType)
+                {
+                    case SickNoteListItemsType.DbItems:
+                        await ReloadDbItemsAsync();
+                        break;
+                    case SickNoteListItemsType.EhItems:
+                        await ReloadEhItemsAsync();
+                        break;
+                    case SickNoteListItemsType.EhHistory:
+                        await ReloadEhHistoryAsync();
+                        break;
+                    default:
+                        await ReloadEhItemsAsync();
+                        break;
+                }
             }
+            catch (Exception ex)
+            {
+                ShowReloadError(ex);
+            }
+        }
+
+        private void ShowReloadError(Exception ex)
+        {
+            Logger?.Error(ex, "ReloadListAsync THROW");
+            LastError = ex is EhException eh ? eh.EhError : new ErrorMessage(ex.Message, "Načítanie eDPN sa nepodarilo.", null);
         }
 
 		private async Task ReloadDbItemsAsync()
@@ -399,12 +415,19 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 			Close();
 		}
 
-		private void ShowSearchCriteria()
+		private async void ShowSearchCriteria()
 		{
 			var searchCriteria = DialogService.ShowDismissable(SearchCriteriaVm, null, HorizontalAlignment.Center, VerticalAlignment.Center, Double.NaN, Double.NaN, Double.NaN, Double.NaN, true, true) as SickNoteSearchCriteria;
 			if (searchCriteria != null)
 			{
-				ReloadEhItemsAsync(searchCriteria);
+				try
+				{
+					await ReloadEhItemsAsync(searchCriteria);
+				}
+				catch (Exception ex)
+				{
+					ShowReloadError(ex);
+				}
 			}
 		}
 
@@ -845,10 +868,11 @@ namespace SelroLor.EHealth.Ui.ViewModels.SickNote
 		private async Task<SickNoteList> ProcessEhItemsResponseAsync(VyhladajPotvrdenieDocasnejPraceneschopnostiVstup input,
 			VyhladajPotvrdenieDocasnejPraceneschopnostiVystup response)
 		{
-			// Unlike the history branch, an error message here is not copied to LastError; an
-			// empty list is returned.
+			// As in the history branch, a registry error is shown through LastError and yields an
+			// empty list.
 			if (response.ResponseMessage?.Type == MessageType.Error)
 			{
+				LastError = response.ResponseMessage;
 				return await SickNoteList.CreateListAsync();
 			}
 
