@@ -343,8 +343,7 @@ public class SickNotesSearchCriteriaViewModel : NavigableDialogDetailViewModel<S
 	}
 
 	/// <summary>
-	/// Copies only the start-of-validity dates, paging and sorting; the other criteria keep the
-	/// target's values.
+	/// Copies all criteria, including dates, flags, filters, paging and sorting.
 	/// </summary>
 	protected override void Copy(SickNoteSearchCriteria? source, SickNoteSearchCriteria? target)
 	{
@@ -353,6 +352,18 @@ public class SickNotesSearchCriteriaViewModel : NavigableDialogDetailViewModel<S
 
 		target.StartOfValidityFrom = source.StartOfValidityFrom;
 		target.StartOfValidityTo = source.StartOfValidityTo;
+		target.CreatedDateFrom = source.CreatedDateFrom;
+		target.CreatedDateTo = source.CreatedDateTo;
+		target.EndOfValidityFrom = source.EndOfValidityFrom;
+		target.EndOfValidityTo = source.EndOfValidityTo;
+		target.IncludingCanceledRecords = source.IncludingCanceledRecords;
+		target.OupzsJcse = source.OupzsJcse;
+		target.PatientJruzIdValue = source.PatientJruzIdValue;
+		target.ShallUseCreatedDate = source.ShallUseCreatedDate;
+		target.ShallUseEndOfValidityDate = source.ShallUseEndOfValidityDate;
+		target.ShallUseStartOfValidityDate = source.ShallUseStartOfValidityDate;
+		target.WithoutEndOfValidity = source.WithoutEndOfValidity;
+		target.ZPrJcse = source.ZPrJcse;
 		// New paging and sorting objects are created so the clone shares no mutable paging or
 		// sorting state with the source.
 		target.Paging = new Strankovanie(1, 15) { Index = source.Paging.Index, VelkostStranky = source.Paging.VelkostStranky };
