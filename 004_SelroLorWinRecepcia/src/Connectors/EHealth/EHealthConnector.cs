@@ -1862,9 +1862,9 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         private async Task ProcessActionClickedMessage(ActionClickedMessage msg)
         {
             var args = Shell.ParseQueryString(msg.LaunchArgs);
-            // args["action"] is matched against the appointment after-action values that are
-            // placed in the action slot of the launch arguments.
-            switch (args["action"])
+            // args["afterAction"] is matched against the appointment after-action values that are
+            // placed in the afterAction slot of the launch arguments.
+            switch (args["afterAction"])
             {
                 case AppointmentActionClose:
                     await ShowCloseAppointmentAsync(x => x.ExtId == args["extId"]);
