@@ -80,8 +80,8 @@ namespace SelroLor.WinRecepcia.Fx
       if (dataBytes != null && dataBytes.Length != 0)
       {
         var tmp = UncompressDataToData(dataBytes);
-        // The uncompressed bytes are decoded as ASCII.
-        dataString = Encoding.ASCII.GetString(tmp);
+        // The uncompressed bytes are decoded with code page 1250.
+        dataString = Encoding.GetEncoding(1250).GetString(tmp);
       }
       return dataString;
     }
