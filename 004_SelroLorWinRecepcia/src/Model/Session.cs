@@ -58,6 +58,7 @@ namespace SelroLor.WinRecepcia.Model
     public async System.Threading.Tasks.Task LoginAsync(User user, Role role, HealthProProfile workingProfile = null)
     {
       Logger?.Trace("LoginAsync BEGIN");
+      var previousUser = User;
       try
       {
         User = user;
@@ -89,9 +90,10 @@ namespace SelroLor.WinRecepcia.Model
       }
       catch (Exception ex)
       {
-        // Failures are logged and swallowed. User may already hold the new user while Role and the
-        // profile keep their earlier values.
+        // Failures are logged, the earlier user is restored and the error is passed to the caller.
         Logger?.Error(ex, "LoginAsync");
+        User = previousUser;
+        throw;
       }
 
       Logger?.Trace("LoginAsync END");
