@@ -144,10 +144,18 @@ namespace SelroLor.WinRecepcia.ViewModel
       return true;
     }
 
-    private void DoLogin()
+    private async void DoLogin()
     {
-      // Not awaited; any login failure goes unobserved here.
-      DoLoginAsync();
+      // Login failures are logged and shown to the user.
+      try
+      {
+        await DoLoginAsync();
+      }
+      catch (Exception ex)
+      {
+        Logger?.Error(ex.ToString());
+        MessageBox.Show(ex.Message);
+      }
     }
 
     private async Task DoLoginAsync()
