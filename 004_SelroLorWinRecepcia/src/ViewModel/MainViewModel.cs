@@ -201,7 +201,7 @@ namespace SelroLor.WinRecepcia.ViewModel
       var notificationsCountText = "\nŽiadne oznámenia.";
       // A count of 0 keeps the "no notifications" text; any other count is shown, e.g. "\nPočet
       // oznámení: 3".
-      if (actionCenterDataContext.NotificationCenterDataContext?.NotificationsCount != 0)
+      if ((actionCenterDataContext.NotificationCenterDataContext?.NotificationsCount ?? 0) != 0)
       {
         notificationsCountText = "\nPočet oznámení: " + actionCenterDataContext.NotificationCenterDataContext.NotificationsCount.ToString();
       }
