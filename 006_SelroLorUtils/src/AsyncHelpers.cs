@@ -178,10 +178,15 @@ namespace SelroLor.Utils
                     synch.EndMessageLoop();
                 }
             }, null);
-            synch.BeginMessageLoop();
-
-            // Puts back the caller's context. This line is skipped when the loop throws.
-            SynchronizationContext.SetSynchronizationContext(oldContext);
+            try
+            {
+                synch.BeginMessageLoop();
+            }
+            finally
+            {
+                // Puts back the caller's context, also when the loop throws.
+                SynchronizationContext.SetSynchronizationContext(oldContext);
+            }
         }
 
         /// <summary>
@@ -211,9 +216,14 @@ namespace SelroLor.Utils
                     synch.EndMessageLoop();
                 }
             }, null);
-            synch.BeginMessageLoop();
-
-            SynchronizationContext.SetSynchronizationContext(oldContext);
+            try
+            {
+                synch.BeginMessageLoop();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(oldContext);
+            }
             return ret;
         }
     }
