@@ -162,10 +162,11 @@ namespace SelroLor.Utils.CapitationParser
             // connection in the state it found it.
             var dataSheetAdapter = new OleDbDataAdapter(dataSheetSql, Conn);
 
-            // This reader is opened on the same connection and never closed, so it stays open for
-            // as long as the connection does.
+            // This reader is opened on the same connection and closed before Fill, so it does not
+            // hold the connection.
             var cmd = new OleDbCommand(dataSheetSql, Conn);
             var dr = cmd.ExecuteReader();
+            dr.Dispose();
 
             dataSheetAdapter.Fill(dt);
 
