@@ -91,6 +91,7 @@ namespace SelroLor.Utils
             }
             try
             {
+                _finishedEvent.Reset();
                 _bgWorker.RunWorkerAsync();
             }
             catch (Exception Ex)
