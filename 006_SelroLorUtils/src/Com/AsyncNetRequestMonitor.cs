@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace SelroLor.Utils.Com
@@ -25,7 +26,9 @@ namespace SelroLor.Utils.Com
         private void _timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             // Iterates a snapshot, so removing an item inside the loop does not break enumeration.
-            foreach (var item in _collection.ToList())
+            IAsyncNetRequest[] snapshot;
+            lock (this) snapshot = _collection.ToArray();
+            foreach (var item in snapshot)
             {
                 // A timed-out request raises Timeouted again on every tick until it is removed.
                 if (item.IsTimeouted)
@@ -49,6 +52,7 @@ namespace SelroLor.Utils.Com
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool AddRequestToMonitor(IAsyncNetRequest request)
         {
             if (request == null) return false;
@@ -72,6 +76,7 @@ namespace SelroLor.Utils.Com
             return true;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool RemoveRequestFromMonitor(IAsyncNetRequest request)
         {
             if (request == null) return false;
@@ -81,7 +86,7 @@ namespace SelroLor.Utils.Com
 
             // Removing the last item disposes the timer; a later add creates a new one.
             _collection.Remove(request);
-            if (_collection.Count == 0)
+            if (_collection.Count == 0 && _timer != null)
             {
                 _timer.Elapsed -= _timer_Elapsed;
                 _timer.Enabled = false;
