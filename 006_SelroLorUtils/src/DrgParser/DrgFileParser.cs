@@ -48,6 +48,7 @@ namespace SelroLor.Utils.DrgParser
 		        }
 	        }
 
+	        options = options ?? new TableParsingOptions();
 	        var drgFile = new FileInfo(drgXlsFile);
 
 	        using (var package = new ExcelPackage(drgFile))
@@ -123,7 +124,7 @@ namespace SelroLor.Utils.DrgParser
 
 					        if (rowSequentialEmptyCells == options.MaxEmptyColumnsLimit)
 					        {
-						        if (lastNonEmptyColumnIndex > 0)
+						        if (isFirstRow && lastNonEmptyColumnIndex > 0)
 						        {
 							        toLimitColumn = lastNonEmptyColumnIndex;
 						        }
