@@ -29,6 +29,10 @@ namespace SelroLor.Utils
             var handler = default(TEventHandler);
             handler = eventHandlerFactory((sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, tcs))
+                {
+                    return;
+                }
                 var localTcs = (TaskCompletionSource<TResult>)eventArgs.UserState;
                 try
                 {
@@ -76,6 +80,10 @@ namespace SelroLor.Utils
             var handler = default(TEventHandler);
             handler = eventHandlerFactory((sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, tcs))
+                {
+                    return;
+                }
                 var localTcs = (TaskCompletionSource<AsyncCompletedEventArgs>)eventArgs.UserState;
                 try
                 {
@@ -115,6 +123,10 @@ namespace SelroLor.Utils
             TEventHandler handler = default(TEventHandler);
             handler = eventHandlerFactory((sender, eventArgs) =>
             {
+                if (!ReferenceEquals(eventArgs.UserState, tcs))
+                {
+                    return;
+                }
                 var localTcs = (TaskCompletionSource<object>)eventArgs.UserState;
 
                 try
