@@ -23,7 +23,10 @@ namespace SelroLor.Utils.Helpers
 					if (string.IsNullOrEmpty(entry.Name))
 						Directory.CreateDirectory(destinationPath);
 					else
+					{
+						Directory.CreateDirectory(Path.GetDirectoryName(destinationPath));
 						entry.ExtractToFile(destinationPath);
+					}
 				}
 			}
 		}
