@@ -113,10 +113,11 @@ namespace SelroLor.Utils.Html
 
 		public static async Task<string> ValidateAsync(string input)
 		{
-			Document.LoadHtml(input);
-			var body = Document.DocumentNode.SelectSingleNode("//body").InnerHtml;
-			Document.LoadHtml(body);
-			var comments = Document.DocumentNode.SelectNodes("//comment()");
+			var document = new HtmlDocument();
+			document.LoadHtml(input);
+			var body = document.DocumentNode.SelectSingleNode("//body")?.InnerHtml ?? input;
+			document.LoadHtml(body);
+			var comments = document.DocumentNode.SelectNodes("//comment()");
 
 			if (comments != null)
 			{
@@ -127,7 +128,7 @@ namespace SelroLor.Utils.Html
 				}
 			}
 
-			RemoveEmptyNodes(Document.DocumentNode);
+			RemoveEmptyNodes(document.DocumentNode);
 
 			// Declaration
 			var declaration = HtmlNode.CreateNode("<!DOCTYPE html>");
@@ -143,7 +144,7 @@ namespace SelroLor.Utils.Html
 
 			head.AppendChild(style);
 			var bodyNode = finalDocument.DocumentNode.SelectSingleNode("/html/body");
-			bodyNode.AppendChild(Document.DocumentNode);
+			bodyNode.AppendChild(document.DocumentNode);
 			await Task.Delay(1000).ConfigureAwait(false);
 			return finalDocument.DocumentNode.OuterHtml;
 		}
@@ -248,6 +249,9 @@ namespace SelroLor.Utils.Html
 					break;
 				case "tt":
 					HandleGenericCustomAction(containerNode, "span");
+					break;
+				case "style":
+					containerNode.Remove();
 					break;
 			}
 		}
