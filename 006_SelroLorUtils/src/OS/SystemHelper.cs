@@ -99,9 +99,9 @@ namespace SelroLor.Utils.OS
             {
                 try
                 {
-                    // AcquireWriterLock throws after 5 seconds, and the finally block then
-                    // releases a lock it does not hold.
-                    Locker.AcquireWriterLock(5000);
+                    // Waits until the other handler's append has finished, so the lock is
+                    // always held when the finally block releases it.
+                    Locker.AcquireWriterLock(Timeout.Infinite);
                     // A null line, sent at end of stream, is written as an empty line.
                     File.AppendAllLines(outputFilePath, new[] { args.Data });
                 }
