@@ -29,9 +29,10 @@ namespace SelroLor.Utils.Printer
 
             try
             {
-                // The key is opened writable even for reading. A missing key gives null, and the
-                // first read then throws.
+                // The key is opened writable even for reading. A missing key gives null, and every
+                // field then comes back null.
                 var key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\PageSetup", true);
+                if (key == null) return result;
 
                 result.Header = GetValueIfExists(key, InternetExplorerPageSetupKeyNames.Header);
                 result.Footer = GetValueIfExists(key, InternetExplorerPageSetupKeyNames.Footer);
@@ -54,14 +55,14 @@ namespace SelroLor.Utils.Printer
         }
 
         /// <summary>
-        /// Null or empty fields delete the matching value, so applying a struct from the getter
+        /// Null fields delete the matching value, so applying a struct from the getter
         /// restores the earlier state, including absent entries.
         /// </summary>
         public static void SetInternetExplorerPageSetup(InternetExplorerPageSetup value)
         {
             try
             {
-                var key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\PageSetup", true);
+                var key = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\PageSetup");
 
                 SetOrDeleteIfNull(key, InternetExplorerPageSetupKeyNames.Header, value.Header);
                 SetOrDeleteIfNull(key, InternetExplorerPageSetupKeyNames.Footer, value.Footer);
@@ -94,7 +95,7 @@ namespace SelroLor.Utils.Printer
 
         private static void SetOrDeleteIfNull(RegistryKey key, string valueName, string value)
         {
-            if (!string.IsNullOrEmpty(value))
+            if (value != null)
             {
                 key.SetValue(valueName, value);
             }
