@@ -258,8 +258,13 @@ namespace SelroLor.Utils
 							.Select(client => $"(`ClientId`='{EscapeSql(client.Key)}' AND `Author`='{EscapeSql(client.Value.Author)}')")
 							.ToList();
 						// If every client that can run tasks has an empty Author, the list is
-						// empty. This then produces "AND ()", which SQLite rejects, so the call
-						// throws.
+						// empty. No task can match then, so null is returned.
+						if (lConditions.Count == 0)
+						{
+							lTran.Rollback();
+							return null;
+						}
+
 						lSelectExpression.WhereExpression += " AND (" + string.Join(" OR ", lConditions) + ") ";
 						lSelectExpression.OrderBy(x => x.Scheduled);
 						lScheduledTask = lCon.Select(lSelectExpression).FirstOrDefault();
