@@ -28,15 +28,15 @@ namespace SelroLor.EHealth.Bl.Exam
 		{
 			base.AddBusinessRules();
 
-			// Required on an int property treats zero as missing, so a DoctorId of 0 counts as no
+			// A minimum of 1 on an int id treats zero as missing, so a DoctorId of 0 counts as no
 			// doctor chosen.
-			BusinessRules.AddRule(new Required(DoctorIdProperty));
-			BusinessRules.AddRule(new Required(InsureeIdProperty));
+			BusinessRules.AddRule(new MinValue<int>(DoctorIdProperty, 1));
+			BusinessRules.AddRule(new MinValue<int>(InsureeIdProperty, 1));
 			// The false argument keeps the RequiredString rule from treating whitespace-only text
 			// as missing, so only null or empty values break it.
 			BusinessRules.AddRule(new RequiredString(InsureeCodeProperty, false));
 			BusinessRules.AddRule(new RequiredString(InsurerCodeProperty, false));
-			// PatientAge is an int, so an age of 0 breaks this rule just as a missing value would.
+			// PatientAge is an int, which Required never finds missing, so an age of 0 passes.
 			BusinessRules.AddRule(new Required(PatientAgeProperty));
 			// PatientBirthDate is a DateTime, not a string; RequiredString is given the text form
 			// of the value, which is never empty for a DateTime, so this rule does not flag a
@@ -47,7 +47,7 @@ namespace SelroLor.EHealth.Bl.Exam
 			BusinessRules.AddRule(new RequiredString(PatientFirstNameProperty, false));
 			// PatientId, like the other int ids, is missing only while it stays at zero;
 			// PatientCentralId has no rule and may remain zero.
-			BusinessRules.AddRule(new Required(PatientIdProperty));
+			BusinessRules.AddRule(new MinValue<int>(PatientIdProperty, 1));
 			BusinessRules.AddRule(new RequiredString(PatientLastNameProperty, false));
 			BusinessRules.AddRule(new RequiredString(PatientSexProperty, false));
 			BusinessRules.AddRule(new RequiredString(PatientStreetProperty, false));
