@@ -257,8 +257,7 @@ namespace SelroLor.EHealth.Bl.SickNote
                     this.Add(item);
                 }
 
-                // Unlike the exceptions list, stored rows that eHealth no longer returns are also
-                // sent to DeletedList here.
+                // Stored rows that eHealth no longer returns are also sent to DeletedList here.
                 foreach (var dto in dtoList)
                 {
                     var ehItem = ehVychadzky.SingleOrDefault(x => x.DatumOd == dto.DateFrom && x.CasOd == dto.TimeFrom && x.CasDo == dto.TimeTo);

@@ -263,6 +263,17 @@ namespace SelroLor.EHealth.Bl.SickNote
                     var item = await DataPortal.FetchChildAsync<SickNoteSocialInsuranceExceptionItem>(sickNoteId, ehItem, dto);
                     this.Add(item);
                 }
+
+                // if not in eHealth but in database, add for although to be deleted
+                foreach (var dto in dtoList)
+                {
+                    if (!ehVynimky.Any(x => x.CisloPoistenia.Value == dto.SocialInsuranceExtId))
+                    {
+                        var toDelete = await DataPortal.FetchChildAsync<SickNoteSocialInsuranceExceptionItem>(dto);
+                        this.Add(toDelete);
+                        this.Remove(toDelete);
+                    }
+                }
             }
         }
         #endregion
