@@ -467,7 +467,10 @@ namespace LekarOnlineRest.Archiv
             // downloading the attachment.
             if (e.LeftButton == MouseButtonState.Pressed && Keyboard.Modifiers == ModifierKeys.Control)
             {
-                _sprava.oznacene = !_sprava.oznacene;
+                if (_sprava != null)
+                {
+                    _sprava.oznacene = !_sprava.oznacene;
+                }
             }
             else
             {
