@@ -258,7 +258,7 @@ namespace LekarOnlineRest.Archiv
                                             }
                                             else
                                             {
-                                                PacientAPoslednaSprava kontaktPrid = _kontakNeprecitany.ToPacientAPoslednaSprava();
+                                                PacientAPoslednaSprava kontaktPrid = _kontakNeprecitany?.ToPacientAPoslednaSprava();
                                                 if (kontaktPrid != null)
                                                 {
                                                     this.KontaktyCasovacRefreshVsetky.Add(kontaktPrid);
@@ -359,7 +359,7 @@ namespace LekarOnlineRest.Archiv
                                     {
                                         if (this.Spravy.Count(c => c.id == sprava.id) == 0)
                                         {
-                                            Application.Current.Dispatcher.BeginInvoke(new Action(() => this.Spravy.Add(sprava)));
+                                            Application.Current.Dispatcher.Invoke(new Action(() => this.Spravy.Add(sprava)));
                                             ponikolaSprava = true;
                                         }
                                     }
@@ -840,7 +840,7 @@ namespace LekarOnlineRest.Archiv
                             foreach (PacientAPoslednaSprava kontakt in ApiRestParametre.PacientAPoslednaSprava)
                             {
                                 PacientAPoslednaSprava _kontakt = zoznamKontaktov.FirstOrDefault(i => i.id == kontakt.id);
-                                if (_kontakt == null)
+                                if (_kontakt == null && !this.Chyby.Any(w => w.Procedura == "DajZoznamKontaktov"))
                                 {
                                     zmazac.Add(kontakt);
                                 }
@@ -964,7 +964,7 @@ namespace LekarOnlineRest.Archiv
                     {
                         if (this.Spravy.Count(c => c.id == sprava.id) == 0)
                         {
-                            Application.Current.Dispatcher.BeginInvoke(new Action(() => this.Spravy.Add(sprava)));
+                            Application.Current.Dispatcher.Invoke(new Action(() => this.Spravy.Add(sprava)));
                             ponikolaSprava = true;
                         }
                     }
@@ -1027,7 +1027,7 @@ namespace LekarOnlineRest.Archiv
                     {
                         if (this.Spravy.Count(c => c.id == sprava.id) == 0)
                         {
-                            Application.Current.Dispatcher.BeginInvoke(new Action(() => this.Spravy.Add(sprava)));
+                            Application.Current.Dispatcher.Invoke(new Action(() => this.Spravy.Add(sprava)));
                             ponikolaSprava = true;
                         }
                     }
@@ -1139,7 +1139,10 @@ namespace LekarOnlineRest.Archiv
                     pacientiAPoslednaspravy = ApiRestHttpClient.GetNeprecitaneHlavicky(this.LekarHost);
                 }
 
-                ApiRestParametre.SpravyInfo = _spravyInfo;
+                if (_spravyInfo.poslednaZmena != null)
+                {
+                    ApiRestParametre.SpravyInfo = _spravyInfo;
+                }
             }
             catch (Exception ex)
             {
