@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -26,10 +27,12 @@ namespace LekarOnline
             // The cast requires the container's child to stay an Image.
             Image image1 = (Image)blockUIContainer.Child;
 
-            image1.Source = new BitmapImage(new Uri(@"c:/VFP9/tempLekarOnline/182_-_20201030_093730.jpg", UriKind.Absolute));
+            if (File.Exists(@"c:/VFP9/tempLekarOnline/182_-_20201030_093730.jpg"))
+                image1.Source = new BitmapImage(new Uri(@"c:/VFP9/tempLekarOnline/182_-_20201030_093730.jpg", UriKind.Absolute));
 
-            // This replaces the source set just above, so only this file ends up shown.
-            image1.Source = new BitmapImage(new Uri(@"c:/VFP9/tempLekarOnline/190_-_127243750_232117421630428_1785427732631617368_n.jpg", UriKind.Absolute));
+            // When present, this replaces the source set just above, so only this file ends up shown.
+            if (File.Exists(@"c:/VFP9/tempLekarOnline/190_-_127243750_232117421630428_1785427732631617368_n.jpg"))
+                image1.Source = new BitmapImage(new Uri(@"c:/VFP9/tempLekarOnline/190_-_127243750_232117421630428_1785427732631617368_n.jpg", UriKind.Absolute));
 
 
 
