@@ -32,7 +32,8 @@ namespace LekarOnlineRest
                 this.cesta = this.subor ?? "";
 
             // Both paths are made absolute so later writes do not depend on the current directory.
-            this.adresar = Path.GetFullPath(this.adresar);
+            if (this.adresar.Trim().Length > 0)
+                this.adresar = Path.GetFullPath(this.adresar);
             this.cesta = Path.GetFullPath(this.cesta);
 
             // Creates the folder and an empty file up front, so the first write needs no setup.
