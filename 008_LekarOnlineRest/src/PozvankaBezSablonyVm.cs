@@ -204,7 +204,8 @@ namespace LekarOnlineRest
 
                     // Only the last four characters of RodneCislo are sent, with any slash
                     // removed. For example, "123456/7890" gives "7890".
-                    omPozvankya = new OdoslaniePozvankyRequest(PacientHost.Mail, PacientHost.RodneCislo.Substring(PacientHost.RodneCislo.Length - 4, 4).Replace("/",""), null);
+                    string rodneCisloBezLomky = PacientHost.RodneCislo.Trim().Replace("/", "");
+                    omPozvankya = new OdoslaniePozvankyRequest(PacientHost.Mail, rodneCisloBezLomky.Substring(rodneCisloBezLomky.Length - 4, 4), null);
                         
 
                     string vystup = ApiRestHttpClient.PostPozvanka(lekarHost, omPozvankya);
