@@ -372,6 +372,10 @@ namespace LekarOnlineRest
                     return;
                 }
             }
+            else
+            {
+                Application.Current.Dispatcher.BeginInvoke(new Action(() => { LiekySablona = new ObservableCollection<SablonaLiek>(sablonaReceptovDataProvider.DajSablonuReceptov(this.PacientHost).lieky); }));
+            }
 
             initPrebehol = true;
             ProgressBarVisible = Visibility.Hidden;
@@ -503,8 +507,9 @@ namespace LekarOnlineRest
 
         private void OdznacOdoslanie(object obj)
         {
-            // Throws when LiekySablona is still null, which is the case before startup has loaded
+            // Does nothing when LiekySablona is still null, which is the case before startup has loaded
             // it or after startup failed.
+            if (LiekySablona == null) return;
             foreach (SablonaLiek polozka in LiekySablona)
             {
                 polozka.Odoslat = false;
