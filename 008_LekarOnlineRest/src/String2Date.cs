@@ -15,7 +15,7 @@ namespace LekarOnlineRest
                 {
                     // Only the exact UTC form with milliseconds and a trailing Z is accepted;
                     // anything else falls into the catch and shows as an empty text.
-                    var dt = DateTime.ParseExact(str, "yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture);
+                    var dt = DateTime.ParseExact(str, "yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal);
                     return dt.ToString("dd.MM.yyyy HH:mm:ss");
                 }
                 catch { return ""; }
