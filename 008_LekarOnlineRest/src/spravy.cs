@@ -268,7 +268,7 @@ namespace LekarOnlineRest
             if (e.LeftButton == MouseButtonState.Pressed && !Vm.JeOznacovanieLenMysou &&
                Keyboard.Modifiers == ModifierKeys.Control)
             {
-                sprava.oznacene = !sprava.oznacene;
+                if (sprava != null) sprava.oznacene = !sprava.oznacene;
                 Vm.UpdateCanSaveMessages();
             }
             else
