@@ -134,8 +134,7 @@ namespace SelroLor.WinRecepcia.Ax
 		/// <param name="source">The source.</param>
 		internal void CopyFrom(Model.HealthProProfile source)
 		{
-			// Only these fields are copied; OupzsJruzId and ZPrJruzId are not taken from the
-			// source.
+			// Only these fields are copied.
 			ACode = source.ACode;
 			Id = source.Id;
 			IsForAction = source.IsForAction;
@@ -146,6 +145,8 @@ namespace SelroLor.WinRecepcia.Ax
 			// cached wrapper instance.
 			Specialization = CopySpecialization(source.Specialization);
 			UserId = source.UserId;
+			OupzsJruzId = source.OupzsJruzId;
+			ZPrJruzId = source.ZPrJruzId;
 		}
 
 
