@@ -43,8 +43,8 @@ namespace SelroLor.Wpf.ActionPointStuff.Model.Toasts
 
 		/// <summary>
 		/// A toast with an existing Tag and Group updates the stored instance, so the passed object
-		/// is not stored. Null text fields keep their old values, while the times and SuppressPopup
-		/// are always overwritten.
+		/// is not stored. Null text and image fields keep their old values, while the times, Priority
+		/// and SuppressPopup are always overwritten.
 		/// </summary>
 		internal void AddOrUpdate(ToastNotificationBasic toast)
 		{
@@ -64,6 +64,9 @@ namespace SelroLor.Wpf.ActionPointStuff.Model.Toasts
 			{
 				existing.Attribution = toast.Attribution ?? existing.Attribution;
 				existing.Description = toast.Description ?? existing.Description;
+				existing.Image = toast.Image ?? existing.Image;
+				existing.HeroImageUri = toast.HeroImageUri ?? existing.HeroImageUri;
+				existing.Priority = toast.Priority;
 				existing.DisplayTime = toast.DisplayTime;
 				existing.ExpirationTime = toast.ExpirationTime;
 				existing.Launch = toast.Launch ?? existing.Launch;
