@@ -224,7 +224,11 @@ namespace SelroLor.Wpf.ActionPointStuff.View {
 
             // Aligns the right edges: the toast sits at the owner's right edge, inside the border,
             // and takes the owner's full height minus one border.
-            SetBounds(ownerRect.Right - Width - borderWidth, ownerRect.Top, Width, ownerRect.Bottom - ownerRect.Top - borderWidth);
+            // The Win32 rectangles are in device pixels; convert them to device-independent units.
+            var fromDevice = HwndSource.FromHwnd(_interopHelper.EnsureHandle()).CompositionTarget.TransformFromDevice;
+            var topRight = fromDevice.Transform(new Point(ownerRect.Right - borderWidth, ownerRect.Top));
+            var bottom = fromDevice.Transform(new Point(0, ownerRect.Bottom - borderWidth));
+            SetBounds(topRight.X - Width, topRight.Y, Width, bottom.Y - topRight.Y);
         }
 
         private void SetBoundsByOwnerWindow() {
