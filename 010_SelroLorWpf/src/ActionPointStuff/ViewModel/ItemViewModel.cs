@@ -38,6 +38,7 @@ namespace SelroLor.Wpf.ActionPointStuff.ViewModel
         RaisePropertyChanged(nameof(HeroImageUri));
         RaisePropertyChanged(nameof(HeroImage));
         RaisePropertyChanged(nameof(Image));
+        RaisePropertyChanged(nameof(PersonableImageVisible));
         RaisePropertyChanged(nameof(Launch));
         RaisePropertyChanged(nameof(Tag));
         RaisePropertyChanged(nameof(Title));
