@@ -189,9 +189,9 @@ namespace SelroLor.Wpf.ActionPointStuff.ViewModel
                 ItemViewModel itemToRemove = null;
                 try
                 {
-                    // This first lookup matches on tag and group only, across all action centers
-                    // and collections. The full key is used only after a duplicate exception.
-                    itemToRemove = _toasts.SingleOrDefault(x => x.Tag == tag && x.Group == group);
+                    // This first lookup matches on the full key: action center, tag, collection
+                    // and group.
+                    itemToRemove = _toasts.SingleOrDefault(x => x.CollectionItem?.ActionCenterId == actionCenterId && x.Tag == tag && x.CollectionItem?.CollectionId == collectionId && x.Group == group);
                 }
                 catch (Exception e)
                 {
@@ -344,6 +344,7 @@ namespace SelroLor.Wpf.ActionPointStuff.ViewModel
                     if (_toasts == null || _toasts.Count == 0)
                     {
                         _logger?.Debug($"ProcessToasts({callerName}) [{_name}] Ziadne toasty, nezapinam _timer.");
+                        ViewModel = null;
                         break;
                     }
 
