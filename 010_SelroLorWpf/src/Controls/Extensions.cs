@@ -39,7 +39,7 @@ namespace SelroLor.Wpf.Controls
         }
 
         /// <summary>
-        /// Swallows the wheel event and raises a fresh one on the sender so it bubbles up, e.g. to
+        /// Swallows the wheel event and raises a fresh one on the sender's parent so it bubbles up, e.g. to
         /// an outer scroll viewer, instead of being consumed.
         /// </summary>
         public static void RaiseMouseWheelToParent(object sender, System.Windows.Input.MouseWheelEventArgs e)
@@ -47,7 +47,9 @@ namespace SelroLor.Wpf.Controls
             e.Handled = true;
             var mouseEventArgs = new System.Windows.Input.MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta);
             mouseEventArgs.RoutedEvent = UIElement.MouseWheelEvent;
-            (sender as UIElement).RaiseEvent(mouseEventArgs);
+            mouseEventArgs.Source = sender;
+            var parent = FindAncestorOrSelf<UIElement>(GetParent(sender as DependencyObject));
+            parent?.RaiseEvent(mouseEventArgs);
         }
 
         /// <summary>
