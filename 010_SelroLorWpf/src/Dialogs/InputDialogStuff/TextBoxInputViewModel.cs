@@ -62,8 +62,8 @@ namespace SelroLor.Wpf.Dialogs.InputDialogStuff
 
             itemParts.RemoveAll(x => toRemoveItems.Contains(x));
 
-            // Name is null when the definition gave none, and ToLower then throws.
-            if (Name.ToLower().Contains("heslo"))
+            // Name is null when the definition gave none; such a field is never a password by name.
+            if (Name != null && Name.ToLower().Contains("heslo"))
             {
                 // A name containing "heslo" becomes a password unless it also contains
                 // "_viditelne_", which is then stripped from the displayed name.
