@@ -77,6 +77,11 @@ namespace SelroLor.Wpf.Dialogs.OptionDialogStuff
 
       _keyDownChar = '\0';
 
+      if (Vm.Options == null)
+      {
+        return;
+      }
+
       foreach (var optionVm in Vm.Options)
       {
         // The first option whose access key matches wins; later duplicates are never reached.
