@@ -22,6 +22,8 @@ namespace SelroLor.Wpf
 
         private readonly bool _isClosing = false;
 
+        private bool _closeConfirmed;
+
         /// <summary>
         /// Base constructor that the other two chain to. The message subscriptions are made before
         /// any positioning happens.
@@ -491,24 +493,60 @@ namespace SelroLor.Wpf
         }
 
         /// <summary>
-        /// The content view model decides through CanCloseAsync whether closing proceeds. If it
-        /// throws, the error is logged and Cancel keeps its prior value.
+        /// The content view model decides through CanCloseAsync whether closing proceeds. An
+        /// answer that comes later holds closing back, and it is started again when allowed. If
+        /// it throws, the error is logged and closing proceeds.
         /// </summary>
         protected async override void OnClosing(CancelEventArgs e)
         {
             Logger?.Trace("OnClosing BEGIN");
 
-            try
+            if (_closeConfirmed)
             {
-                if (ContentViewModel is IDialogViewModel dialog)
+                _closeConfirmed = false;
+            }
+            else if (ContentViewModel is IDialogViewModel dialog)
+            {
+                var dialogResult = DialogResult;
+                var canClose = true;
+                var isAnsweredLater = false;
+                try
                 {
-                    var canClose = await dialog.CanCloseAsync();
+                    var canCloseTask = dialog.CanCloseAsync();
+                    isAnsweredLater = !canCloseTask.IsCompleted;
+                    e.Cancel = isAnsweredLater;
+                    canClose = await canCloseTask;
+                }
+                catch (Exception ex)
+                {
+                    Logger?.Error(ex, "OnClosing Chyba pri zatvarani okna.");
+                }
+
+                if (!isAnsweredLater)
+                {
                     e.Cancel = !canClose;
                 }
-            }
-            catch (Exception ex)
-            {
-                Logger?.Error(ex, "OnClosing Chyba pri zatvarani okna.");
+                else
+                {
+                    if (canClose)
+                    {
+                        _closeConfirmed = true;
+                        Dispatcher.BeginInvoke(new Action(() =>
+                        {
+                            if (dialogResult.HasValue && DialogResult != dialogResult)
+                            {
+                                DialogResult = dialogResult;
+                            }
+                            else
+                            {
+                                Close();
+                            }
+                        }));
+                    }
+
+                    Logger?.Trace($"[{Name}] OnClosing END");
+                    return;
+                }
             }
 
             base.OnClosing(e);
