@@ -1046,7 +1046,7 @@ namespace SelroLor.Wpf.Fx
                 : new SymbolItem
                                   {
                                       Content = SegoeUiSymbol.History,
-                                      FontFamily = new FontFamily(Wingdings.Name),
+                                      FontFamily = new FontFamily(SegoeUiSymbol.Name),
                                       FontSize = 18,
                                   };
         }
