@@ -12,9 +12,8 @@ namespace SelroLor.Wpf.Fx
         {
             try
             {
-                // OpenSubKey returns null when the key does not exist, so Key is used here without
-                // a check for that case.
-                using (RegistryKey Key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION", true))
+                // CreateSubKey opens the key for writing, creating it first when it does not exist.
+                using (RegistryKey Key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION"))
                 {
                     if (!uninstall)
                     {
