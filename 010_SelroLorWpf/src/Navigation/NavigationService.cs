@@ -27,6 +27,11 @@ namespace SelroLor.Wpf.Navigation
         /// </summary>
         readonly IDictionary<string, Type> _targets = new Dictionary<string, Type>();
 
+        /// <summary>
+        /// Set when the current view model has already allowed leaving for the next navigation.
+        /// </summary>
+        private bool _leaveConfirmed;
+
         #endregion
 
         #region Constructor
@@ -242,7 +247,26 @@ namespace SelroLor.Wpf.Navigation
             var navigable = ResolveNavigable(Frame.Content);
             if (navigable != null)
             {
-                var canNavigateFrom = await navigable.CanNavigateFrom(e.ExtraData);
+                if (_leaveConfirmed)
+                {
+                    _leaveConfirmed = false;
+                    // Called only when the view model allowed leaving.
+                    navigable.NavigatedFrom(e.ExtraData);
+                    return;
+                }
+                var canNavigateFromTask = navigable.CanNavigateFrom(e.ExtraData);
+                if (!canNavigateFromTask.IsCompleted)
+                {
+                    // The answer comes later, so navigation is held and repeated once allowed.
+                    e.Cancel = true;
+                    if (await canNavigateFromTask && Frame != null)
+                    {
+                        _leaveConfirmed = true;
+                        RepeatNavigation(e);
+                    }
+                    return;
+                }
+                var canNavigateFrom = await canNavigateFromTask;
                 e.Cancel = !canNavigateFrom;
                 if (canNavigateFrom)
                 {
@@ -252,8 +276,41 @@ namespace SelroLor.Wpf.Navigation
             }
         }
 
+        private void RepeatNavigation(NavigatingCancelEventArgs e)
+        {
+            switch (e.NavigationMode)
+            {
+                case NavigationMode.Back: Frame.GoBack(); break;
+                case NavigationMode.Forward: Frame.GoForward(); break;
+                case NavigationMode.Refresh: Frame.Refresh(); break;
+                default:
+                    if (e.Uri != null) Frame.Navigate(e.Uri, e.ExtraData);
+                    else Frame.Navigate(e.Content, e.ExtraData);
+                    break;
+            }
+        }
+
+        private string ResolvePageKey(object content)
+        {
+            if (content == null) return null;
+            lock (_targets)
+            {
+                foreach (var target in _targets)
+                {
+                    if (target.Value == content.GetType()) return target.Key;
+                }
+            }
+            return content.GetType().ToString();
+        }
+
         private async void Frame_Navigated(object sender, NavigationEventArgs e)
         {
+            // Journal navigations (back/forward) do not pass through NavigateTo.
+            if (!ReferenceEquals(e.Content, CurrentPage))
+            {
+                CurrentPage = e.Content;
+                CurrentPageKey = ResolvePageKey(e.Content);
+            }
             // let view model know navigation has just occurred
             var navigable = ResolveNavigable(e.Content);
             if (navigable != null)
