@@ -18,6 +18,7 @@ namespace SelroLor.Wpf.ViewModels
     {
         private RelayCommand _affirmativeLeaveCommand;
         private RelayCommand _negativeLeaveCommand;
+        private bool _isNavigatingFrom;
 
         #region .ctor
 
@@ -196,14 +197,17 @@ namespace SelroLor.Wpf.ViewModels
         }
 
         /// <summary>
-        /// Navigated screens go back and never set DialogResult; opened dialogs set DialogResult,
+        /// Navigated screens go back unless a navigation is already under way, and never set DialogResult; opened dialogs set DialogResult,
         /// which also sends DialogResultMessage.
         /// </summary>
         protected virtual Task LeaveAsync(bool dialogResult)
         {
             if (ArriveType == ArriveType.Navigated)
             {
-                ((Navigation.INavigable)this).NavigationService.GoBack();
+                if (!_isNavigatingFrom)
+                {
+                    ((Navigation.INavigable)this).NavigationService.GoBack();
+                }
             }
             else
             {
@@ -278,9 +282,17 @@ namespace SelroLor.Wpf.ViewModels
 
         protected virtual bool CanNavigateBack => true;
 
-        protected virtual Task<bool> CanNavigateFromAsync()
+        protected virtual async Task<bool> CanNavigateFromAsync()
         {
-            return CanCloseAsync();
+            _isNavigatingFrom = true;
+            try
+            {
+                return await CanCloseAsync();
+            }
+            finally
+            {
+                _isNavigatingFrom = false;
+            }
         }
 
         protected virtual async Task OnNavigatedAsync(object parameter)
