@@ -245,11 +245,15 @@ namespace SelroLor.WinRecepcia.UiControls.InsurerLimitsWatcher.ViewModel
 
         public void AddInsurer()
         {
-            // The code is the next count padded to two digits, so 3 insurers give "04". After a
-            // deletion this can repeat a code that is still in use.
+            // The code is the next count padded to two digits, so 3 insurers give "04". If that
+            // code is still in use, the next free number is taken instead.
+            var next = Insurers.Count + 1;
+            while(Insurers.Any(x => x.Code == string.Format("{0,2:D2}", next)))
+                next++;
+
             Insurers.Add(new Insurer
             {
-                Code = string.Format("{0,2:D2}", Insurers.Count + 1),
+                Code = string.Format("{0,2:D2}", next),
                 MonthLimit = 0,
                 Name = "Poisťovňa " + (Insurers.Count + 1)
             });
@@ -352,7 +356,7 @@ namespace SelroLor.WinRecepcia.UiControls.InsurerLimitsWatcher.ViewModel
                 if(dataService is null)
                 {
                     // With no result set, the completion handler then rebuilds empty rows and
-                    // posts Idle. That Idle can replace this Error overlay.
+                    // keeps this Error state instead of posting Idle.
                     SetErrorState("Nepodarilo sa nájsť vhodný zdroj údajov. Skontrolujte nastavenia databázy.");
                     return;
                 }
@@ -375,7 +379,8 @@ namespace SelroLor.WinRecepcia.UiControls.InsurerLimitsWatcher.ViewModel
                 else
                     RebuildEmptyResults();
 
-                SetIdleState();
+                if(CurrentState != State.Error)
+                    SetIdleState();
                 RaisePropertyChanged(nameof(Results));
             }
         }
