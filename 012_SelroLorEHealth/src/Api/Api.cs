@@ -475,8 +475,16 @@ namespace SelroLor.EHealth.Api
             // The input is wrapped in quotes and read as a JSON string literal first. This
             // unescapes an already escaped JSON text such as {\"oid\":...}, and the resulting
             // string is then parsed again. Raw JSON that contains unescaped quotes fails the first
-            // step.
-            var step1 = JsonConvert.DeserializeObject<string>(@"""" + serializedJruzExtId + @"""");
+            // step and is then parsed as it is.
+            string step1;
+            try
+            {
+                step1 = JsonConvert.DeserializeObject<string>(@"""" + serializedJruzExtId + @"""");
+            }
+            catch (JsonException)
+            {
+                step1 = serializedJruzExtId;
+            }
             // Newtonsoft matches constructor parameters to properties case-insensitively, so "oid"
             // and "value" from ToString bind to the Oid/Value constructor parameters.
             var step2 = JsonConvert.DeserializeObject<JruzExtId>(step1);
@@ -669,9 +677,17 @@ namespace SelroLor.EHealth.Api
         /// <returns>Inštancia JruzCodingSchemeEntry</returns>
         public static JruzCodingSchemeEntry Parse(string serializedCondingSchemeEntry)
         {
-            // This is the same two-step unescape and parse as JruzExtId.Parse, so it expects a
-            // JSON text that is itself escaped.
-            var step1 = JsonConvert.DeserializeObject<string>(@"""" + serializedCondingSchemeEntry + @"""");
+            // This is the same two-step unescape and parse as JruzExtId.Parse, so it accepts both
+            // an escaped JSON text and plain JSON.
+            string step1;
+            try
+            {
+                step1 = JsonConvert.DeserializeObject<string>(@"""" + serializedCondingSchemeEntry + @"""");
+            }
+            catch (JsonException)
+            {
+                step1 = serializedCondingSchemeEntry;
+            }
             var step2 = JsonConvert.DeserializeObject<JruzCodingSchemeEntry>(step1);
             return step2;
         }
