@@ -127,7 +127,7 @@ namespace SelroLor.EHealth.Api
 
                     // A wrong check digit only sets Error; it is not thrown even when
                     // checkValidity is true.
-                    if (remainder != int.Parse(correctionChecksum))
+                    if (!int.TryParse(correctionChecksum, out int checkDigit) || remainder != checkDigit)
                     {
                         Error = EhErrorManager.GetErrorFromCode("EHC-10104", correctionChecksum, remainder.ToString());
                         Logger?.Error(Error.Message);
@@ -208,8 +208,17 @@ namespace SelroLor.EHealth.Api
         public static BirthNumber Parse(string serializedBirthNumber)
         {
             // The text is wrapped in quotes and read as a JSON string first, which undoes
-            // escaping, and then read as a BirthNumber.
-            var jsonBirthNumber = JsonConvert.DeserializeObject<string>("\"" + serializedBirthNumber + "\"");
+            // escaping, and then read as a BirthNumber. Unescaped JSON, as returned by
+            // ToString, is read as a BirthNumber directly.
+            string jsonBirthNumber;
+            try
+            {
+                jsonBirthNumber = JsonConvert.DeserializeObject<string>("\"" + serializedBirthNumber + "\"");
+            }
+            catch (JsonReaderException)
+            {
+                jsonBirthNumber = serializedBirthNumber;
+            }
             var birthNumber = JsonConvert.DeserializeObject<BirthNumber>(jsonBirthNumber);
             return birthNumber;
         }
