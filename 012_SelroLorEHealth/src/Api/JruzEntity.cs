@@ -133,10 +133,15 @@ namespace SelroLor.EHealth.Api {
 
 		/// <summary>
 		/// The input is first read as a JSON string literal to undo escaping, then deserialized as
-		/// an entity; the input must not contain an unescaped double quote.
+		/// an entity; input that is not a valid string literal, such as plain JSON, is used as is.
 		/// </summary>
 		public static JruzEntity Parse ( [NotNull] string serializedJruzEntity ) {
-			var jsonString = JsonConvert.DeserializeObject < string > ( "\"" + serializedJruzEntity + "\"" );
+			string jsonString;
+			try {
+				jsonString = JsonConvert.DeserializeObject < string > ( "\"" + serializedJruzEntity + "\"" );
+			} catch ( JsonException ) {
+				jsonString = serializedJruzEntity;
+			}
 
 			var jruzObject = JsonConvert.DeserializeObject < JruzEntity > ( jsonString );
 
