@@ -52,8 +52,8 @@ namespace SelroLor.EHealth
         /// </summary>
         public void StartRequestEnumeration()
         {
-            // A previous consumer is told to stop before a new token is made. That consumer exits
-            // only after it takes its next item, since the token is checked only then.
+            // A previous consumer is told to stop before a new token is made. That consumer stops
+            // waiting for items as soon as its token is cancelled.
             _requestQueueCancellation?.Cancel();
             _requestQueueCancellation = new CancellationTokenSource();
             var ct = _requestQueueCancellation.Token;
@@ -61,12 +61,13 @@ namespace SelroLor.EHealth
             {
                 // GetConsumingEnumerable blocks while the queue is empty and ends once
                 // CompleteAdding has been called and the queue is drained.
-                foreach (var request in _waitingRequestQueue.GetConsumingEnumerable())
+                foreach (var request in _waitingRequestQueue.GetConsumingEnumerable(ct))
                 {
-                    // An item taken after cancellation is not sent, and it is no longer in the
-                    // queue.
+                    // An item already taken when cancellation is seen is still sent before the
+                    // loop stops, since it is no longer in the queue.
                     if (ct.IsCancellationRequested)
                     {
+                        await this.SendRequestAsync(request).ConfigureAwait(false);
                         break;
                     }
                     Logger?.Debug("Calling request " + request.ReadableName + " from ");
