@@ -32,7 +32,7 @@ namespace SelroLor.EHealth
         /// <param name="innerException">Vnútorná chyba.</param>
         /// <param name="isQeueueable">Príznak, či môže chybovú správu by system umiestniť do fronty a poslať neskôr opäť.</param>
         [JsonConstructor]
-        public EhException(EhError ehError, Exception innerException, bool isQeueueable = false)
+        public EhException(EhError ehError, Exception innerException, [JsonProperty("IsQueueable")] bool isQeueueable = false)
             : base(ehError.Message, innerException)
         {
             // The inner exception is kept for diagnostics, while the user-facing Message still
