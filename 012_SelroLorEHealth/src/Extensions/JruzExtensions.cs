@@ -277,7 +277,7 @@ namespace SelroLor.EHealth.Extensions
             return new Miesto
             {
                 Kraj = miesto.County == null ? null : (JruzCodingSchemeEntry?)FromEHealthJruzCv(miesto.County),
-                Krajina = miesto.County == null ? null : (JruzCodingSchemeEntry?)FromEHealthJruzCv(miesto.County),
+                Krajina = miesto.Country == null ? null : (JruzCodingSchemeEntry?)FromEHealthJruzCv(miesto.Country),
                 Samosprava = miesto.Municipality == null ? null : (JruzCodingSchemeEntry?)FromEHealthJruzCv(miesto.Municipality),
             };
         }
