@@ -377,7 +377,7 @@ namespace SelroLor.EHealth.Extensions
                     },
               LenNaCitanie = zpr.LenNaCitanieSpecified ? zpr.LenNaCitanie : (bool?)null,
               Poznamka = zpr.Poznamka,
-              UdajePzs = zpr.UdajePZS.FromEHealthKontaktneUdajeType(),
+              UdajePzs = zpr.UdajePZS?.FromEHealthKontaktneUdajeType(),
               ZdravotnickaOdbornost = zpr.ZdravotnickaOdbornost?.FromEHealthKontaktneUdajeCv()
             };
         }
