@@ -370,7 +370,7 @@ namespace SelroLor.EHealth.Helpers
             var result = new COMPOSITION
             {
                 name = new SIMPLE_TEXT { originalText = stornoZaznamu.DovodPreStornovanieZaznamu },
-                archetype_id = MEDIKACNY_ZAZNAM_ARCHETYPE_NAME + "at0000.1",
+                archetype_id = MEDIKACNY_ZAZNAM_ARCHETYPE_NAME + MedikacnyZaznamArchetypeRootId,
                 rc_id = stornoZaznamu.HealthRecord.Id.ToEhealthII(),
                 synthesised = false,
                 sensitivity = ((int)stornoZaznamu.HealthRecord.Citlivost).ToString("D"),
