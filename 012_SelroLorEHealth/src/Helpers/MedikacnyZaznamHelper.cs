@@ -1155,8 +1155,8 @@ namespace SelroLor.EHealth.Helpers
         }
 
         /// <summary>
-        /// Optional; null yields no entry. The time is written through EhDateElement, while the
-        /// parser reads it back as TS.
+        /// Optional; null yields no entry. The time is written through EhTimeStampElement, which
+        /// the parser reads back as TS.
         /// </summary>
         private static CONTENT CreateZneplatnenieEntry(MedikacnyZaznamZneplatnenie zneplatnenie)
         {
@@ -1169,10 +1169,10 @@ namespace SelroLor.EHealth.Helpers
             items.TryAdd(new EhSimpleTextElement("Dôvod zneplatnenia",
                 "CEN-EN13606-COMPOSITION.Medikacny_zaznam.v1/" + IdMzHlavZneplatnenieDovod, false,
                 zneplatnenie.DovodZneplatnenia).GetNode());
-            items.TryAdd(new EhDateElement("Čas zneplatnenia",
+            items.TryAdd(new EhTimeStampElement("Čas zneplatnenia",
                 "CEN-EN13606-COMPOSITION.Medikacny_zaznam.v1/" + IdMzHlavZneplatnenieCas,
                 false,
-                zneplatnenie.CasZneplatnenia).GetNode());
+                zneplatnenie.CasZneplatnenia, false).GetNode());
             items.TryAdd(new EhCluster("Zneplatnil",
                 "CEN-EN13606-COMPOSITION.Medikacny_zaznam.v1/" + IdMzHlavZneplatnenieZpr,
                 false,
