@@ -259,14 +259,18 @@ namespace SelroLor.EHealth.Helpers
                         Logger?.Warn("Hodnota Typ výkonu nie je typu CV alebo má prázdny codeValue.");
                         continue;
                     }
-                    // codingSchemeVersion is parsed with Int32.Parse, so a missing or non-numeric
-                    // version throws out of this method instead of being logged and skipped.
+                    // A missing or non-numeric codingSchemeVersion is logged and the type skipped.
+                    if (!Int32.TryParse(typVykonu.codingSchemeVersion, out var verziaTypuVykonu))
+                    {
+                        Logger?.Warn("Hodnota Typ výkonu má neplatný codingSchemeVersion.");
+                        continue;
+                    }
                     chirurgickyVykon.TypyVykonu.Add(
                         new JruzCodingSchemeEntry(
                             typVykonu.codingScheme.oid,
                             typVykonu.codeValue,
                             typVykonu.displayName,
-                            Int32.Parse(typVykonu.codingSchemeVersion),
+                            verziaTypuVykonu,
                             typVykonu.codingSchemeName,
                             null,
                             null)
