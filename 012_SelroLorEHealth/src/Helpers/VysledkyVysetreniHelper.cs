@@ -298,10 +298,15 @@ namespace SelroLor.EHealth.Helpers
                         continue;
                     }
 
-                    // int.Parse throws on a missing or non-numeric codingSchemeVersion. One bad
-                    // coded value therefore aborts the whole parse instead of being skipped with a
-                    // warning like the other checks.
-                    krvnaSkupina.NazovKrvnejSkupiny = new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, int.Parse(cv.codingSchemeVersion), cv.codingSchemeName, null, null);
+                    // A missing or non-numeric codingSchemeVersion is skipped with a warning like
+                    // the other checks.
+                    if (!int.TryParse(cv.codingSchemeVersion, out int verzia))
+                    {
+                        Logger?.Warn("Hodnota Názov krvnej skupiny má neplatnú codingSchemeVersion.");
+                        continue;
+                    }
+
+                    krvnaSkupina.NazovKrvnejSkupiny = new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, verzia, cv.codingSchemeName, null, null);
                 }
                 else if (item.archetype_id.EndsWith(IdKrvnaSkupinaPoznamka))
                 {
@@ -483,9 +488,13 @@ namespace SelroLor.EHealth.Helpers
                         continue;
                     }
 
-                    // As with the blood group name, a non-numeric codingSchemeVersion throws
-                    // FormatException here.
-                    krvnyTlak.OkolnostiMerania = new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, int.Parse(cv.codingSchemeVersion), cv.codingSchemeName, null, null);
+                    if (!int.TryParse(cv.codingSchemeVersion, out int verzia))
+                    {
+                        Logger?.Warn("Hodnota Okolnosti merania má neplatnú codingSchemeVersion.");
+                        continue;
+                    }
+
+                    krvnyTlak.OkolnostiMerania = new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, verzia, cv.codingSchemeName, null, null);
                 }
                 else if (item.archetype_id.EndsWith(IdKrvnyTlakMetodaMerania))
                 {
@@ -503,7 +512,13 @@ namespace SelroLor.EHealth.Helpers
                         continue;
                     }
 
-                    krvnyTlak.MetodaMerania = new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, int.Parse(cv.codingSchemeVersion), cv.codingSchemeName, null, null);
+                    if (!int.TryParse(cv.codingSchemeVersion, out int verzia))
+                    {
+                        Logger?.Warn("Hodnota Metóda merania má neplatnú codingSchemeVersion.");
+                        continue;
+                    }
+
+                    krvnyTlak.MetodaMerania = new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, verzia, cv.codingSchemeName, null, null);
                 }
                 else if (item.archetype_id.EndsWith(IdKrvnyTlakMiestoMerania))
                 {
@@ -521,7 +536,13 @@ namespace SelroLor.EHealth.Helpers
                         continue;
                     }
 
-                    krvnyTlak.MiestoMerania = new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, int.Parse(cv.codingSchemeVersion), cv.codingSchemeName, null, null);
+                    if (!int.TryParse(cv.codingSchemeVersion, out int verzia))
+                    {
+                        Logger?.Warn("Hodnota Miesto merania má neplatnú codingSchemeVersion.");
+                        continue;
+                    }
+
+                    krvnyTlak.MiestoMerania = new JruzCodingSchemeEntry(cv.codingScheme.oid, cv.codeValue, cv.displayName, verzia, cv.codingSchemeName, null, null);
                 }
                 else if (item.archetype_id.EndsWith(IdKrvnyTlakZmenaStavuZaznamu))
                 {
