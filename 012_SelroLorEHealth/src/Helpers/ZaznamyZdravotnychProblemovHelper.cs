@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using NLog;
 using SelroLor.EHealth.Adl;
@@ -236,12 +237,14 @@ namespace SelroLor.EHealth.Helpers
 					{
 						Logger?.Warn("Hodnota Druh nie je typu CV alebo má prázdny codeValue.");
 					}
+					else if (!int.TryParse(druh.codingSchemeVersion, out var verziaKodovaciehoSystemu))
+					{
+						Logger?.Warn("Hodnota Druh má neplatnú verziu kódovacieho systému.");
+					}
 					else
 					{
-						// codingSchemeVersion is parsed with int.Parse. A missing or non-numeric
-						// version throws and aborts the whole entry instead of being logged like
-						// the other malformed values.
-						result.Druh = new JruzCodingSchemeEntry(druh.codingScheme.oid, druh.codeValue, druh.displayName, int.Parse(druh.codingSchemeVersion), druh.codingSchemeName, null, null);
+						// codingSchemeVersion has already been checked to be numeric.
+						result.Druh = new JruzCodingSchemeEntry(druh.codingScheme.oid, druh.codeValue, druh.displayName, verziaKodovaciehoSystemu, druh.codingSchemeName, null, null);
 					}
 				}
 				else if (item.archetype_id.EndsWith(IdZdravotnaPomockaDatumImplantacie))
@@ -417,11 +420,16 @@ namespace SelroLor.EHealth.Helpers
 					{
 						Logger?.Warn("Hodnota Dátum vytvorenia nie je typu TS.");
 					}
+					else if (!DateTime.TryParse(datumVytvorenia.time, out var datumVytvoreniaHodnota)
+						&& !DateTime.TryParse(datumVytvorenia.time, CultureInfo.InvariantCulture, DateTimeStyles.None, out datumVytvoreniaHodnota))
+					{
+						Logger?.Warn("Hodnota Dátum vytvorenia nemá platný formát.");
+					}
 					else
 					{
-						// DateTime.Parse uses the current culture, and text it cannot read throws
-						// and aborts the entry.
-						result.DatumVytvorenia = DateTime.Parse(datumVytvorenia.time);
+						// The text is read with the current culture first and then the invariant
+						// culture; text neither can read is logged above.
+						result.DatumVytvorenia = datumVytvoreniaHodnota;
 					}
 				}
 				else if (item.archetype_id.EndsWith(IdRestrikciaZaznamuIdRestrikcnehoZaznamu))
