@@ -1312,6 +1312,7 @@ namespace SelroLor.EHealth
             { JruzType.ZaznamOOdbornomVysetreni, OidZaznamOOdbornomVysetreni },
             { JruzType.LekarskaPrepustaciaSprava, OidLekarskaPrepustaciaSprava },
             { JruzType.ZaznamOZobrazovacomVysetreni, OidZaznamOZobrazovacomVysetreni },
+            { JruzType.VymennyListok, OidVymennyListok },
             { JruzType.RestrikcnyZaznam, OidRestrikcnyZaznam },
             { JruzType.PacientskySumar, OidPacientskySumar },
             { JruzType.PsKontaktneUdaje, OidPsKontaktneUdaje },
