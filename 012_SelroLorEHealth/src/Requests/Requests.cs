@@ -387,7 +387,8 @@ namespace SelroLor.EHealth.Requests
             {
                 Aktualnost_Metadata = new Aktualnost_Metadata
                 {
-                    Datum = RequestParams.Aktualnost ?? DateTime.Now
+                    Datum = RequestParams.Aktualnost ?? DateTime.Now,
+                    DatumSpecified = true
                 },
                 IdZPr = new IdZPr
                 {
