@@ -189,11 +189,20 @@ namespace SelroLor.EHealth.Service
                     throw new ArgumentOutOfRangeException();
             }
 
-            var channel = factory.CreateChannelWithIssuedToken(samlToken.Token);
+            IEHealthSyncService channel;
+            try
+            {
+                channel = factory.CreateChannelWithIssuedToken(samlToken.Token);
 
-            ehRequest.Initialize(samlToken);
+                ehRequest.Initialize(samlToken);
 
-            await EHealthClient.WriteRequestToFileAsync(ehRequest).ConfigureAwait(false);
+                await EHealthClient.WriteRequestToFileAsync(ehRequest).ConfigureAwait(false);
+            }
+            catch
+            {
+                factory.Abort();
+                throw;
+            }
 
             try
             {
@@ -227,6 +236,10 @@ namespace SelroLor.EHealth.Service
                 var error = EhErrorManager.GetErrorFromCode("EHC-30399", ehRequest.ReadableName);
                 Logger?.Error(e, error.Message);
                 throw new EhException(error, e, false);
+            }
+            finally
+            {
+                factory.Abort();
             }
 
             await EHealthClient.WriteResponseToFileAsync(ehRequest).ConfigureAwait(false);
