@@ -15,6 +15,8 @@ namespace SelroLor.EHealth.Ui.ViewModel
         ListSectionViewModel<TModel, TDetailSectionViewModel>, IDialogViewModel, INavigable
         where TDetailSectionViewModel : DetailSectionViewModel<TModel>, new()
     {
+        private bool _isNavigatingFrom;
+
         //************************************************************************
         public ArriveType ArriveType
         {
@@ -196,11 +198,15 @@ namespace SelroLor.EHealth.Ui.ViewModel
         //*********************************************************
         protected virtual Task LeaveAsync(bool dialogResult)
         {
-            // Navigated screens go back in the navigation stack and never set DialogResult; opened
-            // dialogs close by setting DialogResult, which also sends DialogResultMessage.
+            // Navigated screens go back in the navigation stack, unless a navigation is already
+            // under way, and never set DialogResult; opened dialogs close by setting DialogResult,
+            // which also sends DialogResultMessage.
             if (ArriveType == ArriveType.Navigated)
             {
-                NavigationService.GoBack();
+                if (!_isNavigatingFrom)
+                {
+                    NavigationService.GoBack();
+                }
             }
             else
             {
@@ -279,11 +285,19 @@ namespace SelroLor.EHealth.Ui.ViewModel
         protected virtual bool CanNavigateBack => true;
 
         //*************************************************************
-        protected virtual Task<bool> CanNavigateFromAsync()
+        protected virtual async Task<bool> CanNavigateFromAsync()
         {
             // The cast picks the SectionViewModelBase CanCloseAsync; because that method is
             // overridden here, the virtual call still reaches this class's unsaved-changes prompt.
-            return ((SelroLor.Wpf.ViewModels.SectionViewModelBase)this).CanCloseAsync();
+            _isNavigatingFrom = true;
+            try
+            {
+                return await ((SelroLor.Wpf.ViewModels.SectionViewModelBase)this).CanCloseAsync();
+            }
+            finally
+            {
+                _isNavigatingFrom = false;
+            }
         }
 
         //*************************************************************

@@ -23,6 +23,7 @@ namespace SelroLor.Wpf.ViewModels
         /// Null until leaving has begun. A non-null value suppresses the prompt in CanCloseAsync.
         /// </summary>
         private bool? _dialogResult;
+        private bool _isNavigatingFrom;
 
         protected abstract string ViewModelId { get; }
 
@@ -182,14 +183,17 @@ namespace SelroLor.Wpf.ViewModels
 
 
         /// <summary>
-        /// Navigated screens go back. Everything else sets DialogResult, whose setter sends
-        /// DialogResultMessage.
+        /// Navigated screens go back unless a navigation is already under way. Everything else
+        /// sets DialogResult, whose setter sends DialogResultMessage.
         /// </summary>
         protected virtual Task LeaveAsync(bool dialogResult)
         {
             if (ArriveType == ArriveType.Navigated)
             {
-                (this as INavigable).NavigationService.GoBack();
+                if (!_isNavigatingFrom)
+                {
+                    (this as INavigable).NavigationService.GoBack();
+                }
             }
             else
             {
@@ -273,9 +277,17 @@ namespace SelroLor.Wpf.ViewModels
 
         protected virtual bool CanNavigateBack => true;
 
-        protected virtual Task<bool> CanNavigateFromAsync()
+        protected virtual async Task<bool> CanNavigateFromAsync()
         {
-            return CanCloseAsync();
+            _isNavigatingFrom = true;
+            try
+            {
+                return await CanCloseAsync();
+            }
+            finally
+            {
+                _isNavigatingFrom = false;
+            }
         }
 
         protected virtual async Task OnNavigatedAsync(object parameter)
