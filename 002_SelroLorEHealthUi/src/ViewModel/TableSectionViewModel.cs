@@ -600,12 +600,12 @@ namespace SelroLor.EHealth.Ui.ViewModel
         /// <summary>
         /// Starts loading the coding schemes at most once while a load is pending. When shallWait
         /// is true it awaits that load and clears the task; without waiting the task stays stored,
-        /// and another load starts only after a wait has cleared it while AreCodingSchemesLoaded is
-        /// still false.
+        /// and another load starts only after a wait has cleared it or the load has failed, while
+        /// AreCodingSchemesLoaded is still false.
         /// </summary>
         protected virtual async Task LoadCiselnikyWaitForAsync(bool shallWait)
         {
-            if (!AreCodingSchemesLoaded && _codingSchemesLoadingTask == null)
+            if (!AreCodingSchemesLoaded && (_codingSchemesLoadingTask == null || _codingSchemesLoadingTask.IsFaulted))
             {
                 _codingSchemesLoadingTask = LoadCiselnikyAsync();
             }
