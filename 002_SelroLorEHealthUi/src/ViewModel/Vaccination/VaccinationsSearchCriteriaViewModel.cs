@@ -537,9 +537,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
         }
 
         /// <summary>
-        /// Copies only the vaccination dates, vaccine, search type, paging and sorting; ATC group,
-        /// kind, type, reaction and sent dates, patient and the flags are not carried to the
-        /// target.
+        /// Copies all criteria, including dates, flags, filters, paging and sorting.
         /// </summary>
         protected override void Copy(VaccinationsSearchCriteria source, VaccinationsSearchCriteria target)
         {
@@ -552,6 +550,20 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
             target.VaccinationDateTo = source.VaccinationDateTo;
             target.Vaccine = source.Vaccine;
             target.VaccinationSearchType = source.VaccinationSearchType;
+            target.ShallUseSentDate = source.ShallUseSentDate;
+            target.ShallUseVaccinationDate = source.ShallUseVaccinationDate;
+            target.ShallUseReactionDate = source.ShallUseReactionDate;
+            target.AtcGroup = source.AtcGroup;
+            target.IncludingCanceledRecords = source.IncludingCanceledRecords;
+            target.Kind = source.Kind;
+            target.OnlyWithReaction = source.OnlyWithReaction;
+            target.OwnRecordsOnly = source.OwnRecordsOnly;
+            target.PatientJruz = source.PatientJruz;
+            target.ReactionDateFrom = source.ReactionDateFrom;
+            target.ReactionDateTo = source.ReactionDateTo;
+            target.SentDateFrom = source.SentDateFrom;
+            target.SentDateTo = source.SentDateTo;
+            target.Type = source.Type;
             // The constructor values 1 and 15 are overwritten at once by the initializer, so the
             // source's index and page size win.
             target.Paging = new Strankovanie(1, 15)
@@ -566,8 +578,6 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
 
         protected override VaccinationsSearchCriteria GetClone(VaccinationsSearchCriteria source)
         {
-            // A clone therefore holds only the fields that Copy transfers and leaves the rest at
-            // their defaults.
             var result = new VaccinationsSearchCriteria();
 
             Copy(source, result);

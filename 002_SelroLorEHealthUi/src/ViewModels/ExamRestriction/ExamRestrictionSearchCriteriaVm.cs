@@ -201,20 +201,26 @@ namespace SelroLor.EHealth.Ui.ViewModels.ExamRestriction
             return base.LeaveAsync(dialogResult);
         }
         /// <summary>
-        /// Copies only the date, paging and sorting. Paging and Sorting get new instances, so the
-        /// clone does not share them with the source. Both must be non-null on the source.
+        /// Copies all criteria. Paging and Sorting get new instances, so the clone does not share
+        /// them with the source. Both must be non-null on the source.
         /// </summary>
         protected override void Copy(ExamRestrictionSearchCriteria source, ExamRestrictionSearchCriteria target)
         {
             if (source == null || target == null) return;
             target.RestrictionDate = source.RestrictionDate;
+            target.ExamExtId = source.ExamExtId;
+            target.ExtIdValue = source.ExtIdValue;
+            target.PatientJruzIdValue = source.PatientJruzIdValue;
+            target.SearchType = source.SearchType;
+            target.ShallIncludeDisplayExam = source.ShallIncludeDisplayExam;
+            target.ShallIncludeLeavingReport = source.ShallIncludeLeavingReport;
+            target.ShallIncludeSpecializedExam = source.ShallIncludeSpecializedExam;
             target.Paging = new Strankovanie(1, 15) { Index = source.Paging.Index, VelkostStranky = source.Paging.VelkostStranky };
             target.Sorting = new Triedenie(source.Sorting.Pole, source.Sorting.Typ);
         }
 
         /// <summary>
-        /// Builds a fresh criteria object and fills it through Copy, so the clone carries only the
-        /// fields Copy handles.
+        /// Builds a fresh criteria object and fills it through Copy.
         /// </summary>
         protected override ExamRestrictionSearchCriteria GetClone(ExamRestrictionSearchCriteria source)
         {
