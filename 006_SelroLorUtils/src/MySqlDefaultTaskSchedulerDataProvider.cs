@@ -82,7 +82,13 @@ namespace SelroLor.Utils
                             .Select(client => "(`ClientId`=" + dialect.GetQuotedValue(client.Key) + " AND `Author`=" + dialect.GetQuotedValue(client.Value.Author) + ")").ToList();
 
                         // The client filter is ANDed onto the due-task filter; an all-blank-Author
-                        // map leaves "AND ()" and the query fails.
+                        // map matches no task, so null is returned.
+                        if (lConditions.Count == 0)
+                        {
+                            dbTrans.Rollback();
+                            return null;
+                        }
+
                         lSelectCommand.WhereExpression += " AND (" + string.Join(" OR ", lConditions) + ") ";
 
                         // FOR UPDATE locks the selected rows until the transaction ends, so
