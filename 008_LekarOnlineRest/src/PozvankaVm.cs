@@ -263,6 +263,7 @@ namespace LekarOnlineRest
                     // not change a request that is already being sent.
                     List<SablonaLiek> zoznamLiekov = (new ObservableCollection<SablonaLiek>(LiekySablona.Where(x => x.Odoslat))).ToList();
                     OdoslaniePozvankyRequest odoslaniePozvankyRequest = null;
+                    string rodneCisloBezLomky = PacientHost.RodneCislo.Trim().Replace("/", "");
                     // The invitation carries no medicine list when nothing is ticked or when the
                     // doctor chose not to send medicines. In that case the template argument is
                     // null, not an empty template.
@@ -271,11 +272,11 @@ namespace LekarOnlineRest
                         // Only the last four characters of the birth number are sent, with any
                         // slash removed; for "123456/7890" that gives "7890". The length check
                         // above keeps Substring from throwing on shorter values.
-                        odoslaniePozvankyRequest = new OdoslaniePozvankyRequest(PacientHost.Mail, PacientHost.RodneCislo.Substring(PacientHost.RodneCislo.Length - 4, 4).Replace("/",""), null);
+                        odoslaniePozvankyRequest = new OdoslaniePozvankyRequest(PacientHost.Mail, rodneCisloBezLomky.Substring(rodneCisloBezLomky.Length - 4, 4), null);
                     }
                     else
                     {
-                        odoslaniePozvankyRequest = new OdoslaniePozvankyRequest(PacientHost.Mail, PacientHost.RodneCislo.Substring(PacientHost.RodneCislo.Length - 4, 4).Replace("/", ""), new SablonaReceptov(PacientHost.RodneCislo, PacientHost.Mail, zoznamLiekov));
+                        odoslaniePozvankyRequest = new OdoslaniePozvankyRequest(PacientHost.Mail, rodneCisloBezLomky.Substring(rodneCisloBezLomky.Length - 4, 4), new SablonaReceptov(PacientHost.RodneCislo, PacientHost.Mail, zoznamLiekov));
                     }
                     String podrobnostiOdoslania = ApiRestHttpClient.PostPozvanka(lekarHost, odoslaniePozvankyRequest);
                     // Only the literal reply "true" counts as success, ignoring case and
