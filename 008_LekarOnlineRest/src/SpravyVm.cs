@@ -982,7 +982,7 @@ namespace LekarOnlineRest
                                     {
                                         if (Spravy.Where(c => c.id == sprava.id).Count() == 0)
                                         {
-                                            Application.Current.Dispatcher.BeginInvoke(new Action(() => Spravy.Add(sprava)));
+                                            Application.Current.Dispatcher.Invoke(new Action(() => Spravy.Add(sprava)));
                                             pridalNoveSpravy = true;
                                         }
                                     }
@@ -1154,7 +1154,7 @@ namespace LekarOnlineRest
                             foreach (PacientAPoslednaSprava kontakt in ApiRestParametre.PacientAPoslednaSprava)
                             {
                                 PacientAPoslednaSprava _kontakt = zoznam.FirstOrDefault(i => i.id == kontakt.id);
-                                if (_kontakt == null)
+                                if (_kontakt == null && !Chyby.Any(w => w.Procedura == "DajZoznamKontaktov"))
                                 {
                                     zmazaneKontakty.Add(kontakt);
                                 }
@@ -1292,7 +1292,7 @@ namespace LekarOnlineRest
                     {
                         if (Spravy.Where(c => c.id == sprava.id).Count() == 0)
                         {
-                            Application.Current.Dispatcher.BeginInvoke(new Action(() => Spravy.Add(sprava)));
+                            Application.Current.Dispatcher.Invoke(new Action(() => Spravy.Add(sprava)));
                             hasNewSpravy = true;
                         }
                     }
@@ -1357,7 +1357,7 @@ namespace LekarOnlineRest
                     {
                         if (Spravy.Where(c => c.id == sprava.id).Count() == 0)
                         {
-                            Application.Current.Dispatcher.BeginInvoke(new Action(() => Spravy.Add(sprava)));
+                            Application.Current.Dispatcher.Invoke(new Action(() => Spravy.Add(sprava)));
                             hasNewSpravy = true;
                         }
                     }
