@@ -42,6 +42,28 @@ namespace SelroLor.Utils.Tests
         }
 
         [Fact]
+        public void DrgRowWithALongGapDoesNotCutTheColumnsOfLaterRows()
+        {
+            var file = Path.Combine(_dir, "drg-sparse.xlsx");
+            using (var package = new ExcelPackage(new FileInfo(file)))
+            {
+                var sheet = package.Workbook.Worksheets.Add("DRG");
+                var header = new[] { "Kód", "Názov", "Váha", "Dĺžka", "Min", "Max", "Poznámka" };
+                for (var c = 0; c < header.Length; c++) sheet.Cells[1, c + 1].Value = header[c];
+                sheet.Cells[2, 1].Value = "A01A";
+                var full = new[] { "B02B", "Kraniotómia", "1,5", "4", "2", "9", "bez poznámky" };
+                for (var c = 0; c < full.Length; c++) sheet.Cells[3, c + 1].Value = full[c];
+                package.Save();
+            }
+
+            var table = DrgFileParser.ParseDrgTables(file, new TableParsingOptions { MaxEmptyRowsLimit = 5, MaxEmptyColumnsLimit = 3 }).Single();
+
+            Assert.Equal(7, table.Header.Cells.Length);
+            Assert.Equal(new[] { "A01A", "B02B|Kraniotómia|1,5|4|2|9|bez poznámky" },
+                table.Rows.Select(r => string.Join("|", r.Cells.Where(c => c.Value != null).Select(c => c.Value))));
+        }
+
+        [Fact]
         public void CleanerArchivesOldLogsByMonth()
         {
             var old = Path.Combine(_dir, "old.log");

@@ -17,7 +17,7 @@ namespace SelroLor.Utils.Tests
         {
             public string ClientId { get; } = "client-" + Guid.NewGuid().ToString("N");
             public string Name => "test";
-            public string Author { get; } = "author-" + Guid.NewGuid().ToString("N");
+            public string Author { get; set; } = "author-" + Guid.NewGuid().ToString("N");
             public bool CanRunScheduledTask => true;
             public readonly BlockingCollection<IScheduledTask> Ran = new BlockingCollection<IScheduledTask>();
 
@@ -130,6 +130,36 @@ namespace SelroLor.Utils.Tests
             mirror.ScheduleSynchronization();
             for (var i = 0; i < 100 && mirror.Tasks.Count < 2; i++) await Task.Delay(100);
             Assert.Equal(new[] { frozen.TaskId, postponed.TaskId }.OrderBy(x => x), mirror.Tasks.Select(x => x.TaskId).OrderBy(x => x));
+        }
+
+        [Theory]
+        [InlineData(DbConnectionType.Sqlite)]
+        [InlineData(DbConnectionType.MySql)]
+        public async Task ClientWithoutAuthorGetsNoTaskAndFrozenTasksAreStillUnlocked(DbConnectionType type)
+        {
+            var connectionString = ConnectionString(type);
+            var scheduler = new TaskScheduler(connectionString, type, new SynchronizationContext());
+            var client = new Client { Author = "" };
+            scheduler.AddClient(client);
+            var frozen = NewTask(client);
+            frozen.Author = "author-" + Guid.NewGuid().ToString("N");
+            Assert.True(await scheduler.ScheduleTaskAsync(frozen, 0));
+            Sql(type, connectionString, "UPDATE utils_ScheduledTasks SET IsLocked = 1, LastTry = " +
+                (type == DbConnectionType.Sqlite ? "DATETIME('now','localtime','-20 minutes')" : "NOW() - INTERVAL 20 MINUTE") + $" WHERE TaskId = '{frozen.TaskId}'");
+
+            // With no task to give, the scheduler returns at once and goes on to unlock the frozen ones.
+            Assert.True(Task.Run(() => scheduler.StartScheduler()).Wait(TimeSpan.FromSeconds(10)), "StartScheduler did not return");
+            var unlocked = false;
+            for (var i = 0; i < 100 && !unlocked; i++)
+            {
+                await Task.Delay(100);
+                unlocked = !(await scheduler.GetTaskAsync(frozen.TaskId)).IsLocked;
+            }
+            scheduler.StopScheduler();
+
+            Assert.True(unlocked, "the frozen task was not unlocked");
+            Assert.Empty(client.Ran);
+            Assert.True(await scheduler.RemoveTaskAsync(frozen.TaskId));
         }
 
         /// <summary>A context whose posts wait until released, as a busy UI thread's do; sends run at once.</summary>

@@ -50,5 +50,45 @@ namespace SelroLor.Utils.Tests
             Assert.DoesNotContain("script", html);
             Assert.DoesNotContain("note", html);
         }
+
+        [Fact]
+        public async System.Threading.Tasks.Task HtmlValidatorKeepsOverlappingCallsApartAndCleansFragmentsAndStyles()
+        {
+            // Two documents cleaned at the same time each keep their own text.
+            var first = HtmlValidator.ValidateAsync("<html><body><p>Prvý pacient</p></body></html>");
+            var second = HtmlValidator.ValidateAsync("<html><body><h2>Druhý</h2><p>iný záznam s dlhším textom</p></body></html>");
+            var results = await System.Threading.Tasks.Task.WhenAll(first, second);
+            Assert.Contains("<p>Prvý pacient</p>", results[0]);
+            Assert.DoesNotContain("Druhý", results[0]);
+            Assert.Contains("<h2>Druhý</h2><p>iný záznam s dlhším textom</p>", results[1]);
+
+            // A fragment without a body is cleaned as it is; a style element is dropped.
+            var fragment = HtmlValidator.Validate("<p>Ahoj</p><style>p{color:red}</style>");
+            Assert.Contains("<body><p>Ahoj</p></body>", fragment);
+            Assert.DoesNotContain("color:red", fragment);
+        }
+
+        [Fact]
+        public void RunSyncPutsBackTheCallersContextWhenTheTaskFails()
+        {
+            var context = new System.Threading.SynchronizationContext();
+            var previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => AsyncHelpers.RunSync(async () =>
+                {
+                    await System.Threading.Tasks.Task.Yield();
+                    throw new InvalidOperationException("chyba");
+                }));
+                Assert.Same(context, System.Threading.SynchronizationContext.Current);
+                Assert.ThrowsAny<Exception>(() => AsyncHelpers.RunSync<int>(() => System.Threading.Tasks.Task.FromException<int>(new InvalidOperationException("chyba"))));
+                Assert.Same(context, System.Threading.SynchronizationContext.Current);
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
     }
 }
