@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using SelroLor.EHealth.Api;
 using SelroLor.EHealth.Events;
@@ -51,14 +52,27 @@ namespace SelroLor.EHealth.Tests
             var (messageClass, body) = Sent(new DajZPrRequest(Env.Department, Env.Specialization, new DajZPrVstup { IdZPr = Env.Doctor, Aktualnost = new DateTime(2021, 3, 5) }));
             Assert.Equal("DajZPr_v1", messageClass);
             Assert.Contains(Env.ZPr, body);
+            // The asked-for freshness date goes out with the lookup.
+            Assert.Contains("2021-03-05", body);
 
             var client = await Env.SignedInClientAsync();
             client.AddMockResponseXmlString(RequestType.DajZPr, Env.Answer(Env.Xml(new Jruz.DajZPr_Response
             {
-                ZdravotnickyPracovnik = new Jruz.ZdravotnickyPracovnik { IdZPr = new Jruz.IdZPr { extension = Env.ZPr, root = new Jruz.OID { oid = Env.Doctor.Oid } } }
+                ZdravotnickyPracovnik = new Jruz.ZdravotnickyPracovnik
+                {
+                    IdZPr = new Jruz.IdZPr { extension = Env.ZPr, root = new Jruz.OID { oid = Env.Doctor.Oid } },
+                    PersonData = new Jruz.PersonData { PhysicalPerson = new Jruz.PhysicalPerson { Birth = new Jruz.Birth { PlaceOfBirth = new Jruz.Miesto
+                    {
+                        Country = new Xsd.SocialnePoistenie.IdPolozkaCiselnikaCountry { codeValue = "703", codingScheme = new Jruz.OID { oid = OidConstants.OidKrajinaOsn }, codingSchemeVersion = "1" },
+                        County = new Xsd.SocialnePoistenie.IdPolozkaCiselnikaCounty { codeValue = "SK010", codingScheme = new Jruz.OID { oid = OidConstants.OidSamospravnyKraj }, codingSchemeVersion = "1" }
+                    } } } }
+                }
             })));
             var zpr = await Answered<DajZPrVystup>(h => client.DajZPrCompleted += (s, e) => h(e), () => client.DajZPrAsync(new DajZPrVstup { IdZPr = Env.Doctor }));
             Assert.Equal(Env.Doctor, zpr.Response.ZdravotnickyPracovnik.IdZPr);
+            var placeOfBirth = zpr.Response.ZdravotnickyPracovnik.OsobneUdaje.FyzickaOsoba.NarodenieOsoby.PlaceOfBirth;
+            Assert.Equal("703", placeOfBirth.Krajina?.Value);
+            Assert.Equal("SK010", placeOfBirth.Kraj?.Value);
 
             client.AddMockResponseXmlString(RequestType.DajJruzIdentifikator, Env.Answer(Env.Xml(new Jruz.DajJRUZIdentifikator_Response { Id = new Jruz.II { extension = "C7654321" } })));
             var id = await Answered<DajJruzIdentifikatorVystup>(h => client.DajJruzIdentifikatorCompleted += (s, e) => h(e), () => client.DajJruzIdentifikatorZPrAsync("A76543001"));
@@ -246,6 +260,27 @@ namespace SelroLor.EHealth.Tests
             var back = Assert.IsType<ZdravotnyProblem>(Assert.Single(summary.Response.PacientskeSumare));
             Assert.Equal("I10", back.Diagnoza.Kod.Value);
             Assert.Equal(false, back.Biohazard);
+
+            // A coded value that comes without its version is skipped; the rest of the summary is read.
+            var device = new PouzivanaZdravotnickaPomocka
+            {
+                Id = JruzExtId.PsZdravotnickaPomocka("ZP-2"),
+                Performer = problem.Performer,
+                Druh = new JruzCodingSchemeEntry(OidConstants.OidTriedaZdravotnickejPomocky, "IIb", "Trieda IIb", 1),
+                PopisZdravotnickejPomocky = "Inzulínová pumpa"
+            };
+            var (_, written) = Sent(new ZapisPacientskehoSumaruZdravotneProblemyRequest(Env.Department, Env.Specialization,
+                new ZapisPacientskehoSumaruZdravotneProblemyVstup { IdPrZs = patient, ZaznamyZdravotnychProblemov = new List<PacientskySumarZaznamZdravotnehoProblemu> { problem, device } }));
+            var withoutVersion = Regex.Replace(written, @"<codingSchemeVersion>1</codingSchemeVersion>(\s*<codeValue>IIb<)", "$1");
+            Assert.NotEqual(written, withoutVersion);
+            client.AddMockResponseXmlString(RequestType.DajPacientskySumar, Env.Answer(withoutVersion));
+            var partly = await Answered<DajPacientskySumarVystup>(h => client.DajPacientskySumarCompleted += (s, e) => h(e),
+                () => client.DajPacientskySumarAsync(new DajPacientskySumarVstup { IdPrZs = patient }));
+            Assert.Null(partly.Error);
+            Assert.Equal("I10", partly.Response.PacientskeSumare.OfType<ZdravotnyProblem>().Single().Diagnoza.Kod.Value);
+            var deviceBack = partly.Response.PacientskeSumare.OfType<PouzivanaZdravotnickaPomocka>().Single();
+            Assert.Equal("Inzulínová pumpa", deviceBack.PopisZdravotnickejPomocky);
+            Assert.Null(deviceBack.Druh);
 
             Assert.False(client.HasCachedConsent(patient, TypSuhlasu.PacientskySumar));
             client.AddMockResponseXmlString(RequestType.ZapisSuhlasOsobyPrePzs, Env.Answer(Env.Xml(new Xsd.Ezko.IdSuhlasu { suhlasId = 77 })));

@@ -28,6 +28,19 @@ namespace SelroLor.EHealth.Tests
             Assert.Equal("EHC-10104", new BirthNumber("9001011235", checkValidity: true).Error.Code);
             Assert.True(new BirthNumber("9001011239", checkValidity: true).IsValid);
             Assert.Equal("900101/1239", new BirthNumber("9001011239").Value);
+            // A letter in the check-digit place is a wrong check digit, not a crash.
+            Assert.Equal("EHC-10104", new BirthNumber("900101123A", checkValidity: true).Error.Code);
+        }
+
+        [Fact]
+        public void ParseReadsBackWhatToStringWrites()
+        {
+            var extId = JruzExtId.OdborneVysetrenie("V-2021-0001");
+            Assert.Equal(extId, JruzExtId.Parse(extId.ToString()));
+            Assert.True(Env.Specialization.EqualsStrict(JruzCodingSchemeEntry.Parse(Env.Specialization.ToString())));
+            Assert.Equal(Env.Doctor, JruzEntity.Parse(Env.Doctor.ToString()));
+            var birthNumber = new BirthNumber("900101/1239");
+            Assert.Equal(birthNumber, BirthNumber.Parse(birthNumber.ToString()));
         }
 
         [Fact]
