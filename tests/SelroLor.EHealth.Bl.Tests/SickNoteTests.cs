@@ -160,6 +160,35 @@ namespace SelroLor.EHealth.Bl.Tests
         }
 
         [Fact]
+        public async Task SocialInsuranceExceptions_RowNoLongerInRegistryIsDeletedOnSave()
+        {
+            Poistenie Insurance(string id) => new Poistenie
+            {
+                IdSocialnehoPoistenia = JruzEntity.SocialnePositenie(id),
+                IdPoistnehoVztahu = 7,
+                TypPoistnehoVztahu = "zamestnanec",
+                PlatnostOd = DateTime.Today.AddYears(-1),
+                Odvadzatel = new OdvadzatelSocialnehoPoistenia { Nazov = "Firma " + id, Ico = "12345678", Dic = "2020123456", VariabilnySymbol = 1 },
+            };
+            var note = await Env.NewSavedNoteAsync(Env.NewExamId());
+            note.SetSocialInsurances(new List<Poistenie> { Insurance("SP-1"), Insurance("SP-2") });
+            foreach (var insurance in note.SocialInsurances.ToList())
+            {
+                await note.SocialInsuranceExceptions.AddAsync(note.Id, insurance);
+            }
+            note = await note.SaveAsync();
+            Assert.Equal(2, (await SickNoteEdit.GetExistingAsync(note.Id, Env.CodeLists)).SocialInsuranceExceptions.Count);
+
+            // eHealth now returns only SP-1: the stored SP-2 row goes away when the note is saved
+            note.SocialInsuranceExceptions = await Csla.DataPortal.FetchChildAsync<SickNoteSocialInsuranceExceptions>(
+                note.Id, new List<VynimkaZPoistenia> { new VynimkaZPoistenia { CisloPoistenia = JruzEntity.SocialnePositenie("SP-1") } });
+            await note.SaveAsync();
+
+            var fetched = await SickNoteEdit.GetExistingAsync(note.Id, Env.CodeLists);
+            Assert.Equal("SP-1", Assert.Single(fetched.SocialInsuranceExceptions).SocialInsuranceExtId);
+        }
+
+        [Fact]
         public async Task StateWriteBack_UpdatesStatesOfNoteWithExtId()
         {
             var note = await Env.NewSavedNoteAsync(Env.NewExamId());
