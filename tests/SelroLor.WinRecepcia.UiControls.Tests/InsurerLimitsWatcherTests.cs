@@ -163,6 +163,36 @@ namespace SelroLor.WinRecepcia.UiControls.Tests
         }
 
         [Fact]
+        public void AddedInsurerAfterADeletionGetsACodeNotInUse()
+        {
+            List<string> codes = null;
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    DispatcherHelper.Initialize();
+                    var vm = new MainViewModel();
+                    vm.SetInsurer("01", "Dôvera", 2);
+                    vm.SetInsurer("02", "VšZP", 1);
+                    vm.SetInsurer("03", "Union", 5);
+
+                    vm.DeleteInsurer("01");
+                    vm.AddInsurer();
+
+                    codes = vm.Insurers.Select(i => i.Code).ToList();
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "adding did not finish");
+            Assert.Null(failure);
+            Assert.Equal(new[] { "02", "03", "04" }, codes);
+        }
+
+        [Fact]
         public void DataServiceIsChosenByConnectionString()
         {
             Assert.IsType<MySqlDataService>(DataService.GetDataService("DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=localhost"));

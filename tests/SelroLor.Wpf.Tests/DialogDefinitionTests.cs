@@ -139,5 +139,16 @@ namespace SelroLor.Wpf.Tests
                 Messenger.Default.Unregister(this);
             }
         }
+
+        [Fact]
+        public void ATextFieldDefinedWithoutANameStillBuildsTheDialog()
+        {
+            var vm = new InputDialogViewModel("len:10;def:x\nPoznámka", "Zadajte údaje.", "Údaje");
+
+            var field = Assert.IsType<TextBoxInputViewModel>(vm.Inputs[0]);
+            Assert.Null(field.Name);
+            Assert.Equal(("txt", 10, "x"), (field.Type, field.MaxLength, field.Value as string));
+            Assert.Equal("Poznámka", vm.Inputs[1].Name);
+        }
     }
 }
