@@ -47,16 +47,16 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
             // collections.
             await LoadCiselnikyWaitForAsync(true);
 
-            var tmp = GetFullJruzCodingSchemeEntry(Kraje, Kraj);
-            Kraj = tmp != null ? tmp : Kraj;
-            tmp = GetFullJruzCodingSchemeEntry(Krajiny, Krajina);
-            Krajina = tmp != null ? tmp : Krajina;
-            tmp = GetFullJruzCodingSchemeEntry(Obce, Obec);
-            Obec = tmp != null ? tmp : Obec;
-            tmp = GetFullJruzCodingSchemeEntry(Okresy, Okres);
-            Okres = tmp != null ? tmp : Okres;
-            tmp = GetFullJruzCodingSchemeEntry(TypyAdresy, TypAdresy);
-            TypAdresy = tmp != null ? tmp : TypAdresy;
+            var fullEntry = GetFullJruzCodingSchemeEntry(Kraje, Kraj);
+            Kraj = fullEntry != null ? fullEntry : Kraj;
+            fullEntry = GetFullJruzCodingSchemeEntry(Krajiny, Krajina);
+            Krajina = fullEntry != null ? fullEntry : Krajina;
+            fullEntry = GetFullJruzCodingSchemeEntry(Obce, Obec);
+            Obec = fullEntry != null ? fullEntry : Obec;
+            fullEntry = GetFullJruzCodingSchemeEntry(Okresy, Okres);
+            Okres = fullEntry != null ? fullEntry : Okres;
+            fullEntry = GetFullJruzCodingSchemeEntry(TypyAdresy, TypAdresy);
+            TypAdresy = fullEntry != null ? fullEntry : TypAdresy;
         }
 
         /// <summary>

@@ -443,9 +443,9 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                 // fetched again on the next call.
                 if (_surgeryMajorTypes == null || _surgeryMajorTypes.Count == 0)
                 {
-                    var t1 = await Database.DajTypyChirurgickychVykonovAsync();
+                    var surgeryTypes = await Database.DajTypyChirurgickychVykonovAsync();
                     // Entries are sorted by Abbreviation for display.
-                    _surgeryMajorTypes = new ObservableCollection<JruzCodingSchemeEntry>(t1.OrderBy(x => x.Abbreviation));
+                    _surgeryMajorTypes = new ObservableCollection<JruzCodingSchemeEntry>(surgeryTypes.OrderBy(x => x.Abbreviation));
                 }
                 AreCodingSchemesLoaded = true;
             }
