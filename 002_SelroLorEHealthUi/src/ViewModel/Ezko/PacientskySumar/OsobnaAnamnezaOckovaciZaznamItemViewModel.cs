@@ -962,7 +962,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                     if (!Enum.TryParse<BatchNumber>(wadose, out var result))
                         return null;
                     else
-                        return (BatchNumber?)result;
+                        return result;
                 }
                 set
                 {
@@ -1001,7 +1001,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
                     if (!Enum.TryParse<Contraindication>(wacontra, out var result))
                         return null;
                     else
-                        return (Contraindication?)result;
+                        return result;
                 }
                 set
                 {
