@@ -497,9 +497,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
 
         private bool EnsureModelExists()
         {
-            var existModel = (Model != null);
-
-            return existModel;
+            return Model != null;
         }
 
         protected override bool CanExecuteSaveCommand() => base.CanExecuteSaveCommand();
@@ -532,8 +530,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Vaccination
 
         private VaccinationsSearchCriteria GetCorrectResult()
         {
-            var result = Model;
-            return result;
+            return Model;
         }
 
         /// <summary>

@@ -337,9 +337,7 @@ public class SickNotesSearchCriteriaViewModel : NavigableDialogDetailViewModel<S
 
 	private SickNoteSearchCriteria? GetCorrectResult()
 	{
-		var correctResult = Model;
-
-		return correctResult;
+		return Model;
 	}
 
 	/// <summary>
