@@ -272,7 +272,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
 		/// <summary>
 		/// Príznak, či sa má zobraziť prázdny stav vyhľadávania vyvolaný chýbajúcim súhlasom pacienta
 		/// </summary>
-		public bool IsConsentWarning => PropertyHelper.Calculated(() => EhError?.Code == "W900001");
+		public bool IsConsentWarning => PropertyHelper.Calculated(() => EhError?.Code == PatientConsentCriteriaViewModel.ConsentWarningCode);
 
 		/// <summary>
 		/// Indikátor, či sú zobrazované záznamy z NZIS, ktoré prehľadáva používateľ je on sám

@@ -414,7 +414,7 @@ namespace SelroLor.EHealth.Ui.ViewModel.Ezko.PacientskySumar
         /// <summary>
         /// The warning display depends on this exact error code from the service.
         /// </summary>
-        public bool IsConsentWarning => PropertyHelper.Calculated(() => EhError?.Code == "W900001");
+        public bool IsConsentWarning => PropertyHelper.Calculated(() => EhError?.Code == PatientConsentCriteriaViewModel.ConsentWarningCode);
 
 
         /// <summary>
