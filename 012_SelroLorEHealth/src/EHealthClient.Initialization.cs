@@ -271,14 +271,14 @@ namespace SelroLor.EHealth
                 // fixed 2 hours (7 200 000 ms).
                 if (this.SystemOfflineCounter > 5)
                 {
-                    waitTimeInMilliseconds = TimeSpan.FromMilliseconds(2 * 60 * 60 * 1000);
+                    waitTimeInMilliseconds = TimeSpan.FromMilliseconds(MaxOfflineModeWaitTimeInMilliseconds);
                 }
                 else
                 {
                     // Delay doubles with each consecutive offline switch, starting at 5 minutes:
                     // counter 0 gives 5 min, 1 gives 10 min, 2 gives 20 min, 3 gives 40 min. The
                     // counter is read before it is incremented below.
-                    waitTimeInMilliseconds = TimeSpan.FromMilliseconds(Math.Pow(2, this.SystemOfflineCounter) * 5 * 60 * 1000);
+                    waitTimeInMilliseconds = TimeSpan.FromMilliseconds(Math.Pow(2, this.SystemOfflineCounter) * BaseOfflineModeWaitTimeInMilliseconds);
                 }
                 // The counter grows only here and is reset to 0 only by SetSystemToOnlineMode, so
                 // the delay keeps growing across repeated failures until the system is back
