@@ -266,19 +266,19 @@ namespace SelroLor.EHealth
             }
             else
             {
-                TimeSpan waitTimeInMilliseconds;
+                TimeSpan waitTime;
                 // Once more than five consecutive offline switches have happened, the delay is a
                 // fixed 2 hours (7 200 000 ms).
                 if (this.SystemOfflineCounter > 5)
                 {
-                    waitTimeInMilliseconds = TimeSpan.FromMilliseconds(MaxOfflineModeWaitTimeInMilliseconds);
+                    waitTime = TimeSpan.FromMilliseconds(MaxOfflineModeWaitTimeInMilliseconds);
                 }
                 else
                 {
                     // Delay doubles with each consecutive offline switch, starting at 5 minutes:
                     // counter 0 gives 5 min, 1 gives 10 min, 2 gives 20 min, 3 gives 40 min. The
                     // counter is read before it is incremented below.
-                    waitTimeInMilliseconds = TimeSpan.FromMilliseconds(Math.Pow(2, this.SystemOfflineCounter) * BaseOfflineModeWaitTimeInMilliseconds);
+                    waitTime = TimeSpan.FromMilliseconds(Math.Pow(2, this.SystemOfflineCounter) * BaseOfflineModeWaitTimeInMilliseconds);
                 }
                 // The counter grows only here and is reset to 0 only by SetSystemToOnlineMode, so
                 // the delay keeps growing across repeated failures until the system is back
@@ -286,7 +286,7 @@ namespace SelroLor.EHealth
                 this.SystemOfflineCounter += 1;
                 // SystemOfflineUntil is set from the same delay that the timer task below waits
                 // for, so it shows when sending will be allowed again.
-                this.SystemOfflineUntil = DateTime.Now.Add(waitTimeInMilliseconds);
+                this.SystemOfflineUntil = DateTime.Now.Add(waitTime);
                 // Any earlier timer is cancelled first, so an older, shorter delay cannot set
                 // _canSendRequest back to true before this new delay has passed.
                 DisposeSystemOfflineCts();
@@ -295,7 +295,7 @@ namespace SelroLor.EHealth
                 {
                     // The delay runs on a token that DisposeSystemOfflineCts can cancel. When it
                     // is cancelled, the line that re-enables sending is not reached.
-                    await Task.Delay(waitTimeInMilliseconds, this._systemOfflineCts.Token).ConfigureAwait(false);
+                    await Task.Delay(waitTime, this._systemOfflineCts.Token).ConfigureAwait(false);
                     this._canSendRequest = true;
                 });
             }
