@@ -157,16 +157,16 @@ namespace SelroLor.EHealth
             // If the response is not valid JSON, it is logged as error and written raw to a .txt
             // file of the same name instead, so the traffic log still holds what came back.
             var fileName = string.Format("Response.{0:yyyy-MM-dd.HH-mm-ss}.{1}.{2:D}.json", DateTime.Now, request.MessageClassName, request.RequestId);
-            var reponseToWrite = "";
+            var responseToWrite = "";
             try
             {
-                reponseToWrite = JsonPrettify(request.ResponseJson);
+                responseToWrite = JsonPrettify(request.ResponseJson);
             }
             catch (Exception ex)
             {
                 Logger?.Error(ex, "Nepodarilo sa sformátovať JSON. Zrejme prišiel response iného typu, zapisujem raw.");
                 fileName = string.Format("Response.{0:yyyy-MM-dd.HH-mm-ss}.{1}.{2:D}.txt", DateTime.Now, request.MessageClassName, request.RequestId);
-                reponseToWrite = request.ResponseJson;
+                responseToWrite = request.ResponseJson;
             }
 
             try
@@ -176,7 +176,7 @@ namespace SelroLor.EHealth
 
                 using (var sw = File.CreateText(fullFilePath))
                 {
-                    await sw.WriteAsync(reponseToWrite).ConfigureAwait(false);
+                    await sw.WriteAsync(responseToWrite).ConfigureAwait(false);
                 }
             }
             catch (Exception ex)

@@ -28,9 +28,9 @@ namespace SelroLor.EHealth.Requests
 
 		protected override string CreateRequestXmlString()
 		{
-			var ehrCompostion = EhrExtractHelper.CreateStornujMedikacnyZaznamComposition(Timestamp, RequestParams);
+			var ehrComposition = EhrExtractHelper.CreateStornujMedikacnyZaznamComposition(Timestamp, RequestParams);
 			// The composition and extract share the request Timestamp.
-			var ehrExtract = EhrExtractHelper.CreateEhrExtract(Timestamp, new List<COMPOSITION> { ehrCompostion });
+			var ehrExtract = EhrExtractHelper.CreateEhrExtract(Timestamp, new List<COMPOSITION> { ehrComposition });
 			var ehrExtractXmlString = ehrExtract.SerializeObjectToXml();
 			XmlDocument ehrExtractDocument;
 			try

@@ -33,8 +33,8 @@ namespace SelroLor.EHealth.Requests
 		{
 			// The composition and extract share the request Timestamp, so both carry the same
 			// time.
-			var ehrCompostion = EhrExtractHelper.CreateZrusZapisZPacientskehoSumaruComposition(Timestamp, RequestParams);
-			var ehrExtract = EhrExtractHelper.CreateEhrExtract(Timestamp, new List<COMPOSITION> { ehrCompostion });
+			var ehrComposition = EhrExtractHelper.CreateZrusZapisZPacientskehoSumaruComposition(Timestamp, RequestParams);
+			var ehrExtract = EhrExtractHelper.CreateEhrExtract(Timestamp, new List<COMPOSITION> { ehrComposition });
 			var ehrExtractXml = ehrExtract.SerializeObjectToXml();
 
 			XmlDocument ehrExtractDocument;

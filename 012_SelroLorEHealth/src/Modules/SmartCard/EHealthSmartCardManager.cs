@@ -660,9 +660,9 @@ namespace SelroLor.EHealth.Modules.SmartCard
                 InvokeSmartCardStateChanged(eventArgs);
             }
 
-            if (_smartCardReaders.TryGetValue(card.Reader, out var tmpCard))
+            if (_smartCardReaders.TryGetValue(card.Reader, out var registeredCard))
             {
-                tmpCard.Ejected -= SmartCardOnEjectedHandler;
+                registeredCard.Ejected -= SmartCardOnEjectedHandler;
                 Logger?.Warn($"InitializeCardReadersList: Na čítačke {card.Reader}" +
                                                       $" je už zaregistrovaná karta, zrejme bug, odstraňujem a" +
                                                       $" ruším eventy, bude nahradená novou.");

@@ -215,8 +215,8 @@ namespace SelroLor.EHealth.Modules.SmartCard
                 throw new EhException(error, false);
             }
 
-	        string presenceConfirmrOuterXmlation = patientData.presenceConfirmation.Any[0].OuterXml;
-	        var patientPresenceConfirmation = new PatientPresenceConfirmation(presenceConfirmrOuterXmlation);
+	        string presenceConfirmationXml = patientData.presenceConfirmation.Any[0].OuterXml;
+	        var patientPresenceConfirmation = new PatientPresenceConfirmation(presenceConfirmationXml);
             return patientPresenceConfirmation;
 	    }
 

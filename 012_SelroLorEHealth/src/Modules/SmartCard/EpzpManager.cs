@@ -537,7 +537,7 @@ namespace SelroLor.EHealth.Modules.SmartCard
                 var serializer = new XmlSerializer(typeof(eHtalkMessage));
                 var stringWriter = new StringWriter();
                 serializer.Serialize(stringWriter, message);
-                var srtMessage = stringWriter.ToString();
+                var messageXml = stringWriter.ToString();
 
                 var document = new XmlDocument();
                 var nsmgr = new XmlNamespaceManager(document.NameTable);
@@ -548,13 +548,13 @@ namespace SelroLor.EHealth.Modules.SmartCard
 
                 nsmgr.AddNamespace("ns3", "CEN/13606/RM");
 
-                document.LoadXml(srtMessage);
+                document.LoadXml(messageXml);
 
 
-                XmlNode class1 = document.SelectSingleNode("//ns2:MessageInfo/ns2:Class", nsmgr);
+                XmlNode classNode = document.SelectSingleNode("//ns2:MessageInfo/ns2:Class", nsmgr);
                 // Only examination records of this exact class are signed. Any other message, or
                 // one without a class node, returns without writing any file.
-                if (class1 == null || class1.InnerText != "ZapisZaznamOVysetreni_v5") return;
+                if (classNode == null || classNode.InnerText != "ZapisZaznamOVysetreni_v5") return;
 
                 // The record id becomes the output file name. If the node is absent, the null
                 // dereference throws and the catch writes an .ERR file instead.
