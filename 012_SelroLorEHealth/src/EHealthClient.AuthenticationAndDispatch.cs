@@ -609,17 +609,17 @@ namespace SelroLor.EHealth {
                    };
       }
 
-      private void RaiseCovidRequestFinishedEventAsync<TReq, TRes>(CovidRequestBase<TReq, TRes> ehRequestCore) where TReq : CovidRequestParamsBase
-                                                                                                               where TRes : CovidResponseParamsBase, new() {
+      private void RaiseCovidRequestFinishedEvent<TReq, TRes>(CovidRequestBase<TReq, TRes> ehRequestCore) where TReq : CovidRequestParamsBase
+                                                                                                          where TRes : CovidResponseParamsBase, new() {
          switch (ehRequestCore) {
             case ZapisZiadostNaVysetrenieCovid19Request zapisRequest:
                InvokeZapisZiadostNaVysetrenieCovid19Completed(CreateCovidRequestCompletedEventArgs(zapisRequest, zapisRequest.ResponseParams));
                break;
-            case AktualizujZiadostNaVysetrenieCovid19Request zapisRequest:
-               InvokeAktualizujZiadostNaVysetrenieCovid19Completed(CreateCovidRequestCompletedEventArgs(zapisRequest, zapisRequest.ResponseParams));
+            case AktualizujZiadostNaVysetrenieCovid19Request aktualizujRequest:
+               InvokeAktualizujZiadostNaVysetrenieCovid19Completed(CreateCovidRequestCompletedEventArgs(aktualizujRequest, aktualizujRequest.ResponseParams));
                break;
-            case StornujZiadostNaVysetrenieCovid19Request storznoRequest:
-               InvokeStornujZiadostNaVysetrenieCovid19Completed(CreateCovidRequestCompletedEventArgs(storznoRequest, storznoRequest.ResponseParams));
+            case StornujZiadostNaVysetrenieCovid19Request stornoRequest:
+               InvokeStornujZiadostNaVysetrenieCovid19Completed(CreateCovidRequestCompletedEventArgs(stornoRequest, stornoRequest.ResponseParams));
                break;
             case DajVysledokVysetreniaCovid19Request vysledokRequest:
                InvokeDajVysledokVysetreniaCovid19Completed(CreateCovidRequestCompletedEventArgs(vysledokRequest, vysledokRequest.ResponseParams));
@@ -688,7 +688,7 @@ namespace SelroLor.EHealth {
 
             // The completion event is raised after success and after failure alike. Request types
             // not listed in the switch raise nothing.
-            RaiseCovidRequestFinishedEventAsync(request);
+            RaiseCovidRequestFinishedEvent(request);
          }).ConfigureAwait(false);
       }
 
