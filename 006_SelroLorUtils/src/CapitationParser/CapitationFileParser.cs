@@ -175,7 +175,7 @@ namespace SelroLor.Utils.CapitationParser
                     FirstName = entry.FirstName,
                     LastName = entry.LastName,
                     BirthNumber = FormatBirthNumber(entry.BirthNumber),
-                    InsuranceCompanyCode = "24"
+                    InsuranceCompanyCode = InsuranceCompanyCodes.Dovera
                 })
                 .ToList();
         }
@@ -267,7 +267,7 @@ namespace SelroLor.Utils.CapitationParser
                         FirstName = CleanDoveraShittyCsvValues(values[fnIndex]),
                         LastName = CleanDoveraShittyCsvValues(values[lnIndex]),
                         BirthNumber = FormatBirthNumber(CleanDoveraShittyCsvValues(values[bnIndex])),
-                        PreviousInsuranceCompanyCode = "24",
+                        PreviousInsuranceCompanyCode = InsuranceCompanyCodes.Dovera,
                         NextInsuranceCompanyCode = CleanDoveraShittyCsvValues(values[icIndex])
                     };
 
@@ -362,7 +362,7 @@ namespace SelroLor.Utils.CapitationParser
                                     FirstName = firstName,
                                     LastName = lastName,
                                     BirthNumber = birthNumber.Insert(6, "/"),
-                                    InsuranceCompanyCode = "25"
+                                    InsuranceCompanyCode = InsuranceCompanyCodes.Vszp
                                 });
                             }
                         }
@@ -494,8 +494,8 @@ namespace SelroLor.Utils.CapitationParser
                                     FirstName = firstName,
                                     LastName = lastName,
                                     BirthNumber = birthNumber.Insert(6, "/"),
-                                    PreviousInsuranceCompanyCode = "25",
-                                    NextInsuranceCompanyCode = insurance.Contains("Dôvera") ? "24" : insurance.Contains("Union") ? "27" : "",
+                                    PreviousInsuranceCompanyCode = InsuranceCompanyCodes.Vszp,
+                                    NextInsuranceCompanyCode = insurance.Contains("Dôvera") ? InsuranceCompanyCodes.Dovera : insurance.Contains("Union") ? InsuranceCompanyCodes.Union : "",
                                     InsuranceEndDate = DateTime.TryParseExact(date,
                                         "d.M.yyyy",
                                         CultureInfo.InvariantCulture,
@@ -610,7 +610,7 @@ namespace SelroLor.Utils.CapitationParser
                     FirstName = values[fnIndex],
                     LastName = values[lnIndex],
                     BirthNumber = FormatBirthNumber(values[bnIndex]),
-                    InsuranceCompanyCode = "27"
+                    InsuranceCompanyCode = InsuranceCompanyCodes.Union
                 })
                 .ToList();
 
@@ -706,7 +706,7 @@ namespace SelroLor.Utils.CapitationParser
                         FirstName = values[fnIndex],
                         LastName = values[lnIndex],
                         BirthNumber = FormatBirthNumber(values[bnIndex]),
-                        PreviousInsuranceCompanyCode = "27",
+                        PreviousInsuranceCompanyCode = InsuranceCompanyCodes.Union,
                         NextInsuranceCompanyCode = nextInsuranceCompanyCode,
                         InsuranceEndDate = endDate
                     };
