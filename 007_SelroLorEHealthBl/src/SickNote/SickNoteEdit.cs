@@ -1261,7 +1261,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
                 // Kody prevzate zo slovnika
                 switch (zaokruhlenieDovodu.Value) {
                     // chorobe
-                    case "02089917385":
+                    case DovodPravocnejNeschopnosti.Choroba:
                         context.AddOutValue(WaChorobaProperty, true);
                         context.AddOutValue(WaChorobaZPovolaniaProperty, false);
                         context.AddOutValue(WaKarantenneOpatrenieProperty, false);
@@ -1271,7 +1271,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
                         break;
 
                     //chorobe z povolania
-                    case "02089917419":
+                    case DovodPravocnejNeschopnosti.ChorobaZPovolania:
                         context.AddOutValue(WaChorobaProperty, false);
                         context.AddOutValue(WaChorobaZPovolaniaProperty, true);
                         context.AddOutValue(WaKarantenneOpatrenieProperty, false);
@@ -1281,7 +1281,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
                         break;
 
                     //karanténne opatrenie
-                    case "02089917393":
+                    case DovodPravocnejNeschopnosti.KarantenneOpatrenie:
                         context.AddOutValue(WaChorobaProperty, false);
                         context.AddOutValue(WaChorobaZPovolaniaProperty, false);
                         context.AddOutValue(WaKarantenneOpatrenieProperty, true);
@@ -1291,7 +1291,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
                         break;
 
                     //úraz mimo pracoviska
-                    case "02089917401":
+                    case DovodPravocnejNeschopnosti.Uraz:
                         context.AddOutValue(WaChorobaProperty, false);
                         context.AddOutValue(WaChorobaZPovolaniaProperty, false);
                         context.AddOutValue(WaKarantenneOpatrenieProperty, false);
@@ -1301,7 +1301,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
                         break;
 
                     //pracovný úraz/choroba z povolania
-                    case "02089917427":
+                    case DovodPravocnejNeschopnosti.PracovnyUraz:
                         context.AddOutValue(WaChorobaProperty, false);
                         context.AddOutValue(WaChorobaZPovolaniaProperty, false);
                         context.AddOutValue(WaKarantenneOpatrenieProperty, false);
@@ -1311,7 +1311,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
                         break;
 
                     //iná príčina
-                    case "02089917435":
+                    case DovodPravocnejNeschopnosti.NeznamaHodnota:
                         context.AddOutValue(WaChorobaProperty, false);
                         context.AddOutValue(WaChorobaZPovolaniaProperty, false);
                         context.AddOutValue(WaKarantenneOpatrenieProperty, false);
@@ -1338,8 +1338,8 @@ namespace SelroLor.EHealth.Bl.SickNote {
 
                 // An answer about alcohol is required only for the two injury-related reason
                 // codes.
-                if (dovodPracovnejNeschopnosti?.Value == "02089917401" ||
-                    dovodPracovnejNeschopnosti?.Value == "02089917427") // úraz mimo pracoviska, pracovný úraz/choroba z povolania
+                if (dovodPracovnejNeschopnosti?.Value == DovodPravocnejNeschopnosti.Uraz ||
+                    dovodPracovnejNeschopnosti?.Value == DovodPravocnejNeschopnosti.PracovnyUraz) // úraz mimo pracoviska, pracovný úraz/choroba z povolania
                 {
                     var dovodUrazuIchorobyPripcinouVSuvislostiSoZlymUplatnenimPmo = context.InputPropertyValues[DovodPracovnejNeschopnostiPozitieAlkoholuProperty];
 
@@ -1804,7 +1804,7 @@ namespace SelroLor.EHealth.Bl.SickNote {
             if (dto.DovodPracovnejNeschopnostiDovod == null) {
                 var ehJcseList = await codingSchemeDataProvider
                     .GetJruzCodingSchemeAsync("1.3.158.00165387.100.10.265");
-                dto.DovodPracovnejNeschopnostiDovod = ehJcseList.FirstOrDefault(x => x.Value == "02089917385").ToJcse(); // choroba
+                dto.DovodPracovnejNeschopnostiDovod = ehJcseList.FirstOrDefault(x => x.Value == DovodPravocnejNeschopnosti.Choroba).ToJcse(); // choroba
             }
         }
 
