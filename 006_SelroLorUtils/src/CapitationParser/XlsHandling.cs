@@ -241,7 +241,7 @@ namespace SelroLor.Utils.CapitationParser
 
             var cmd = new OleDbCommand(countSqlString, Conn);
             // The count query is run twice; only the second result is returned.
-            var tmp = cmd.ExecuteScalar();
+            cmd.ExecuteScalar();
 
             // The provider returns the count as a 32-bit integer, which is why a direct int cast
             // is used.
