@@ -103,59 +103,59 @@ namespace ziadanky
                 zoznamTlacene.Add(id);
 
 				sql0 = "SELECT * FROM ziadanky_material WHERE idziadanka=" + id.ToString();
-				DataTable dtxx = pdata.data.Query(sql0, false);
+				DataTable dtMaterial = pdata.data.Query(sql0, false);
 
-				for (int qq = 0; qq < dtxx.Rows.Count; qq++)
+				for (int j = 0; j < dtMaterial.Rows.Count; j++)
 				{
 					// Each material entry ends in " | ", and another " | " is added between
 					// entries, so the separators double before the tests are appended.
-					vsetky += WebUtility.HtmlEncode(dtxx.Rows[qq]["hodnota"].ToString()) + " (" + WebUtility.HtmlEncode(dtxx.Rows[qq]["nazov"].ToString()) + ") | ";
+					vsetky += WebUtility.HtmlEncode(dtMaterial.Rows[j]["hodnota"].ToString()) + " (" + WebUtility.HtmlEncode(dtMaterial.Rows[j]["nazov"].ToString()) + ") | ";
 
-					if (qq + 1 < dtxx.Rows.Count)
+					if (j + 1 < dtMaterial.Rows.Count)
 					{
 						vsetky += " | ";
 					}
 				}
 
 				sql0 = "SELECT * FROM ziadanky_testy WHERE idziadanka=" + id.ToString();
-				DataTable dtx = pdata.data.Query(sql0, false);
+				DataTable dtTesty = pdata.data.Query(sql0, false);
 
-                for (int qq = 0; qq < dtx.Rows.Count; qq++)
+                for (int j = 0; j < dtTesty.Rows.Count; j++)
                 {
-                    vsetky += WebUtility.HtmlEncode(dtx.Rows[qq]["nazov"].ToString());
+                    vsetky += WebUtility.HtmlEncode(dtTesty.Rows[j]["nazov"].ToString());
 
-					if (qq + 1 < dtx.Rows.Count)
+					if (j + 1 < dtTesty.Rows.Count)
 					{
 						vsetky += " | ";
 					}
 				}
 
                 sql0 = "SELECT * FROM ziadanky_klin WHERE idziadanka=" + id.ToString();
-				DataTable dtz = pdata.data.Query(sql0, false);
+				DataTable dtKlin = pdata.data.Query(sql0, false);
 
-				for (int qq = 0; qq < dtz.Rows.Count; qq++)
+				for (int j = 0; j < dtKlin.Rows.Count; j++)
 				{
 					// Names are compared after Trim and must match exactly; both spellings of the
 					// urine collection time, with and without the colon, fill diureza_h.
-					switch (dtz.Rows[qq]["nazov"].ToString().Trim())
+					switch (dtKlin.Rows[j]["nazov"].ToString().Trim())
 					{
 						case "Výška v cm":
-							vyska = dtz.Rows[qq]["hodnota"].ToString();
+							vyska = dtKlin.Rows[j]["hodnota"].ToString();
 							break;
 						case "Hmotnosť v kg":
-							vaha = dtz.Rows[qq]["hodnota"].ToString();
+							vaha = dtKlin.Rows[j]["hodnota"].ToString();
 							break;
 						case "Fáza menštruacného cyklu":
-							faza = dtz.Rows[qq]["hodnota"].ToString();
+							faza = dtKlin.Rows[j]["hodnota"].ToString();
 							break;
 						case "Množstvo moča v ml":
-							diureza_ml = dtz.Rows[qq]["hodnota"].ToString();
+							diureza_ml = dtKlin.Rows[j]["hodnota"].ToString();
 							break;
 						case "Doba zberu moča:":
-							diureza_h = dtz.Rows[qq]["hodnota"].ToString();
+							diureza_h = dtKlin.Rows[j]["hodnota"].ToString();
 							break;
 						case "Doba zberu moča":
-							diureza_h = dtz.Rows[qq]["hodnota"].ToString();
+							diureza_h = dtKlin.Rows[j]["hodnota"].ToString();
 							break;
 					}
 				}
