@@ -115,11 +115,11 @@ namespace LekarOnlineRest
                     // Setting the selected contact to null and back raises two change
                     // notifications, so whatever reacts to KontakVybrany runs again when the
                     // window is shown.
-                    var w = Vm.KontakVybrany;
+                    var vybranyKontakt = Vm.KontakVybrany;
                     // Assigning the same instance directly would not count as a change, which is
                     // why null is set first.
                     Vm.KontakVybrany = null;
-                    Vm.KontakVybrany = w;
+                    Vm.KontakVybrany = vybranyKontakt;
                 }
             }
             catch { }
