@@ -486,56 +486,56 @@ namespace ziadanky
                     return -1;
                 }
 
-                var ss = File.ReadAllLines(subor_io_am);
+                var riadky = File.ReadAllLines(subor_io_am);
 
-                for (int i = 0; i < ss.Length; i++)
+                for (int i = 0; i < riadky.Length; i++)
                 {
                     // Every line needs exactly 4 comma-separated fields, and an empty line counts
                     // as 1 field. The first bad line stops the method with -1. Fields therefore
                     // cannot contain commas.
-                    string[] sd = ss[i].Split(',');
+                    string[] polia = riadky[i].Split(',');
 
 
-                    if (sd.Length != 4)
+                    if (polia.Length != 4)
                     {
-                        MessageBox.Show("Nekorektný riadok pre IO Labor Nova " + ss[i], "Inicializácia modulu Laboratórne žiadanky", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Nekorektný riadok pre IO Labor Nova " + riadky[i], "Inicializácia modulu Laboratórne žiadanky", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         chyba = true;
                         return -1;
                     }
 
                     // The third field lists analyte names separated by ';', each trimmed. For
                     // example, "ALT ; AST" becomes ["ALT", "AST"].
-                    List<string> nameofanalyte = sd[2].Split(';').ToList<string>();
+                    List<string> nameofanalyte = polia[2].Split(';').ToList<string>();
                         for (int j = 0; j < nameofanalyte.Count; j++)
                         {
                             nameofanalyte[j] = nameofanalyte[j].Trim();
 
                         }
 
-                    // Two parallel lists are built from the fourth field. str gets the values with
-                    // '%' removed. str18 keeps the '%' for entries longer than one character. For
-                    // example, " 5% " gives "5" in str and "5%" in str18. A one-character entry
-                    // such as " x" is trimmed only in str, while str18 keeps " x" as it was.
-                    List<string> str = sd[3].Split(';').ToList<string>();
-                    List<string> str18 = sd[3].Split(';').ToList<string>();
+                    // Two parallel lists are built from the fourth field. kody gets the values with
+                    // '%' removed. kody18 keeps the '%' for entries longer than one character. For
+                    // example, " 5% " gives "5" in kody and "5%" in kody18. A one-character entry
+                    // such as " x" is trimmed only in kody, while kody18 keeps " x" as it was.
+                    List<string> kody = polia[3].Split(';').ToList<string>();
+                    List<string> kody18 = polia[3].Split(';').ToList<string>();
 
-                    for (int j=0; j<str.Count;j++ )
+                    for (int j=0; j<kody.Count;j++ )
                     {
       
-                        if (str[j].Trim().Length == 1)
+                        if (kody[j].Trim().Length == 1)
                         {
-                            str[j] = str[j].Trim();
+                            kody[j] = kody[j].Trim();
                         }
                         else
                         {
-                           str18[j] = str[j].Trim();
-                            str[j] = str[j].Replace("%", "").Trim();
+                           kody18[j] = kody[j].Trim();
+                            kody[j] = kody[j].Replace("%", "").Trim();
                         }
                     }
                    
 
                     // The first two fields are trimmed and passed after the three lists.
-                    io.Add(new SIO(nameofanalyte, str, str18, sd[0].Trim(), sd[1].Trim()));
+                    io.Add(new SIO(nameofanalyte, kody, kody18, polia[0].Trim(), polia[1].Trim()));
                 }
 
                 if (vstupnyxml.SelectSingleNode("//ziadankaInicializacia//nastavenia//adresar_temp") == null)
