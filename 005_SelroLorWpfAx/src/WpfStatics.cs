@@ -15,9 +15,9 @@ namespace SelroLor.Wpf.Ax
     [System.Runtime.InteropServices.Guid("B9EF0292-7167-44FB-96F6-5ACCE8511B76")]
     public class WpfStatics : IAxWpfStatics
     {
-        public int CanceledResultIndex { get; } = -1;
+        public int CanceledResultIndex { get; } = CustomMessageDialog.CanceledResultIndex;
 
-        public int InvalidResultIndex { get; } = -2;
+        public int InvalidResultIndex { get; } = CustomMessageDialog.InvalidResultIndex;
 
         /// <summary>
         /// Takes a classic MsgBox flag word and unpacks it: the low 3 bits pick the buttons, 0xF0
