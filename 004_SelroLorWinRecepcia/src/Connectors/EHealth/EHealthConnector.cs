@@ -369,12 +369,12 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         public bool HasHealthProInfo => Client?.HasHealthProfessionalInformations ?? false;
 
         public bool IsOffline => Client?.IsSystemOffline ?? false;
-        public JruzCodingSchemeEntry? ChooseAlergen() => Presenter?.ChooseAlergen() as JruzCodingSchemeEntry?;
-        public JruzCodingSchemeEntry? ChooseAtc() => Presenter?.ChooseAtc() as JruzCodingSchemeEntry?;
+        public JruzCodingSchemeEntry? ChooseAlergen() => Presenter?.ChooseAlergen();
+        public JruzCodingSchemeEntry? ChooseAtc() => Presenter?.ChooseAtc();
 
-        public JruzCodingSchemeEntry? ChooseMedicalHelper() => Presenter?.ChooseMedicalHelper() as JruzCodingSchemeEntry?;
+        public JruzCodingSchemeEntry? ChooseMedicalHelper() => Presenter?.ChooseMedicalHelper();
 
-        public JruzCodingSchemeEntry? ChooseDisplayExamModality() => Presenter?.ChooseDisplayExamModality() as JruzCodingSchemeEntry?;
+        public JruzCodingSchemeEntry? ChooseDisplayExamModality() => Presenter?.ChooseDisplayExamModality();
 
         /// <summary>
         /// This relies on the enum order: any state above LoginAndCardDoNotMatch means
