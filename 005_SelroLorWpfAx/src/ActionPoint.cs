@@ -177,7 +177,7 @@ namespace SelroLor.Wpf.Ax
             // Neither this control nor its WPF content takes focus through tabbing or focus
             // requests.
             this.TabStop = false;
-            ((System.Windows.UIElement)this.ActionPointWpf).Focusable = false;
+            this.ActionPointWpf.Focusable = false;
 
             // Required for OLE Interop
             this.OnCreateControl ();

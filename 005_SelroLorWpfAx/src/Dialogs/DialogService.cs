@@ -219,7 +219,7 @@ namespace SelroLor.Wpf.Ax.Dialogs
             }
             else
             {
-                return SelroLor.Wpf.Ax.Dialogs.MessageDialog.Show((long)handle.ToInt32(), message, title, buttons, image, defaultResult);
+                return SelroLor.Wpf.Ax.Dialogs.MessageDialog.Show(handle.ToInt32(), message, title, buttons, image, defaultResult);
             }
         }
 
