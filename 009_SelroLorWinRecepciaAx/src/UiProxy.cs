@@ -107,7 +107,7 @@ namespace SelroLor.WinRecepcia.Ax
 		private DismissableWindow EHealthActionCenterWin =>
 			_eHealthActionCenterWin ?? (_eHealthActionCenterWin = new DismissableWindow(Vm.EHealthActionCenterVm.ActionCenterVm,
 																						null,
-																						(Int64)MainFormHost.Hwnd,
+																						MainFormHost.Hwnd,
 																						HorizontalAlignment.Right,
 																						VerticalAlignment.Stretch,
 																						Double.NaN,
@@ -122,7 +122,7 @@ namespace SelroLor.WinRecepcia.Ax
 		private DismissableWindow MainActionCenterWin =>
 			_mainActionCenterWin ?? (_mainActionCenterWin = new DismissableWindow(Vm.MainActionCenterDataContext,
 																				  null,
-																				  (Int64)MainFormHost.Hwnd,
+																				  MainFormHost.Hwnd,
 																				  HorizontalAlignment.Right,
 																				  VerticalAlignment.Stretch,
 																				  Double.NaN,
@@ -147,7 +147,7 @@ namespace SelroLor.WinRecepcia.Ax
 		/// Window with toast action point cards stack.
 		/// </summary>
 		private ToastsWindow ToastsWindow =>
-			ToastsWindow.GetInstance(ref _toastsWindow, Vm.ToastCenterDataContext, (Int64)MainFormHost.Hwnd, DismissableWindowMarginTop, DismissableWindowMarginBottom);
+			ToastsWindow.GetInstance(ref _toastsWindow, Vm.ToastCenterDataContext, MainFormHost.Hwnd, DismissableWindowMarginTop, DismissableWindowMarginBottom);
 
 
 		/// <summary>
@@ -156,7 +156,7 @@ namespace SelroLor.WinRecepcia.Ax
 		private DismissableWindow UserAccountInfoWin =>
 			_userAccountInfoWin ?? (_userAccountInfoWin = new DismissableWindow(Vm.UserAccountInfoDataContext,
 																				null,
-																				(Int64)MainFormHost.Hwnd,
+																				MainFormHost.Hwnd,
 																				HorizontalAlignment.Right,
 																				VerticalAlignment.Bottom,
 																				Double.NaN,
