@@ -286,31 +286,28 @@ namespace Csla.Rules.CommonRules
             }
         }
     }
-}
 
-namespace Csla.Rules.CommonRules
-{
     /// <summary>
     /// The value must not be less than the given minimum.
     /// </summary>
     public class MinValue<T> : BusinessRule
         where T : IComparable
     {
-        public T Min { get; }
+        private readonly T _min;
 
         public MinValue(IPropertyInfo primaryProperty, T min)
             : base(primaryProperty)
         {
-            Min = min;
+            _min = min;
             InputProperties = new List<IPropertyInfo> { primaryProperty };
         }
 
         protected override void Execute(IRuleContext context)
         {
             var value = (T)context.InputPropertyValues[PrimaryProperty];
-            if (value.CompareTo(Min) < 0)
+            if (value.CompareTo(_min) < 0)
             {
-                context.AddErrorResult(string.Format("{0} can not be less than {1}", PrimaryProperty.FriendlyName, Min));
+                context.AddErrorResult(string.Format("{0} can not be less than {1}", PrimaryProperty.FriendlyName, _min));
             }
         }
     }
