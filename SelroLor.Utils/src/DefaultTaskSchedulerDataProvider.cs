@@ -59,9 +59,11 @@ namespace SelroLor.Utils
                         var conditions = clients.Where(client => !string.IsNullOrWhiteSpace(client.Value.Author))
                             .Select(client => "(`ClientId`=" + dialect.GetQuotedValue(client.Key) + " AND `Author`=" + dialect.GetQuotedValue(client.Value.Author) + ")").ToList();
 
-                        // If every client has a blank Author the list is empty and the clause
-                        // becomes "WHERE " with nothing after it, so the query fails and the catch
-                        // rethrows.
+                        // If every client has a blank Author the list is empty; no task can match,
+                        // so an empty list is returned without a query.
+                        if (conditions.Count == 0)
+                            return new List<IScheduledTask>();
+
                         selectCommand.WhereExpression += "WHERE " + string.Join(" OR ", conditions) + " ";
 
                         selectedData = dbConnection.Select(selectCommand);

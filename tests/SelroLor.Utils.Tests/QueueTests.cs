@@ -162,6 +162,27 @@ namespace SelroLor.Utils.Tests
             Assert.True(await scheduler.RemoveTaskAsync(frozen.TaskId));
         }
 
+        [Theory]
+        [InlineData(DbConnectionType.Sqlite)]
+        [InlineData(DbConnectionType.MySql)]
+        public async Task SynchronizationAfterTheAuthorIsClearedEmptiesTheList(DbConnectionType type)
+        {
+            var scheduler = new TaskScheduler(ConnectionString(type), type, new SynchronizationContext());
+            var client = new Client();
+            scheduler.AddClient(client);
+            var task = NewTask(client);
+            Assert.True(await scheduler.ScheduleTaskAsync(task, 0));
+            for (var i = 0; i < 100 && scheduler.Tasks.Count == 0; i++) await Task.Delay(50);
+            Assert.Single(scheduler.Tasks);
+
+            // With no client left with an author, no task is the client's and the list is emptied.
+            client.Author = "";
+            scheduler.ScheduleSynchronization();
+            for (var i = 0; i < 100 && scheduler.Tasks.Count > 0; i++) await Task.Delay(50);
+            Assert.Empty(scheduler.Tasks);
+            Assert.True(await scheduler.RemoveTaskAsync(task.TaskId));
+        }
+
         /// <summary>A context whose posts wait until released, as a busy UI thread's do; sends run at once.</summary>
         private sealed class HeldPostsContext : SynchronizationContext
         {
