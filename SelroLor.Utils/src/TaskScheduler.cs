@@ -144,7 +144,7 @@ namespace SelroLor.Utils
 		/// <summary>
 		/// Syncs the request queue internal asynchronous.
 		/// </summary>
-		private async void SynchronizeInternalAsync()
+		private async Task SynchronizeInternalAsync()
 		{
 			Logger?.Debug($"{nameof(SynchronizeInternalAsync)} Looking for tasks to synchronize.");
 
@@ -656,10 +656,10 @@ namespace SelroLor.Utils
 
 		public void ScheduleSynchronization()
 		{
-			// The queued item is SynchronizeInternalAsync as a method group. The background
+			// The queued item waits for SynchronizeInternalAsync to finish. The background
 			// consumer started in the constructor runs queued items one after another in the order
 			// they were added.
-			_synchronizationsToExecute.Add(SynchronizeInternalAsync);
+			_synchronizationsToExecute.Add(() => SynchronizeInternalAsync().Wait());
 		}
 
 		#endregion
