@@ -136,7 +136,15 @@ namespace SelroLor.Utils
 				// order they were queued.
 				foreach (var action in _synchronizationsToExecute.GetConsumingEnumerable())
 				{
-					action?.Invoke();
+					// A failed synchronization is logged and the loop goes on with the next one.
+					try
+					{
+						action?.Invoke();
+					}
+					catch (Exception e)
+					{
+						Logger?.Error($"{nameof(SynchronizeInternalAsync)} Exception: {e.Message}{Environment.NewLine}{e}");
+					}
 				}
 			});
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -181,6 +182,50 @@ namespace SelroLor.Utils.Tests
             for (var i = 0; i < 100 && scheduler.Tasks.Count > 0; i++) await Task.Delay(50);
             Assert.Empty(scheduler.Tasks);
             Assert.True(await scheduler.RemoveTaskAsync(task.TaskId));
+        }
+
+        /// <summary>A store whose reads take a while, as a remote database's do; the first read fails.</summary>
+        private sealed class SlowStore : ITaskSchedulerDataProvider
+        {
+            private int _reading;
+            public int Done, MostAtOnce;
+
+            public async Task<IList<IScheduledTask>> GetTasksAsync(IDictionary<string, IClient> clients)
+            {
+                MostAtOnce = Math.Max(MostAtOnce, Interlocked.Increment(ref _reading));
+                await Task.Delay(200);
+                Interlocked.Decrement(ref _reading);
+                if (Interlocked.Increment(ref Done) == 1) throw new IOException("database unreachable");
+                return new List<IScheduledTask>();
+            }
+
+            public Task<bool> TaskExistsAsync(string taskId) => throw new NotSupportedException();
+            public Task<IScheduledTask> GetNextTaskToRunAsync(IDictionary<string, IClient> clients) => throw new NotSupportedException();
+            public Task<bool> LockTaskAsync(string taskId) => throw new NotSupportedException();
+            public Task<bool> UnlockTaskAsync(string taskId) => throw new NotSupportedException();
+            public Task<bool> UnlockFrozenTasksAsync() => throw new NotSupportedException();
+            public Task<bool> DeleteExpiredTasksAsync() => throw new NotSupportedException();
+            public Task<bool> DisableTaskAsync(string taskId) => throw new NotSupportedException();
+            public Task<bool> EnableTaskAsync(string taskId) => throw new NotSupportedException();
+            public Task<IScheduledTask> GetTaskAsync(string taskId, string author = null) => throw new NotSupportedException();
+            public Task<bool> ScheduleTaskAsync(IScheduledTask scheduledScheduledTask, long addMinutes = 5) => throw new NotSupportedException();
+            public Task<bool> UpdateTaskErrorAsync(string taskId, string errorMessage, string errorDescription) => throw new NotSupportedException();
+            public Task<bool> UpdateTaskStatusAsync(string taskId, TaskStatus status) => throw new NotSupportedException();
+            public Task<bool> DeleteTaskAsync(string taskId) => throw new NotSupportedException();
+            public Task<long> GetRemainingTasksForClientAsync(string clientId) => throw new NotSupportedException();
+            public void UpdateAuthors(string oldAuthor, string newAuthor) => throw new NotSupportedException();
+        }
+
+        [Fact]
+        public async Task SynchronizationsRunOneAtATimeAndAFailedOneDoesNotStopTheNext()
+        {
+            var store = new SlowStore();
+            var scheduler = new TaskScheduler(store, new SynchronizationContext());
+            for (var i = 0; i < 3; i++) scheduler.ScheduleSynchronization();
+            for (var i = 0; i < 100 && store.Done < 3; i++) await Task.Delay(50);
+
+            Assert.Equal(3, store.Done);
+            Assert.Equal(1, store.MostAtOnce);
         }
 
         /// <summary>A context whose posts wait until released, as a busy UI thread's do; sends run at once.</summary>
