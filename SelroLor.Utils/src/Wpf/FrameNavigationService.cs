@@ -193,6 +193,7 @@ namespace SelroLor.Utils.Wpf
                 }
 
                 Parameter = parameter;
+                CurrentPageTitle = (parameter as IPageParameters)?.PageTitle;
                 CurrentPageKey = pageKey;
                 OnPropertyChanged("HasHistory");
             }
