@@ -310,9 +310,7 @@ namespace SelroLor.Wpf.ViewModels
       /// <value>Command for  showing detail of an item.</value>
       public RelayCommand ShowDetailCommand
       {
-         // No CanExecute delegate is given, so this command always reports executable and
-         // CanShowDetail is not consulted by it.
-         get { return _showDetailCommand ?? (_showDetailCommand = new RelayCommand(ShowDetail)); }
+         get { return _showDetailCommand ?? (_showDetailCommand = new RelayCommand(ShowDetail, CanShowDetail)); }
       }
       /// <summary>
       /// Command for deletion of an item.
