@@ -250,7 +250,7 @@ public abstract class SectionViewModelBase : ViewModelBase, ISectionViewModel, I
         var messageError = recordState switch
         {
             StavZaznamu.Draft => $"Nepodarilo sa odoslať draft do NZIS",
-            StavZaznamu.Platny => $"Draft odoslaný do NZIS",
+            StavZaznamu.Platny => $"Nepodarilo sa odoslať do NZIS",
             StavZaznamu.Stornovany => $"Nepodarilo sa stornovať v NZIS",
             StavZaznamu.Zneplatneny => $"Nepodarilo sa zneplatniť v NZIS",
             _ => $"Nepodarilo sa vykonať v NZIS"
