@@ -186,9 +186,8 @@ public abstract class SectionViewModelBase : ViewModelBase, ISectionViewModel, I
     protected void AddCommand(CommandViewModel command)
     {
         if (command == null) return;
-        // Nothing is added when the collection does not exist yet; the Commands getter must have
-        // run first.
-        if (_commands == null) return;
+        // The collection is created here when nothing has read Commands yet.
+        _commands ??= [];
         command.IsVisible = true;
         _commands.Add(command);
     }
@@ -199,7 +198,7 @@ public abstract class SectionViewModelBase : ViewModelBase, ISectionViewModel, I
     protected void InsertCommand(CommandViewModel command, int index = 0)
     {
         if (command == null) return;
-        if (_commands == null) return;
+        _commands ??= [];
         command.IsVisible = true;
         // Index 0 puts the command first; an index past Count throws from the collection.
         _commands.Insert(index, command);
