@@ -729,8 +729,9 @@ namespace SelroLor.EHealth.Ui.ViewModel
       switch (Status)
       {
         case StavObjednavky.Potvrdena:
-          // An unchanged term on a confirmed appointment means nothing needs to be sent (Confirm).
-          if (Model.TermDate == OriginalModel.TermDate)
+          // An unchanged term and calendar on a confirmed appointment means nothing needs to be
+          // sent (Confirm).
+          if (Model.TermDate == OriginalModel.TermDate && Model.CalendarId == OriginalModel.CalendarId)
             appointmentAction = AppointmentAction.Confirm;
           else
             appointmentAction = AppointmentAction.Change;
@@ -749,7 +750,7 @@ namespace SelroLor.EHealth.Ui.ViewModel
           }
           else
           {
-            if (Model.TermDate != OriginalModel.TermDate)
+            if (Model.TermDate != OriginalModel.TermDate || Model.CalendarId != OriginalModel.CalendarId)
               appointmentAction = AppointmentAction.Change;
             else
               appointmentAction = AppointmentAction.Confirm;
