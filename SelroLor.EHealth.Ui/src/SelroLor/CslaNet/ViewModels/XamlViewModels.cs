@@ -215,7 +215,8 @@ namespace SelroLor.CslaNet.ViewModels
 				}
 				else
 				{
-					ShowError("Objekt sa nedá uložiť", "Chyba pri ukladaní");
+					Status = null;
+					LastError = new ErrorMessage("Objekt sa nedá uložiť", "Chyba pri ukladaní");
 				}
 			}
 		}
