@@ -53,6 +53,18 @@ namespace SelroLor.EHealth.Tests
         }
 
         [Fact]
+        public void ReferralIdIsWrittenAndReadUnderItsOwnName()
+        {
+            // Like its sibling ids (IdPotvrdeniaDPN, ...), the referral id is the root element of its own name.
+            var xml = Env.Xml(new Xsd.Dpn.IdOdporucaniaNaVysetrenie { extension = "VL-1" });
+            Assert.StartsWith("<IdOdporucaniaNaVysetrenie ", xml);
+            Assert.Equal(Env.Xml(new Xsd.Ockovanie.IdOdporucaniaNaVysetrenie { extension = "VL-1" }), xml);
+            Assert.StartsWith("<IdOdporucaniaNaVysetrenie ", Env.Xml(new Xsd.Vysetrenia.IdOdporucaniaNaVysetrenie { extension = "VL-1" }));
+            using (var reader = new System.IO.StringReader(xml))
+                Assert.Equal("VL-1", ((Xsd.Dpn.IdOdporucaniaNaVysetrenie)new System.Xml.Serialization.XmlSerializer(typeof(Xsd.Dpn.IdOdporucaniaNaVysetrenie)).Deserialize(reader)).extension);
+        }
+
+        [Fact]
         public void ErrorMessagesAreFormattedFromTheirCode()
         {
             var error = EhErrorManager.GetErrorFromCode("EHC-30403", "E100001", "Pacient neexistuje");

@@ -101,7 +101,7 @@ namespace SelroLor.EHealth.Xsd.Dpn {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://eHealth.gov.sk/Allocation/v1")]
-    [System.Xml.Serialization.XmlRootAttribute("IdVL", Namespace="http://eHealth.gov.sk/Allocation/v1", IsNullable=false)]
+    [System.Xml.Serialization.XmlRootAttribute("IdOdporucaniaNaVysetrenie", Namespace="http://eHealth.gov.sk/Allocation/v1", IsNullable=false)]
     public partial class IdOdporucaniaNaVysetrenie : II {
     }
     
