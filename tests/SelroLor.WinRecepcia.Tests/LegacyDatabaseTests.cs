@@ -174,6 +174,9 @@ namespace SelroLor.WinRecepcia.Tests
             Assert.True(spaced.Wait(TimeSpan.FromSeconds(5)));
             builder = new MySqlConnectionStringBuilder(spaced.Result);
             Assert.Equal(("db", 3307u, "winrec", "u", "p"), (builder.Server, builder.Port, builder.Database, builder.UserID, builder.Password));
+            // Connector/ODBC's VERIFY_CA is no MySqlClient SslMode: the builder's own error comes out.
+            var refused = Assert.Throws<ArgumentException>(() => ConnectionStringEx.FromOdbc("DRIVER={MySQL ODBC 8.0 Unicode Driver};SERVER=db;SSLMODE=VERIFY_CA", DbConnectionType.MySql, out _));
+            Assert.Contains("VERIFY_CA", refused.Message);
 
             var pg = ConnectionStringEx.FromOdbc("DRIVER={PostgreSQL Unicode};SERVER=db;PORT=5433;DATABASE=winrec;UID=u;PWD=p;SSLmode=disable;ReadOnly=0", DbConnectionType.MySql, out var removedPg);
             // Npgsql takes UID/PWD, but not psqlODBC's lower-case "disable" nor ReadOnly.

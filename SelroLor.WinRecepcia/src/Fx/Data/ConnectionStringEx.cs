@@ -11,7 +11,8 @@ namespace SelroLor.WinRecepcia.Fx.Data
     /// <summary>
     /// Rebuilds an ODBC-style string and drops every key that MySqlConnectionStringBuilder rejects
     /// (NpgsqlConnectionStringBuilder for a PostgreSQL ODBC driver).
-    /// The dropped keys are returned in removed as "key1;key2;".
+    /// The dropped keys are returned in removed as "key1;key2;". A value that MySqlConnectionStringBuilder
+    /// refuses names no key, so its ArgumentException is thrown.
     /// </summary>
     public static string FromOdbc(string odbcConnectionString, DbConnectionType sharedDbDialect, out string removed)
     {
@@ -65,10 +66,11 @@ namespace SelroLor.WinRecepcia.Fx.Data
         {
           retVal = GetConnectionStringFromDictionary(keysValues);
           // The builder throws ArgumentException with ParamName set to the unsupported key. That
-          // key is removed and the build is retried.
+          // key is removed and the build is retried. A rejection that names no key of the string
+          // (a bad value has no ParamName) is rethrown as it is.
           MySqlConnectionStringBuilder temp = new MySqlConnectionStringBuilder(retVal);
         }
-        catch (ArgumentException ex)
+        catch (ArgumentException ex) when (ex.ParamName != null && keysValues.ContainsKey(ex.ParamName))
         {
           removed = $"{removed}{ex.ParamName};";
           keysValues.Remove(ex.ParamName);
