@@ -19,8 +19,8 @@ namespace SelroLor.WinRecepcia.Data
     public class WinRecMsAccessContentProvider : MsAccessContentProvider, ILegacyWinRecContentProvider
     {
         /// <summary>
-        /// Lock object for the user, profile, login and provider queries; the patient queries lock
-        /// on this instead, so the two groups are not serialised against each other.
+        /// Lock object for every query on the shared Connection: patients, users, profiles, logins
+        /// and the provider.
         /// </summary>
         private readonly object _thisLock = new object();
 
@@ -61,9 +61,8 @@ namespace SelroLor.WinRecepcia.Data
             return await Task.Run(() =>
             {
                 var sql = "SELECT" + GetPatientFieldList() + " FROM tbl_Pacienti";
-                // Locks on the instance, not _thisLock, so this query can run alongside the user
-                // and profile queries.
-                lock (this)
+                // The same lock as the other queries that use the shared Connection.
+                lock (_thisLock)
                 {
                     IEnumerable<IPatient> qRet = null;
                     qRet = Connection.Query<Patient>(sql);                    
@@ -96,7 +95,7 @@ namespace SelroLor.WinRecepcia.Data
 
 
                 
-                lock (this)
+                lock (_thisLock)
                 {
                     IEnumerable<IPatient> qRet = null;
                     qRet = Connection.Query<Patient>(sql);
@@ -122,7 +121,7 @@ namespace SelroLor.WinRecepcia.Data
                 Patient qRet = null;
                 try
                 {
-                    lock (this)
+                    lock (_thisLock)
                     {                        
                         // Single throws when there is no row or more than one; the catch below
                         // turns either case into a null result.
