@@ -23,6 +23,8 @@ namespace SelroLor.WinRecepcia.Fx.Data.Providers
       // Settings layout: [0] tag, [1] abbreviation, [2] name, [3] database file, [4] password, [5]
       // description.
       Initialize(new[] { "MsAccessExternalProvider", abbreviation, name, databaseFullName, password, description }, id);
+      IsActive = isActive;
+      IsPrimary = isPrimary;
     }
 
     public override void Initialize(string[] settings, long id)

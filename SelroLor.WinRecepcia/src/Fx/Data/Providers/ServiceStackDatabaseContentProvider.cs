@@ -37,6 +37,8 @@ namespace SelroLor.WinRecepcia.Fx.Data.Providers
       // Settings layout: [0] tag, [1] abbreviation, [2] name, [3] connection string, [4]
       // description.
       Initialize(new[] { "ServiceStackDatabaseContentProvider", abbreviation, name, connectionString, description }, id);
+      IsActive = isActive;
+      IsPrimary = isPrimary;
     }
 
     public virtual IDbConnection OpenDbConnection()
