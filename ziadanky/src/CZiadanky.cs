@@ -58,16 +58,16 @@ namespace ziadanky
         }
 
         /// <summary>
-        /// Builds the WCF client in code rather than from a config file. The binding sends plain
-        /// HTTP with no security, allows up to 10 minutes per operation, and accepts very large
-        /// buffered messages.
+        /// Builds the WCF client in code rather than from a config file. The binding uses TLS for
+        /// an https address and plain HTTP for an http one, allows up to 10 minutes per operation,
+        /// and accepts very large buffered messages.
         /// </summary>
         public void Inicializacia()
         {
             BasicHttpBinding ciframacieska = new BasicHttpBinding();
             ciframacieska.Name = "binding1";
             ciframacieska.HostNameComparisonMode = HostNameComparisonMode.StrongWildcard;
-            ciframacieska.Security.Mode = BasicHttpSecurityMode.None;
+            ciframacieska.Security.Mode = new Uri(Properties.Settings.Default.ZiadankyServer).Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
             ciframacieska.CloseTimeout = new TimeSpan(0, 10, 0);
             ciframacieska.BypassProxyOnLocal = false;
             ciframacieska.ReceiveTimeout = new TimeSpan(0, 10, 0);
