@@ -37,15 +37,17 @@ namespace SelroLor.EHealth.Ui.Tests
         public async Task CalendarChangeIsSentAsChange(StavObjednavky status)
         {
             var services = new Services();
-            var appointment = new Appointment { ExtId = "OBJ-1", IsooId = 5, TermDate = new DateTime(2021, 3, 5, 10, 30, 0), CalendarId = 1, Status = status };
+            var appointment = new Appointment { ExtId = "OBJ-1", IsooId = 5, TermDate = new DateTime(2021, 3, 5, 10, 30, 0), CalendarId = 1, Status = status, SendState = EHealthSendState.Ok };
             var dialog = new Dialog(services, appointment)
             {
                 CloseReasons = new ObservableCollection<JruzCodingSchemeEntry>(),
                 ExamKinds = new ObservableCollection<JruzCodingSchemeEntry>(),
-                ChangeReason = new JruzCodingSchemeEntry("1.3.158.00165387.100.10.120", "1", "Na žiadosť pacienta", 1)
+                ChangeReason = new JruzCodingSchemeEntry("1.3.158.00165387.100.10.120", "1", "Na žiadosť pacienta", 1),
+                IsNew = false
             };
 
             dialog.CalendarId = 2;
+            Assert.False(dialog.IsClosingAppointment);
 
             Assert.True(await dialog.StoredAsync());
             Assert.Same(appointment, Assert.Single(services.Changed));

@@ -645,15 +645,15 @@ namespace SelroLor.EHealth.Ui.ViewModel
     }
 
     /// <summary>
-    /// Closing applies to a sent or attempted appointment still awaiting booking whose term has not
-    /// been edited. A term edit turns the same appointment into a change instead.
+    /// Closing applies to a sent or attempted appointment still awaiting booking whose term and
+    /// calendar have not been edited. Such an edit turns the same appointment into a change instead.
     /// </summary>
     public bool IsClosingAppointment => PropertyHelper.Calculated(() =>
       Action == AppointmentAction.Close ||
       !IsNew && Status == StavObjednavky.Nova &&
       (SendState == EHealthSendState.Error || SendState == EHealthSendState.Unknown || SendState == EHealthSendState.Ok)
       && Model != null && OriginalModel != null
-      && Model.TermDate == OriginalModel.TermDate);
+      && Model.TermDate == OriginalModel.TermDate && Model.CalendarId == OriginalModel.CalendarId);
 
     public bool IsConfirmingAppointment => PropertyHelper.Calculated(() =>
       Action == AppointmentAction.Change ||

@@ -103,6 +103,7 @@ namespace SelroLor.WinRecepcia.Connectors.EHealth
         {
           ExterneId = appointment.ExtId,
           IdObjednavky = appointment.IsooId,
+          IdKalendara = appointment.CalendarId,
           TerminVysetrenia = appointment.TermDate
         };
         result.Add(plannedAppointment);
