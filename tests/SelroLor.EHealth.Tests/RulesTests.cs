@@ -65,6 +65,26 @@ namespace SelroLor.EHealth.Tests
         }
 
         [Fact]
+        public void AbuseTypeWithoutSchemeVersionIsSkippedAndTheEntryStillRead()
+        {
+            var entry = new Xsd.EhrExtract.ENTRY
+            {
+                items = new Xsd.EhrExtract.ITEM[]
+                {
+                    new Xsd.EhrExtract.ELEMENT { archetype_id = "CEN-EN13606-ENTRY.Abuzy_zivotospravy.v2/at0004",
+                        value = new Xsd.EhrExtract.CV { codingScheme = new Xsd.EhrExtract.OID { oid = "1.3.158.00165387.100.10.1" }, codeValue = "1" } },
+                    new Xsd.EhrExtract.ELEMENT { archetype_id = "CEN-EN13606-ENTRY.Abuzy_zivotospravy.v2/at0003",
+                        value = new Xsd.EhrExtract.SIMPLE_TEXT { originalText = "Fajčí" } }
+                }
+            };
+
+            var abuzus = Helpers.SocialnaAnamnezaHelper.ParseAbuzusEntry(entry);
+
+            Assert.Equal(default(JruzCodingSchemeEntry), abuzus.TypAbuz);
+            Assert.Equal("Fajčí", abuzus.Poznamka);
+        }
+
+        [Fact]
         public void ErrorMessagesAreFormattedFromTheirCode()
         {
             var error = EhErrorManager.GetErrorFromCode("EHC-30403", "E100001", "Pacient neexistuje");

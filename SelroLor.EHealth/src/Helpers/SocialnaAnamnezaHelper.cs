@@ -110,11 +110,17 @@ namespace SelroLor.EHealth.Helpers
                             continue;
                         }
 
+                        if (!int.TryParse(cv.codingSchemeVersion, out var verzia))
+                        {
+                            Logger?.Warn("Hodnota Typ abúz má neplatný codingSchemeVersion.");
+                            continue;
+                        }
+
                         abuzus.TypAbuz = new JruzCodingSchemeEntry(
                             oid: cv.codingScheme.oid,
                             value: cv.codeValue,
                             displayName: cv.displayName,
-                            version: int.Parse(cv.codingSchemeVersion),
+                            version: verzia,
                             schemeName: cv.codingSchemeName);
                     }
                 }
