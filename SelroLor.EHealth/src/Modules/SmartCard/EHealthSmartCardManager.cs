@@ -380,6 +380,8 @@ namespace SelroLor.EHealth.Modules.SmartCard
             }
             catch (Exception e)
             {
+                IsInitializing = false;
+
                 var error = EhErrorManager.GetErrorFromCode("EHC-10502");
 
                 Logger?.Error(e, error.Message);
