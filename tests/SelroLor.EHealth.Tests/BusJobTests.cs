@@ -163,6 +163,8 @@ namespace SelroLor.EHealth.Tests
             Assert.Contains("AktivnaMedikacia", body);
             // The patient goes out as an eSID, not as the plain identifier.
             Assert.DoesNotContain(">1234567890<", body);
+            // An invalidation goes out under its technical message class (the header's Class), as the search and the write do.
+            Assert.Equal("ZneplatniMedikacnyZaznam", new ZneplatniMedikacnyZaznamRequest(Env.Department, Env.Specialization, new ZneplatniMedikacnyZaznamVstup()).MessageClassName);
 
             var client = await Env.SignedInClientAsync();
             client.AddMockResponseXmlString(RequestType.ZapisMedikacnyZaznam, Env.Answer(Env.Xml(new Xsd.Medikacie.ZapisMedikacnyZaznamVystup

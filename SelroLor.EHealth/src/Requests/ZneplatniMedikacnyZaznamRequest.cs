@@ -19,7 +19,7 @@ namespace SelroLor.EHealth.Requests
     internal class ZneplatniMedikacnyZaznamRequest : EhRequestGeneric<ZneplatniMedikacnyZaznamVstup, ZneplatniMedikacnyZaznamVystup>
     {
         public override string ReadableName { get; } = "Zneplatni medikačný záznam";
-        public override string MessageClassName { get; } = "Zneplatni medikačný záznam";
+        public override string MessageClassName { get; } = "ZneplatniMedikacnyZaznam";
 
         public ZneplatniMedikacnyZaznamRequest(
             JruzEntity department,
