@@ -19,12 +19,15 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<DajJruzIdentifikatorVystup> DajJruzIdentifikatorAsync(DajJruzIdentifikatorVstup vstup)
         {
             var tcs = new TaskCompletionSource<DajJruzIdentifikatorVystup>();
+            // Passed as the caller parameter, so a completion of another call of the same operation is skipped.
+            var token = new object();
 
             // The handler is declared as null first so the lambda can refer to its own variable.
             // The other methods in this class rely on that to unsubscribe themselves.
             EHealthClient.DajJruzIdentifikatorCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 // TrySetResult does not throw if the source already holds a result, so a repeated
                 // event for this operation is ignored for this task.
                 tcs.TrySetResult(e.Response);
@@ -34,7 +37,7 @@ namespace SelroLor.EHealth.Ui.Data
             // Subscribing before starting the request means a completion raised during the call
             // itself is still caught.
             this.EHealthClient.DajJruzIdentifikatorCompleted += handler;
-            this.EHealthClient.DajJruzIdentifikatorAsync(vstup);
+            this.EHealthClient.DajJruzIdentifikatorAsync(vstup, token);
 
             // The caller receives the task at once. It completes on whatever thread the client
             // raises the Completed event on.
@@ -53,12 +56,14 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<DajZaznamOVysetreniVystup> DajZaznamOVysetreniAsync(DajZaznamOVysetreniVstup vstup)
         {
             var tcs = new TaskCompletionSource<DajZaznamOVysetreniVystup>();
+            var token = new object();
 
             // Assigned in two steps so the lambda body can pass the same delegate instance to the
             // -= below.
             EHealthClient.DajZaznamOVysetreniCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 // The result is set before unsubscribing, so the awaiting code is released even if
                 // removing the handler has side effects.
                 tcs.TrySetResult(e.Response);
@@ -68,9 +73,9 @@ namespace SelroLor.EHealth.Ui.Data
             };
 
             // Every concurrent call of the same operation adds its own handler to this one event.
-            // All pending handlers then take the response of whichever request is raised first.
+            // Each handler takes only the response of its own request, marked by its token.
             this.EHealthClient.DajZaznamOVysetreniCompleted += handler;
-            this.EHealthClient.DajZaznamOVysetreniAsync(vstup);
+            this.EHealthClient.DajZaznamOVysetreniAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -85,10 +90,12 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<VyhladajMedikacneZaznamyVystup> VyhladajMedikacneZaznamyAsync(VyhladajMedikacneZaznamyVstup vstup)
         {
             var tcs = new TaskCompletionSource<VyhladajMedikacneZaznamyVystup>();
+            var token = new object();
 
             EHealthClient.VyhladajMedikacneZaznamyCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 // e.Response is passed on as it is, and no checks are made on it. How the service
                 // reports a failure is left to the response type.
                 tcs.TrySetResult(e.Response);
@@ -96,7 +103,7 @@ namespace SelroLor.EHealth.Ui.Data
             };
 
             this.EHealthClient.VyhladajMedikacneZaznamyCompleted += handler;
-            this.EHealthClient.VyhladajMedikacneZaznamyAsync(vstup);
+            this.EHealthClient.VyhladajMedikacneZaznamyAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -111,18 +118,20 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<VyhladajOckovaniaPacientaVystup> VyhladajOckovaniaPacientaAsync(VyhladajOckovaniaPacientaVstup vstup)
         {
             var tcs = new TaskCompletionSource<VyhladajOckovaniaPacientaVystup>();
+            var token = new object();
 
             EHealthClient.VyhladajOckovaniaPacientaCompletedHandler handler = null;
             // The client parameter is the instance that raised the event. Unsubscribing through it
             // removes the handler from the client it was added to.
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.VyhladajOckovaniaPacientaCompleted -= handler;
             };
 
             this.EHealthClient.VyhladajOckovaniaPacientaCompleted += handler;
-            this.EHealthClient.VyhladajOckovaniaPacientaAsync(vstup);
+            this.EHealthClient.VyhladajOckovaniaPacientaAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -137,10 +146,12 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<VyhladajPlanovaneOckovaniaPacientaVystup> VyhladajPlanovaneOckovaniaPacientaAsync(VyhladajPlanovaneOckovaniaPacientaVstup vstup)
         {
             var tcs = new TaskCompletionSource<VyhladajPlanovaneOckovaniaPacientaVystup>();
+            var token = new object();
 
             EHealthClient.VyhladajPlanovaneOckovaniaPacientaCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.VyhladajPlanovaneOckovaniaPacientaCompleted -= handler;
             };
@@ -148,7 +159,7 @@ namespace SelroLor.EHealth.Ui.Data
             // The handler must be attached before the Async call. Reversing these two lines could
             // miss a completion raised before the subscription.
             this.EHealthClient.VyhladajPlanovaneOckovaniaPacientaCompleted += handler;
-            this.EHealthClient.VyhladajPlanovaneOckovaniaPacientaAsync(vstup);
+            this.EHealthClient.VyhladajPlanovaneOckovaniaPacientaAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -162,16 +173,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<VyhladajZaznamyOVysetreniachVystup> VyhladajZaznamyOVysetreniachAsync(VyhladajZaznamyOVysetreniachVstup vstup)
         {
             var tcs = new TaskCompletionSource<VyhladajZaznamyOVysetreniachVystup>();
+            var token = new object();
 
             EHealthClient.VyhladajZaznamyOVysetreniachCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.VyhladajZaznamyOVysetreniachCompleted -= handler;
             };
 
             this.EHealthClient.VyhladajZaznamyOVysetreniachCompleted += handler;
-            this.EHealthClient.VyhladajZaznamyOVysetreniachAsync(vstup);
+            this.EHealthClient.VyhladajZaznamyOVysetreniachAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -186,16 +199,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<PrevezmiVymennyListokVystup> PrevezmiVymennyListokAsync(PrevezmiVymennyListokVstup vstup)
         {
             var tcs = new TaskCompletionSource<PrevezmiVymennyListokVystup>();
+            var token = new object();
 
             EHealthClient.PrevezmiVymennyListokCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.PrevezmiVymennyListokCompleted -= handler;
             };
 
             this.EHealthClient.PrevezmiVymennyListokCompleted += handler;
-            this.EHealthClient.PrevezmiVymennyListokAsync(vstup);
+            this.EHealthClient.PrevezmiVymennyListokAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -209,16 +224,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<VyhladajMojeRestrikcieZaznamovVystup> VyhladajMojeRestrikcieZaznamovAsync(VyhladajMojeRestrikcieZaznamovVstup vstup)
         {
             var tcs = new TaskCompletionSource<VyhladajMojeRestrikcieZaznamovVystup>();
+            var token = new object();
 
             EHealthClient.VyhladajMojeRestrikcieZaznamovCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.VyhladajMojeRestrikcieZaznamovCompleted -= handler;
             };
 
             this.EHealthClient.VyhladajMojeRestrikcieZaznamovCompleted += handler;
-            this.EHealthClient.VyhladajMojeRestrikcieZaznamovAsync(vstup);
+            this.EHealthClient.VyhladajMojeRestrikcieZaznamovAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -235,17 +252,19 @@ namespace SelroLor.EHealth.Ui.Data
             // The task is created per call, so separate calls never share a result source, only
             // the client event.
             var tcs = new TaskCompletionSource<VyhladajZaznamyOVysetreniPreZiadatelaVystup>();
+            var token = new object();
 
             // The two-step declaration lets the handler remove itself after the first completion.
             EHealthClient.VyhladajZaznamyOVysetreniPreZiadatelaCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.VyhladajZaznamyOVysetreniPreZiadatelaCompleted -= handler;
             };
 
             this.EHealthClient.VyhladajZaznamyOVysetreniPreZiadatelaCompleted += handler;
-            this.EHealthClient.VyhladajZaznamyOVysetreniPreZiadatelaAsync(vstup);
+            this.EHealthClient.VyhladajZaznamyOVysetreniPreZiadatelaAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -264,10 +283,12 @@ namespace SelroLor.EHealth.Ui.Data
             // response whether or not the write was accepted, so the caller must inspect that
             // response.
             var tcs = new TaskCompletionSource<ZapisOckovanieVystup>();
+            var token = new object();
 
             EHealthClient.ZapisOckovanieCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 // TrySetResult keeps a second raise of the event from throwing inside the client's
                 // event dispatch.
                 tcs.TrySetResult(e.Response);
@@ -275,7 +296,7 @@ namespace SelroLor.EHealth.Ui.Data
             };
 
             this.EHealthClient.ZapisOckovanieCompleted += handler;
-            this.EHealthClient.ZapisOckovanieAsync(vstup);
+            this.EHealthClient.ZapisOckovanieAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -293,12 +314,14 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Awaitable form of reading the patient summary.
             var tcs = new TaskCompletionSource<DajPacientskySumarVystup>();
+            var token = new object();
 
             EHealthClient.DajPacientskySumarCompletedHandler handler = null;
             // The explicit parameter types only make the delegate signature visible. The behaviour
             // matches the shorter lambdas elsewhere.
             handler = (EHealthClient sender, RequestCompletedEventArgs<DajPacientskySumarVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 // Detaching through sender removes the handler from the client that completed the
                 // request.
@@ -306,7 +329,7 @@ namespace SelroLor.EHealth.Ui.Data
             };
 
             this.EHealthClient.DajPacientskySumarCompleted += handler;
-            this.EHealthClient.DajPacientskySumarAsync(vstup);
+            this.EHealthClient.DajPacientskySumarAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -324,16 +347,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Awaitable form of the EDS variant of the patient summary.
             var tcs = new TaskCompletionSource<DajPacientskySumarEdsVystup>();
+            var token = new object();
 
             EHealthClient.DajPacientskySumarEdsCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<DajPacientskySumarEdsVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.DajPacientskySumarEdsCompleted -= handler;
             };
 
             this.EHealthClient.DajPacientskySumarEdsCompleted += handler;
-            this.EHealthClient.DajPacientskySumarEdsAsync(vstup);
+            this.EHealthClient.DajPacientskySumarEdsAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -351,16 +376,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Awaitable form of reading the patient summary contact details.
             var tcs = new TaskCompletionSource<DajPacientskySumarKontaktneUdajeVystup>();
+            var token = new object();
 
             EHealthClient.DajPacientskySumarKontaktneUdajeCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<DajPacientskySumarKontaktneUdajeVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.DajPacientskySumarKontaktneUdajeCompleted -= handler;
             };
 
             this.EHealthClient.DajPacientskySumarKontaktneUdajeCompleted += handler;
-            this.EHealthClient.DajPacientskySumarKontaktneUdajeAsync(vstup);
+            this.EHealthClient.DajPacientskySumarKontaktneUdajeAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -379,10 +406,12 @@ namespace SelroLor.EHealth.Ui.Data
             // Several summary write operations return the shared ZapisPacientskehoSumaruVystup.
             // Only the input type and the client event differ between them.
             var tcs = new TaskCompletionSource<ZapisPacientskehoSumaruVystup>();
+            var token = new object();
 
             EHealthClient.ZapisPacientskehoSumaruOsobnaAnamnezaCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> e) => 
             {
+                if (e.UserState != token) return;
                 // The result is set first so the awaiting code is released even if unsubscribing
                 // fails.
                 tcs.TrySetResult(e.Response);
@@ -392,7 +421,7 @@ namespace SelroLor.EHealth.Ui.Data
             // Each summary write has its own Completed event. Concurrent writes of different kinds
             // therefore do not take each other's responses.
             this.EHealthClient.ZapisPacientskehoSumaruOsobnaAnamnezaCompleted += handler;
-            this.EHealthClient.ZapisPacientskehoSumaruOsobnaAnamnezaAsync(vstup);
+            this.EHealthClient.ZapisPacientskehoSumaruOsobnaAnamnezaAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -410,16 +439,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Obstetric anamnesis write. It returns the shared summary write output type.
             var tcs = new TaskCompletionSource<ZapisPacientskehoSumaruVystup>();
+            var token = new object();
 
             EHealthClient.ZapisPacientskehoSumaruPorodnickaAnamnezaCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.ZapisPacientskehoSumaruPorodnickaAnamnezaCompleted -= handler;
             };
 
             this.EHealthClient.ZapisPacientskehoSumaruPorodnickaAnamnezaCompleted += handler;
-            this.EHealthClient.ZapisPacientskehoSumaruPorodnickaAnamnezaAsync(vstup);
+            this.EHealthClient.ZapisPacientskehoSumaruPorodnickaAnamnezaAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -437,16 +468,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Social anamnesis write. It returns the shared summary write output type.
             var tcs = new TaskCompletionSource<ZapisPacientskehoSumaruVystup>();
+            var token = new object();
 
             EHealthClient.ZapisPacientskehoSumaruSocialnaAnamnezaCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.ZapisPacientskehoSumaruSocialnaAnamnezaCompleted -= handler;
             };
 
             this.EHealthClient.ZapisPacientskehoSumaruSocialnaAnamnezaCompleted += handler;
-            this.EHealthClient.ZapisPacientskehoSumaruSocialnaAnamnezaAsync(vstup);
+            this.EHealthClient.ZapisPacientskehoSumaruSocialnaAnamnezaAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -464,16 +497,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Write of summary warnings. It returns the shared summary write output type.
             var tcs = new TaskCompletionSource<ZapisPacientskehoSumaruVystup>();
+            var token = new object();
 
             EHealthClient.ZapisPacientskehoSumaruVarovaniaCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.ZapisPacientskehoSumaruVarovaniaCompleted -= handler;
             };
 
             this.EHealthClient.ZapisPacientskehoSumaruVarovaniaCompleted += handler;
-            this.EHealthClient.ZapisPacientskehoSumaruVarovaniaAsync(vstup);
+            this.EHealthClient.ZapisPacientskehoSumaruVarovaniaAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -491,16 +526,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Write of summary examinations. It returns the shared summary write output type.
             var tcs = new TaskCompletionSource<ZapisPacientskehoSumaruVystup>();
+            var token = new object();
 
             EHealthClient.ZapisPacientskehoSumaruVysetreniaCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.ZapisPacientskehoSumaruVysetreniaCompleted -= handler;
             };
 
             this.EHealthClient.ZapisPacientskehoSumaruVysetreniaCompleted += handler;
-            this.EHealthClient.ZapisPacientskehoSumaruVysetreniaAsync(vstup);
+            this.EHealthClient.ZapisPacientskehoSumaruVysetreniaAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -518,16 +555,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Contact data write. Unlike the other summary writes, it has its own output type.
             var tcs = new TaskCompletionSource<ZapisPacientskehoSumaruKontaktneUdajeVystup>();
+            var token = new object();
 
             EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<ZapisPacientskehoSumaruKontaktneUdajeVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.ZapisPacientskehoSumaruKontaktneUdajeCompleted -= handler;
             };
 
             this.EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeCompleted += handler;
-            this.EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeAsync(vstup);
+            this.EHealthClient.ZapisPacientskehoSumaruKontaktneUdajeAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -545,16 +584,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Write of summary health problems. It returns the shared summary write output type.
             var tcs = new TaskCompletionSource<ZapisPacientskehoSumaruVystup>();
+            var token = new object();
 
             EHealthClient.ZapisPacientskehoSumaruZdravotneProblemyCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<ZapisPacientskehoSumaruVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.ZapisPacientskehoSumaruZdravotneProblemyCompleted -= handler;
             };
 
             this.EHealthClient.ZapisPacientskehoSumaruZdravotneProblemyCompleted += handler;
-            this.EHealthClient.ZapisPacientskehoSumaruZdravotneProblemyAsync(vstup);
+            this.EHealthClient.ZapisPacientskehoSumaruZdravotneProblemyAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -572,16 +613,18 @@ namespace SelroLor.EHealth.Ui.Data
         {
             // Awaitable form of cancelling summary contact data.
             var tcs = new TaskCompletionSource<ZrusKontaktneUdajePacientskehoSumaruVystup>();
+            var token = new object();
 
             EHealthClient.ZrusKontaktneUdajePacientskehoSumaruCompletedHandler handler = null;
             handler = (EHealthClient sender, RequestCompletedEventArgs<ZrusKontaktneUdajePacientskehoSumaruVystup> e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 sender.ZrusKontaktneUdajePacientskehoSumaruCompleted -= handler;
             };
 
             this.EHealthClient.ZrusKontaktneUdajePacientskehoSumaruCompleted += handler;
-            this.EHealthClient.ZrusKontaktneUdajePacientskehoSumaruAsync(vstup);
+            this.EHealthClient.ZrusKontaktneUdajePacientskehoSumaruAsync(vstup, token);
 
             return tcs.Task;
         }
@@ -597,16 +640,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<ZrusZapisZPacientskehoSumaruVystup> ZrusZapisZPacientskehoSumaruAsync(ZrusZapisZPacientskehoSumaruVstup vstup)
         {
             var tcs = new TaskCompletionSource<ZrusZapisZPacientskehoSumaruVystup>();
+            var token = new object();
 
             EHealthClient.ZrusZapisZPacientskehoSumaruCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.ZrusZapisZPacientskehoSumaruCompleted -= handler;
             };
 
             this.EHealthClient.ZrusZapisZPacientskehoSumaruCompleted += handler;
-            this.EHealthClient.ZrusZapisZPacientskehoSumaruAsync(vstup);
+            this.EHealthClient.ZrusZapisZPacientskehoSumaruAsync(vstup, token);
 
             return tcs.Task;
         }        
@@ -623,16 +668,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<StornujZiadostNaVysetrenieCovid19Vystup> StornujZiadostNaVysetrenieCovid19Async(StornujZiadostNaVysetrenieCovid19Vstup vstup)
         {
             var tcs = new TaskCompletionSource<StornujZiadostNaVysetrenieCovid19Vystup>();
+            var token = new object();
 
             EHealthClient.StornujZiadostNaVysetrenieCovid19CompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.StornujZiadostNaVysetrenieCovid19Completed -= handler;
             };
 
             this.EHealthClient.StornujZiadostNaVysetrenieCovid19Completed += handler;
-            this.EHealthClient.StornujZiadostNaVysetrenieCovid19Async(vstup);
+            this.EHealthClient.StornujZiadostNaVysetrenieCovid19Async(vstup, token);
 
             return tcs.Task;
         }        
@@ -647,18 +694,19 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<ZapisZiadostNaVysetrenieCovid19Vystup> ZapisZiadostNaVysetrenieCovid19Async(ZapisZiadostNaVysetrenieCovid19Vstup vstup)
         {
             var tcs = new TaskCompletionSource<ZapisZiadostNaVysetrenieCovid19Vystup>();
+            var token = new object();
 
             EHealthClient.ZapisZiadostNaVysetrenieCovid19CompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.ZapisZiadostNaVysetrenieCovid19Completed -= handler;
             };
 
-            // Two submissions running at the same time would both be resolved by the first
-            // response raised on this event.
+            // Two submissions running at the same time are told apart by their tokens.
             this.EHealthClient.ZapisZiadostNaVysetrenieCovid19Completed += handler;
-            this.EHealthClient.ZapisZiadostNaVysetrenieCovid19Async(vstup);
+            this.EHealthClient.ZapisZiadostNaVysetrenieCovid19Async(vstup, token);
 
             return tcs.Task;
         }        
@@ -673,16 +721,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<DajVysledokVysetreniaCovid19Vystup> DajVysledokVysetreniaCovid19Async(DajVysledokVysetreniaCovid19Vstup vstup)
         {
             var tcs = new TaskCompletionSource<DajVysledokVysetreniaCovid19Vystup>();
+            var token = new object();
 
             EHealthClient.DajVysledokVysetreniaCovid19CompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.DajVysledokVysetreniaCovid19Completed -= handler;
             };
 
             this.EHealthClient.DajVysledokVysetreniaCovid19Completed += handler;
-            this.EHealthClient.DajVysledokVysetreniaCovid19Async(vstup);
+            this.EHealthClient.DajVysledokVysetreniaCovid19Async(vstup, token);
 
             return tcs.Task;
         }        
@@ -697,16 +747,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<AktualizujZiadostNaVysetrenieCovid19Vystup> AktualizujZiadostNaVysetrenieCovid19Async(AktualizujZiadostNaVysetrenieCovid19Vstup vstup)
         {
             var tcs = new TaskCompletionSource<AktualizujZiadostNaVysetrenieCovid19Vystup>();
+            var token = new object();
 
             EHealthClient.AktualizujZiadostNaVysetrenieCovid19CompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.AktualizujZiadostNaVysetrenieCovid19Completed -= handler;
             };
 
             this.EHealthClient.AktualizujZiadostNaVysetrenieCovid19Completed += handler;
-            this.EHealthClient.AktualizujZiadostNaVysetrenieCovid19Async(vstup);
+            this.EHealthClient.AktualizujZiadostNaVysetrenieCovid19Async(vstup, token);
 
             return tcs.Task;
         }        
@@ -721,16 +773,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<DajCovidCertifikatVystup> DajCovidCertifikatAsync(DajCovidCertifikatVstup vstup)
         {
             var tcs = new TaskCompletionSource<DajCovidCertifikatVystup>();
+            var token = new object();
 
             EHealthClient.DajCovidCertifikatCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.DajCovidCertifikatCompleted -= handler;
             };
 
             this.EHealthClient.DajCovidCertifikatCompleted += handler;
-            this.EHealthClient.DajCovidCertifikatAsync(vstup);
+            this.EHealthClient.DajCovidCertifikatAsync(vstup, token);
 
             return tcs.Task;
         }        
@@ -745,16 +799,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<StornujOckovaciZaznamVystup> StornujOckovaciZaznamAsync(StornujOckovaciZaznamVstup vstup)
         {
             var tcs = new TaskCompletionSource<StornujOckovaciZaznamVystup>();
+            var token = new object();
 
             EHealthClient.StornujOckovaciZaznamCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.StornujOckovaciZaznamCompleted -= handler;
             };
 
             this.EHealthClient.StornujOckovaciZaznamCompleted += handler;
-            this.EHealthClient.StornujOckovaciZaznamAsync(vstup);
+            this.EHealthClient.StornujOckovaciZaznamAsync(vstup, token);
 
             return tcs.Task;
         }        
@@ -769,16 +825,18 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<StornujReakciuNaOckovanieVystup> StornujReakciuNaOckovanieAsync(StornujReakciuNaOckovanieVstup vstup)
         {
             var tcs = new TaskCompletionSource<StornujReakciuNaOckovanieVystup>();
+            var token = new object();
 
             EHealthClient.StornujReakciuNaOckovanieCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.StornujReakciuNaOckovanieCompleted -= handler;
             };
 
             this.EHealthClient.StornujReakciuNaOckovanieCompleted += handler;
-            this.EHealthClient.StornujReakciuNaOckovanieAsync(vstup);
+            this.EHealthClient.StornujReakciuNaOckovanieAsync(vstup, token);
 
             return tcs.Task;
         }        
@@ -793,10 +851,12 @@ namespace SelroLor.EHealth.Ui.Data
         public Task<ZapisReakcieNaOckovanieVystup> ZapisReakcieNaOckovanieAsync(ZapisReakcieNaOckovanieVstup vstup)
         {
             var tcs = new TaskCompletionSource<ZapisReakcieNaOckovanieVystup>();
+            var token = new object();
 
             EHealthClient.ZapisReakcieNaOckovanieCompletedHandler handler = null;
             handler = (client, e) => 
             {
+                if (e.UserState != token) return;
                 tcs.TrySetResult(e.Response);
                 client.ZapisReakcieNaOckovanieCompleted -= handler;
             };
@@ -804,7 +864,7 @@ namespace SelroLor.EHealth.Ui.Data
             // The handler is attached before the request starts, like every other wrapper in this
             // class.
             this.EHealthClient.ZapisReakcieNaOckovanieCompleted += handler;
-            this.EHealthClient.ZapisReakcieNaOckovanieAsync(vstup);
+            this.EHealthClient.ZapisReakcieNaOckovanieAsync(vstup, token);
 
             // The returned task has no timeout of its own. The caller must bound the wait if it
             // needs a limit.
