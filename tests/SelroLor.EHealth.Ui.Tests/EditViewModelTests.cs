@@ -9,18 +9,31 @@ namespace SelroLor.EHealth.Ui.Tests
     /// </summary>
     public class EditViewModelTests
     {
-        /// <summary>A business object with rules broken, so it cannot be saved.</summary>
-        public sealed class Record : ITrackStatus
+        /// <summary>A business object with rules broken, so it cannot be saved, or one whose save fails in the data portal.</summary>
+        public sealed class Record : ITrackStatus, ISavable
         {
+            public bool Savable { get; set; }
             public bool IsValid => false;
             public bool IsSelfValid => false;
             public bool IsDirty => true;
             public bool IsSelfDirty => true;
             public bool IsDeleted => false;
             public bool IsNew => true;
-            public bool IsSavable => false;
+            public bool IsSavable => Savable;
             public bool IsChild => false;
             public bool IsBusy => false;
+            public System.Threading.Tasks.Task<object> SaveAsync() => throw new System.InvalidOperationException("Server neodpovedá");
+        }
+
+        [Fact]
+        public void FailedSaveShowsErrorAndReleasesBusyState()
+        {
+            var vm = new ViewModelEdit<Record> { Model = new Record { Savable = true } };
+
+            vm.Save();
+
+            Assert.Equal("Server neodpovedá", vm.LastError.Message);
+            Assert.False(vm.VmIsBusy);
         }
 
         [Fact]

@@ -198,8 +198,8 @@ namespace SelroLor.CslaNet.ViewModels
 		}
 
 		/// <summary>
-		/// async void: an exception from SaveAsync is not caught here, leaving the busy count
-		/// raised and the exception unobserved by the caller.
+		/// async void: a failed save is caught here, like a failed load in RefreshAsync, and shown
+		/// as LastError with the busy count released.
 		/// </summary>
 		public async void Save()
 		{
@@ -210,8 +210,16 @@ namespace SelroLor.CslaNet.ViewModels
 				if (Model.IsSavable)
 				{
 					ShowStatus(new Status { IsBusy = true, Text = "Ukladám...", });
-					await SaveAsync();
-					ShowStatus(new Status { Text = "Uložené...", });
+					try
+					{
+						await SaveAsync();
+						ShowStatus(new Status { Text = "Uložené...", });
+					}
+					catch (Exception ex)
+					{
+						var be = ex as Csla.DataPortalException;
+						ShowError((be != null) ? be.BusinessExceptionMessage : ex.Message, isBusy: false);
+					}
 				}
 				else
 				{
