@@ -126,8 +126,9 @@ namespace SelroLor.Wpf.ViewModels
 
                RaisePropertyChanged(nameof(EditedItem));
                // IsEditing is derived from EditedItem and has no setter, so its change must be
-               // raised here by hand.
+               // raised here by hand, and the command set follows it.
                RaisePropertyChanged<bool>(nameof(IsEditing));
+               UpdateCommands();
             }
          }
       }
