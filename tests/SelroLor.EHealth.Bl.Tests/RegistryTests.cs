@@ -57,6 +57,21 @@ namespace SelroLor.EHealth.Bl.Tests
         }
 
         [Fact]
+        public async Task RegistryRecordWithoutPerformerIsListed()
+        {
+            var note = await Env.NewSavedNoteAsync(Env.NewExamId());
+            note.PatientJruzIdValue = PatientJruzId;
+            note.UpdateForEhSend();
+            // The record as the note writes it has no performer; the registry fills one in.
+            var ehItem = note.ToEhApi();
+
+            var list = await SickNoteList.GetSickNoteListAsync(new[] { ehItem }, Env.Client, PatientJruzId, "8001011234", "Ján", "Novák", "25");
+
+            Assert.Equal(note.ExtIdValue, Assert.Single(list).ExtIdValue);
+            Assert.Null(list[0].SpDoctor);
+        }
+
+        [Fact]
         public async Task Send_RegistryErrorLeavesNewNoteSendableAgain()
         {
             var note = await SendAsync(await Env.NewSavedNoteAsync(Env.NewExamId()), "E100001");

@@ -643,11 +643,10 @@ namespace SelroLor.EHealth.Bl.SickNote
             this.DatumVystavenia = ehItem.DatumVystavenia;
             this.DatumZmeny = ehItem.DatumZmeny;
 
-            // ehItem.Performer is dereferenced directly two lines below. A null performer is
-            // tolerated by the two helpers but not by the specialization read.
+            // A null performer is tolerated by the two helpers and by the specialization read.
             this.SpDoctor = await GetDoctorAsync(ehItem.Performer, client);
             this.SpDepartment = await GetDepartmentAsync(ehItem.Performer, client.CodingSchemeDataProvider);
-            this.SpDoctorSpecialization = ehItem.Performer.HealthProfessionalSpecialization;
+            this.SpDoctorSpecialization = ehItem.Performer?.HealthProfessionalSpecialization;
 
             // The display name from the coding-scheme conversion takes precedence. The stored
             // WaDoctorName is kept only when no doctor conversion was found or its name is blank.
